@@ -1,0 +1,9 @@
+namespace ZenlaNix.Nfe
+{
+    public class NfeEventoDocumentoFiscalManager_Filtro : NfeEventoDocumentoFiscalManager
+    {
+        public NfeEventoDocumentoFiscalManager_Filtro()
+        {
+        }
+    }
+}

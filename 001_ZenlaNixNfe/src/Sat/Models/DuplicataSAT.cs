@@ -1,0 +1,13 @@
+using static ZenlaNix.Nfe.Sat.VariaveisSAT;
+
+namespace ZenlaNix.Nfe.Sat.Models
+{
+    /// <summary>
+    /// One payment line of the sale: how it was paid and the amount.
+    /// </summary>
+    public class DuplicataSAT
+    {
+        public FormaPagamentoSat FormaPagamento { get; set; }
+        public decimal Valor { get; set; }
+    }
+}

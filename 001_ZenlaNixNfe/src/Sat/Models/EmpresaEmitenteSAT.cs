@@ -1,0 +1,31 @@
+namespace ZenlaNix.Nfe.Sat.Models
+{
+    /// <summary>
+    /// Issuer data. The rate fields are decimals as given by the caller; their scale is not set
+    /// here.
+    /// </summary>
+    public class EmpresaEmitenteSAT
+    {
+        #region Emitente
+
+        public string Nome { get; set; }
+
+        public string Cnpj { get; set; }
+
+        public string InsEstadual { get; set; }
+
+        public decimal AliquotaPis { get; set; }
+
+        public decimal AliquotaCofins { get; set; }
+
+        public decimal AliquotaTributosFederais { get; set; }
+
+        public decimal AliquotaTributosEstaduais { get; set; }
+
+        public EnderecoSAT Endereco { get; set; }
+
+        public long CfopVenda { get; set; }
+
+        #endregion
+    }    
+}

@@ -1,0 +1,7 @@
+namespace DorsaTra.ZenreLin
+{
+    class RotinasBancoDeDados
+    {
+
+    }
+}

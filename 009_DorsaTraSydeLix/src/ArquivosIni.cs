@@ -1,0 +1,135 @@
+using System.Text;
+using System.Runtime.InteropServices;
+using DorsaTra.TorlaLor;
+using System.IO;
+
+namespace DorsaTra.SydeLix
+{
+    /// <summary>
+    /// Classe para Arquivos Ini para Leitura e Escrita dos "SETTINGS"
+    /// </summary>
+    public class ArquivosIni
+    {
+        #region DllImport & Declaração
+        /// <summary>
+        /// Método para Escrever Chave
+        /// </summary>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="val"></param>
+        /// <param name="filePath"></param>
+        /// <returns></returns>
+        [DllImport("kernel32")]
+        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+
+        /// <summary>
+        /// Método para Ler Chave
+        /// </summary>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="def"></param>
+        /// <param name="retVal"></param>
+        /// <param name="size"></param>
+        /// <param name="filePath"></param>
+        /// <returns></returns>
+        [DllImport("kernel32")]
+        private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
+
+        #endregion
+
+        #region Métodos estaticos (Write) 
+
+        /// <summary>
+        /// Método para Gravar Chave no arquivo Ini
+        /// </summary>
+        /// <param name="Section"></param>
+        /// <param name="Key"></param>
+        /// <param name="Value"></param>
+        /// <param name="configuracaoUsuario"></param>
+        public static void IniWriteValue(string Section, string Key, string Value, bool configuracaoUsuario)
+        {
+            string fileName = string.Empty;
+
+            if (configuracaoUsuario)
+                fileName = AmbienteUtilitarios.GetPastaUsuario() + @"\DorsaTra.ini";
+            else
+                fileName = AmbienteUtilitarios.GetPastaSistema() + @"\DorsaTra.ini";
+
+            ArquivosIni.IniWriteValue(Section, Key, Value, fileName);
+        }
+
+        /// <summary>
+        /// Método para Gravar Chave no arquivo Ini
+        /// </summary>
+        /// <param name="Section"></param>
+        /// <param name="Key"></param>
+        /// <param name="Value"></param>
+        /// <param name="fileName"></param>
+        public static void IniWriteValue(string Section, string Key, string Value, string fileName)
+        {
+            WritePrivateProfileString(Section, Key, Value, fileName);
+        }
+
+        #endregion
+
+        #region Métodos estaticos (Read)
+        /// <summary>
+        /// Método para Ler uma Chave de um arquivo INI
+        /// Obs.: Como parametro para onde esta o arquivo de configuração 
+        /// configuraçãoUsuario true = trabalha como c:\DorsaTra\DorsaTra.Ini
+        /// configuraçãoUsuario false = trabalha como Diretorio Atual \DorsaTra.Ini
+        /// </summary>
+        /// <param name="Section"></param>
+        /// <param name="Key"></param>
+        /// <param name="configuracaoUsuario"></param>
+        /// <returns></returns>
+        public static string IniReadValue(string Section, string Key, bool configuracaoUsuario)
+        {
+            try
+            {
+                string fileName = string.Empty;
+
+                if (configuracaoUsuario)
+                    fileName = AmbienteUtilitarios.GetPastaUsuario() + @"\DorsaTra.ini";
+                else
+                    fileName = AmbienteUtilitarios.GetPastaSistema() + @"\DorsaTra.ini";
+
+                if (!File.Exists(fileName))
+                    throw new TorlaLorError("ARQUIVO DE CONFIGURAÇÃO DO SISTEMA NÃO EXISTE, EXECUTE O CONFIGURADOR");
+
+                return ArquivosIni.IniReadValue(Section, Key, fileName);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Método para Ler uma Chave de um arquivo INI
+        /// </summary>
+        /// <param name="Section"></param>
+        /// <param name="Key"></param>
+        /// <param name="fileName"></param>
+        /// <returns></returns>
+        public static string IniReadValue(string Section, string Key, string fileName)
+        {
+            try
+            {
+                if (!File.Exists(fileName))
+                    throw new TorlaLorError("ARQUIVO DE CONFIGURAÇÃO DO SISTEMA NÃO EXISTE, EXECUTE O CONFIGURADOR");
+
+                StringBuilder temp = new StringBuilder(255);
+
+                int i = GetPrivateProfileString(Section, Key, "", temp, 255, fileName);
+
+                return temp.ToString();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+        #endregion
+    }
+}
