@@ -1,6 +1,7 @@
 using DorsaTra.WeldeVan.Services.Response;
 using Newtonsoft.Json;
 using RestSharp;
+using RestSharp.Serializers;
 using System;
 
 namespace DorsaTra.WeldeVan.Services.Api

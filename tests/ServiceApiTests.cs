@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using DorsaTra.WeldeVan.Services.Api;
+using Xunit;
+
+namespace DorsaTra.WeldeVan.Tests
+{
+    // Login na API do caixa e pedido de impressão com o token, contra um HttpListener do próprio teste.
+    public class ServiceApiTests
+    {
+        static string Servir(Func<HttpListenerRequest, string, (int, string)> responder, out HttpListener listener, StringBuilder log)
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            int porta = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+            var prefixo = $"http://127.0.0.1:{porta}/";
+            listener = new HttpListener();
+            listener.Prefixes.Add(prefixo);
+            listener.Start();
+            var lis = listener;
+            new Thread(() =>
+            {
+                while (lis.IsListening)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = lis.GetContext(); } catch { return; }
+                    string corpo = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                    lock (log) log.AppendLine($"{ctx.Request.HttpMethod} {ctx.Request.Url.AbsolutePath} {ctx.Request.Headers["Authorization"]} {corpo}");
+                    var (status, resposta) = responder(ctx.Request, corpo);
+                    var bytes = Encoding.UTF8.GetBytes(resposta);
+                    ctx.Response.StatusCode = status;
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            return prefixo;
+        }
+
+        [Fact]
+        public void LoginEnviaCredenciaisEImprimePedidoComToken()
+        {
+            var log = new StringBuilder();
+            var url = Servir((req, corpo) =>
+                req.Url.AbsolutePath == "/usuarios/login"
+                    ? (200, "{\"autenticado\":true,\"usuario\":{\"id\":7,\"nome\":\"ANA\"},\"token\":\"tk123\"}")
+                    : (200, "{}"), out var listener, log);
+            try
+            {
+                var api = new ServiceApi(7, "segredo", url);
+                new Pedido(api).ImprimirPedido(42);
+                var linhas = log.ToString();
+                Assert.Contains("POST /usuarios/login", linhas);
+                Assert.Contains("\"idUsuario\":7", linhas);
+                Assert.Contains("\"senha\":\"segredo\"", linhas);
+                Assert.Contains("POST /pedidos/42/imprimir Bearer tk123", linhas);
+            }
+            finally { listener.Stop(); }
+        }
+
+        [Fact]
+        public void LoginRecusadoLevantaMensagemDoServidorEPedidoInexistenteFalha()
+        {
+            var log = new StringBuilder();
+            var url = Servir((req, corpo) =>
+                corpo.Contains("errada")
+                    ? (401, "{\"autenticado\":false,\"mensagem\":\"SENHA INVALIDA\"}")
+                    : req.Url.AbsolutePath == "/usuarios/login"
+                        ? (200, "{\"autenticado\":true,\"token\":\"t\"}")
+                        : (404, "{}"), out var listener, log);
+            try
+            {
+                var erro = Assert.Throws<Exception>(() => new ServiceApi(1, "errada", url));
+                Assert.Equal("SENHA INVALIDA", erro.Message);
+                var api = new ServiceApi(1, "certa", url);
+                Assert.Equal("Pedido não cadastrado", Assert.Throws<Exception>(() => new Pedido(api).ImprimirPedido(9)).Message);
+            }
+            finally { listener.Stop(); }
+        }
+    }
+}
