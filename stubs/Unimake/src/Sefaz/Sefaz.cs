@@ -105,9 +105,9 @@ namespace Unimake.Business.DFe.Servicos
         /// <summary>Quem recebe a nota e os eventos dela na distribuição: o destinatário e os autorizados a baixar o XML.</summary>
         static IEnumerable<string> Interessados(InfNFe inf)
         {
-            yield return inf.Dest?.CNPJ ?? inf.Dest?.CPF;
+            yield return ChaveDeAcesso.Digitos(inf.Dest?.CNPJ ?? inf.Dest?.CPF);
             foreach (AutXML aut in inf.AutXML ?? new List<AutXML>())
-                yield return aut.CNPJ ?? aut.CPF;
+                yield return ChaveDeAcesso.Digitos(aut.CNPJ ?? aut.CPF);
         }
 
         static NfeProc Nota(string chave)
@@ -161,7 +161,7 @@ namespace Unimake.Business.DFe.Servicos
             if (Cancelada(inf.ChNFe))
                 return Marcar(ret, 218, "Rejeição: NF-e já está cancelada na base de dados da SEFAZ");
             // Cancelamento e carta de correção são do emitente; a manifestação é do destinatário (não conferido aqui).
-            string emitente = nota.NFe.InfNFe[0].Emit.CNPJ;
+            string emitente = ChaveDeAcesso.Digitos(nota.NFe.InfNFe[0].Emit.CNPJ);
             bool manifestacao = inf.TpEvento != TipoEventoNFe.Cancelamento && inf.TpEvento != TipoEventoNFe.CartaCorrecao;
             if (!manifestacao && ChaveDeAcesso.Digitos(inf.CNPJ) != emitente)
                 return Marcar(ret, 574, "Rejeição: O autor do evento diverge do emissor da NF-e");
@@ -242,7 +242,7 @@ namespace Unimake.Business.DFe.Servicos
         static string Cadastro(XmlDocument doc)
         {
             var pedido = XMLUtility.Deserializar<ConsCad>(doc);
-            string cnpj = pedido.InfCons.CNPJ;
+            string cnpj = ChaveDeAcesso.Digitos(pedido.InfCons.CNPJ);
             var ret = new RetConsCad
             {
                 Versao = "2.00",
@@ -252,7 +252,7 @@ namespace Unimake.Business.DFe.Servicos
             foreach (string arquivo in Armazem.Listar("nfe", "*-procNFe.xml").Reverse())
             {
                 InfNFe inf = XMLUtility.Deserializar<NfeProc>(Armazem.Ler("nfe", arquivo)).NFe.InfNFe[0];
-                if (inf.Emit.CNPJ == cnpj)
+                if (ChaveDeAcesso.Digitos(inf.Emit.CNPJ) == cnpj)
                 {
                     EnderEmit e = inf.Emit.EnderEmit;
                     cad = new InfCad
@@ -263,7 +263,7 @@ namespace Unimake.Business.DFe.Servicos
                     };
                     break;
                 }
-                if (cad == null && inf.Dest?.CNPJ == cnpj && inf.Dest.IndIEDest == IndicadorIEDestinatario.ContribuinteICMS)
+                if (cad == null && ChaveDeAcesso.Digitos(inf.Dest?.CNPJ) == cnpj && inf.Dest.IndIEDest == IndicadorIEDestinatario.ContribuinteICMS)
                 {
                     EnderDest e = inf.Dest.EnderDest;
                     cad = new InfCad
