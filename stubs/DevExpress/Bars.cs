@@ -14,17 +14,16 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemLinkAlignment { Default, Left, Right }
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
-    public enum BarStaticItemSize { None, Content, Spring }
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
-    [Flags] public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
+    public enum BarItemLinkAlignment { Default, Right }
+    public enum BarItemVisibility { Always, Never }
+    public enum BarStaticItemSize { None, Spring }
+    public enum BarDockStyle { None, Top, Bottom }
+    [Flags] public enum BarCanDockStyle { Bottom = 16, All = 63 }
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
+        internal ItemClickEventArgs(BarItem item) { Item = item; }
         public BarItem Item { get; }
-        public BarItemLink Link { get; }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -45,14 +44,12 @@ namespace DevExpress.XtraBars
     public class BarItem : Component
     {
         string caption = "";
-        bool enabled = true;
         BarItemVisibility visibility;
         internal event EventHandler Alterado;
 
         public BarItem() { ImageOptions.Alterou = Alterou; }
 
         public string Caption { get => caption; set { caption = value ?? ""; Alterou(); } }
-        public bool Enabled { get => enabled; set { enabled = value; Alterou(); } }
         public BarItemVisibility Visibility { get => visibility; set { visibility = value; Alterou(); } }
         public int Id { get; set; }
         public string Name { get; set; }
@@ -64,31 +61,25 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler ItemClick;
 
-        public void PerformClick() => Clicar(null);
-
-        internal void Clicar(BarItemLink link)
-        {
-            if (enabled) ItemClick?.Invoke(this, new ItemClickEventArgs(this, link));
-        }
+        public void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
 
         void Alterou() => Alterado?.Invoke(this, EventArgs.Empty);
 
-        internal virtual ToolStripItem CriarVisual(BarItemLink link, bool grande)
+        internal virtual ToolStripItem CriarVisual(bool grande)
         {
             var visual = new ToolStripButton();
             if (grande) visual.TextImageRelation = TextImageRelation.ImageAboveText;
-            Ligar(visual, link, grande);
+            Ligar(visual, grande);
             return visual;
         }
 
         /// <summary>Keeps the shown ToolStripItem in step with the item and routes its click to ItemClick.</summary>
-        internal void Ligar(ToolStripItem visual, BarItemLink link, bool grande)
+        internal void Ligar(ToolStripItem visual, bool grande)
         {
             void Atualizar()
             {
                 visual.Text = caption;
-                visual.Enabled = enabled;
-                visual.Visible = visibility != BarItemVisibility.Never && visibility != BarItemVisibility.OnlyInCustomizing;
+                visual.Visible = visibility != BarItemVisibility.Never;
                 var imagem = grande ? ImageOptions.LargeImage ?? ImageOptions.Image : ImageOptions.Image;
                 if (imagem != null) visual.Image = imagem;
                 if (ItemAppearance.Normal.Options.UseFont && ItemAppearance.Normal.Font != null) visual.Font = ItemAppearance.Normal.Font;
@@ -100,7 +91,7 @@ namespace DevExpress.XtraBars
             EventHandler aoMudar = (s, e) => Atualizar();
             Alterado += aoMudar;
             visual.Disposed += (s, e) => Alterado -= aoMudar;
-            visual.Click += (s, e) => Clicar(link);
+            visual.Click += (s, e) => PerformClick();
         }
     }
 
@@ -116,10 +107,10 @@ namespace DevExpress.XtraBars
         public BarStaticItemSize AutoSize { get; set; }
         public int Width { get; set; }
 
-        internal override ToolStripItem CriarVisual(BarItemLink link, bool grande)
+        internal override ToolStripItem CriarVisual(bool grande)
         {
             var visual = new ToolStripStatusLabel { Spring = AutoSize == BarStaticItemSize.Spring, TextAlign = ContentAlignment.MiddleLeft };
-            Ligar(visual, link, false);
+            Ligar(visual, false);
             return visual;
         }
     }
@@ -127,8 +118,8 @@ namespace DevExpress.XtraBars
     public class BarItemLink
     {
         internal BarItemLink(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
-        public BarItem Item { get; }
-        public bool BeginGroup { get; set; }
+        internal BarItem Item { get; }
+        internal bool BeginGroup { get; }
     }
 
     public class BarItemLinkCollection : Collection<BarItemLink>
@@ -148,17 +139,15 @@ namespace DevExpress.XtraBars
             foreach (var link in this)
             {
                 if (link.BeginGroup) yield return new ToolStripSeparator { Alignment = link.Item.Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left };
-                yield return link.Item.CriarVisual(link, grande);
+                yield return link.Item.CriarVisual(grande);
             }
         }
     }
 
     public class LinkPersistInfo
     {
-        public LinkPersistInfo(BarItem item) : this(item, false) { }
-        public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
-        public BarItem Item { get; }
-        public bool BeginGroup { get; }
+        public LinkPersistInfo(BarItem item) { Item = item; }
+        internal BarItem Item { get; }
     }
 
     public class LinksInfo : Collection<LinkPersistInfo>
@@ -183,7 +172,6 @@ namespace DevExpress.XtraBars
         public int DockRow { get; set; }
         public BarDockStyle DockStyle { get; set; }
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public BarOptions OptionsBar { get; } = new BarOptions();
     }
 
@@ -224,7 +212,6 @@ namespace DevExpress.XtraBars
 
     public class BarManager : Component, ISupportInitialize
     {
-        public BarManager() { }
         public BarManager(IContainer container) { container?.Add(this); }
 
         public Bars Bars { get; } = new Bars();
@@ -242,8 +229,7 @@ namespace DevExpress.XtraBars
         {
             foreach (var lado in DockControls)
             {
-                var estilo = lado.Dock == DockStyle.Top ? BarDockStyle.Top : lado.Dock == DockStyle.Bottom ? BarDockStyle.Bottom
-                    : lado.Dock == DockStyle.Left ? BarDockStyle.Left : BarDockStyle.Right;
+                var estilo = lado.Dock == DockStyle.Top ? BarDockStyle.Top : lado.Dock == DockStyle.Bottom ? BarDockStyle.Bottom : BarDockStyle.None;
                 lado.Mostrar(Bars.Where(b => b.DockStyle == estilo).OrderBy(b => b.DockRow).ThenBy(b => b.DockCol).Select(CriarBarra).ToList());
             }
         }
@@ -254,8 +240,7 @@ namespace DevExpress.XtraBars
             barra.Name = bar.BarName;
             barra.Text = bar.Text;
             var links = new BarItemLinkCollection();
-            foreach (var l in bar.LinksPersistInfo) links.Add(l.Item, l.BeginGroup);
-            foreach (var l in bar.ItemLinks) links.Add(l);
+            foreach (var l in bar.LinksPersistInfo) links.Add(l.Item);
             barra.Items.AddRange(links.CriarVisuais(false).ToArray());
             return barra;
         }
@@ -264,16 +249,13 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below, Hidden }
+    public enum RibbonQuickAccessToolbarLocation { Default, Hidden }
 
     public class RibbonPageGroup : Component
     {
         string text = "";
         bool visible = true;
         internal RibbonControl Ribbon;
-
-        public RibbonPageGroup() { }
-        public RibbonPageGroup(string text) { this.text = text; }
 
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public string Name { get; set; }
@@ -302,7 +284,6 @@ namespace DevExpress.XtraBars.Ribbon
         RibbonControl ribbon;
 
         public RibbonPage() { Groups = new RibbonPageGroupCollection { Pagina = this }; }
-        public RibbonPage(string text) : this() { this.text = text; }
 
         internal RibbonControl Ribbon
         {
@@ -363,7 +344,7 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonQuickAccessToolbar Toolbar { get; } = new RibbonQuickAccessToolbar();
         public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
 
-        public RibbonPage SelectedPage
+        internal RibbonPage SelectedPage
         {
             get => abas.SelectedTab?.Tag as RibbonPage;
             set { foreach (TabPage aba in abas.TabPages) if (aba.Tag == value) abas.SelectedTab = aba; }
@@ -399,9 +380,9 @@ namespace DevExpress.XtraBars.Ribbon
 
         static Control CriarGrupo(RibbonPageGroup grupo)
         {
-            var barra = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, ImageScalingSize = new Size(32, 32), LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow };
+            var barra = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, ImageScalingSize = new Size(24, 24), LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow };
             barra.Items.AddRange(grupo.ItemLinks.CriarVisuais(true).ToArray());
-            var painel = new Panel { Name = grupo.Name, Height = 80, Margin = new Padding(2) };
+            var painel = new Panel { Name = grupo.Name, Height = 68, Margin = new Padding(2) };
             var legenda = new Label { Text = grupo.Text, Dock = DockStyle.Bottom, Height = 15, TextAlign = ContentAlignment.MiddleCenter };
             painel.Controls.Add(barra);
             painel.Controls.Add(legenda);

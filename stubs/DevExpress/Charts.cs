@@ -14,14 +14,14 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraCharts.Printing
 {
-    public enum PrintSizeMode { None, Stretch, Zoom }
+    public enum PrintSizeMode { None, Stretch }
 }
 
 namespace DevExpress.XtraCharts
 {
     using DevExpress.XtraCharts.Printing;
 
-    public enum ViewType { Bar, StackedBar, Line, Spline, Area, Point, Pie }
+    public enum ViewType { Bar, Line }
 
     public class SeriesPoint
     {
@@ -30,7 +30,7 @@ namespace DevExpress.XtraCharts
             Argument = Convert.ToString(argument, CultureInfo.CurrentCulture);
             Valor = values.Length > 0 ? Convert.ToDouble(values[0], CultureInfo.CurrentCulture) : 0;
         }
-        public string Argument { get; }
+        internal string Argument { get; }
         internal double Valor { get; }
     }
 
@@ -47,8 +47,8 @@ namespace DevExpress.XtraCharts
 
         public Series(string name, ViewType viewType) { Name = name; View = viewType; }
 
-        public string Name { get; set; }
-        public ViewType View { get; }
+        internal string Name { get; }
+        internal ViewType View { get; }
         public SeriesPointCollection Points { get; } = new SeriesPointCollection();
         public DefaultBoolean LabelsVisibility { get => labelsVisibility; set { labelsVisibility = value; Grafico?.Invalidate(); } }
     }
@@ -202,7 +202,7 @@ namespace DevExpress.XtraCharts
             for (int a = 0; a < argumentos.Count; a++)
                 g.DrawString(argumentos[a], Font, Brushes.Black, plot.Left + a * larguraArg + 2, plot.Bottom + 4);
 
-            var barras = Series.Where(s => s.View != ViewType.Line && s.View != ViewType.Spline).ToList();
+            var barras = Series.Where(s => s.View == ViewType.Bar).ToList();
             for (int i = 0; i < Series.Count; i++)
             {
                 var serie = Series[i];

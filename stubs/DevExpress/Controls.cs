@@ -12,14 +12,13 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum LabelAutoSizeMode { Default, None, Vertical }
 
     public class ImageOptions
     {
         internal Action<Image> AoMudar;
         Image image;
         public Image Image { get => image; set { image = value; AoMudar?.Invoke(value); } }
-        public Image LargeImage { get; set; }
     }
 
     public class LabelControl : Label
@@ -29,13 +28,12 @@ namespace DevExpress.XtraEditors
         public LabelControl() { AutoSize = true; }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool AllowHtmlString { get; set; }
 
-        /// <summary>Default/Horizontal grow with the text; None keeps the size; Vertical wraps within the width.</summary>
+        /// <summary>Default grows with the text; None keeps the size; Vertical wraps within the width.</summary>
         public LabelAutoSizeMode AutoSizeMode
         {
             get => autoSizeMode;
-            set { autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; }
+            set { autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default; }
         }
 
         protected override void OnCreateControl()
@@ -115,17 +113,9 @@ namespace DevExpress.XtraEditors
 
     public class GroupControl : GroupBox, ISupportInitialize
     {
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-
         public void BeginInit() { }
         public void EndInit() { }
-
-        protected override void OnCreateControl()
-        {
-            base.OnCreateControl();
-            BaseEdit.AplicarAparencia(this, Appearance);
-        }
     }
 
     public class ListBoxControl : ListBox { }

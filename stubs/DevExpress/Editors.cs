@@ -15,7 +15,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public enum ImageLocation { Default, MiddleCenter, MiddleLeft, MiddleRight, TopCenter, BottomCenter }
+    public enum ImageLocation { Default, MiddleCenter }
 
     /// <summary>The TextBox inside every text editor (DevExpress names it so; screens look for it among the controls).</summary>
     public class TextBoxMaskBox : TextBox { }
@@ -33,10 +33,8 @@ namespace DevExpress.XtraEditors
             SetStyle(ControlStyles.Selectable, false);
         }
 
-        public RepositoryItem Properties => props;
         public bool EnterMoveNextControl { get; set; }
         public string ToolTip { get; set; }
-        public event EventHandler EditValueChanged;
 
         public virtual object EditValue
         {
@@ -47,13 +45,9 @@ namespace DevExpress.XtraEditors
         /// <summary>Stores the value; shows its text when it comes from code (not from what the user typed).</summary>
         internal void DefinirValor(object valor, bool exibir)
         {
-            bool mudou = !Equals(editValue, valor);
             editValue = valor;
             if (exibir) ExibirValor();
-            if (mudou) OnEditValueChanged(EventArgs.Empty);
         }
-
-        protected virtual void OnEditValueChanged(EventArgs e) => EditValueChanged?.Invoke(this, e);
         internal virtual void ExibirValor() { }
         internal virtual void PropriedadesAlteradas() { }
 
@@ -132,7 +126,7 @@ namespace DevExpress.XtraEditors
             Size = new Size(100, 20);
         }
 
-        public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)props;
+        public RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)props;
 
         public override string Text
         {
@@ -303,15 +297,17 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>An editor with a drop-down (its Combo button, F4 or Alt+Down opens it).</summary>
-    public abstract class PopupBaseEdit : ButtonEdit
+    /// <summary>A combo: its Combo button, F4, Alt+Down or a click on its text opens the list; Up/Down step through it.</summary>
+    public class ComboBoxEdit : ButtonEdit
     {
-        internal PopupBaseEdit(RepositoryItemButtonEdit propriedades) : base(propriedades)
+        public ComboBoxEdit() : this(new RepositoryItemComboBox()) { }
+
+        internal ComboBoxEdit(RepositoryItemComboBox propriedades) : base(propriedades)
         {
-            caixa.Click += (s, e) => { if (caixa.ReadOnly && !Properties.ReadOnly) ShowPopup(); };
+            caixa.Click += (s, e) => { if (caixa.ReadOnly && !Properties.ReadOnly && AbrirAoClicar) ShowPopup(); };
         }
 
-        public abstract void ShowPopup();
+        internal virtual bool AbrirAoClicar => true;
 
         internal override void ClicarBotao(EditorButton botao)
         {
@@ -319,34 +315,13 @@ namespace DevExpress.XtraEditors
             else base.ClicarBotao(botao);
         }
 
-        internal override void TeclaDoEditor(KeyEventArgs e)
-        {
-            if ((e.KeyCode == Keys.F4 && e.Modifiers == Keys.None) || e.KeyData == (Keys.Down | Keys.Alt))
-            {
-                e.Handled = true;
-                if (!Properties.ReadOnly) ShowPopup();
-                return;
-            }
-            base.TeclaDoEditor(e);
-        }
-
-        internal void MostrarAbaixo(ToolStripDropDown menu) => menu.Show(this, new Point(0, Height));
-    }
-
-    public class ComboBoxEdit : PopupBaseEdit
-    {
-        public ComboBoxEdit() : this(new RepositoryItemComboBox()) { }
-        internal ComboBoxEdit(RepositoryItemComboBox propriedades) : base(propriedades) { }
-
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)props;
 
-        public int SelectedIndex
+        internal int SelectedIndex
         {
             get => IndiceDoValor(EditValue);
             set => EditValue = value >= 0 && value < Properties.Itens.Count ? ValorDoItem(Properties.Itens[value]) : null;
         }
-
-        public object SelectedItem => SelectedIndex >= 0 ? Properties.Itens[SelectedIndex] : null;
 
         internal virtual object ValorDoItem(object item) => item;
 
@@ -357,7 +332,7 @@ namespace DevExpress.XtraEditors
             return -1;
         }
 
-        public override void ShowPopup()
+        internal void ShowPopup()
         {
             var menu = new ContextMenuStrip();
             foreach (var item in Properties.Itens)
@@ -367,12 +342,17 @@ namespace DevExpress.XtraEditors
                 m.Click += (s, e) => { EditValue = ValorDoItem(i); caixa.Focus(); };
                 menu.Items.Add(m);
             }
-            MostrarAbaixo(menu);
+            menu.Show(this, new Point(0, Height));
         }
 
         internal override void TeclaDoEditor(KeyEventArgs e)
         {
-            // Up/Down step through the items.
+            if ((e.KeyCode == Keys.F4 && e.Modifiers == Keys.None) || e.KeyData == (Keys.Down | Keys.Alt))
+            {
+                e.Handled = true;
+                if (!Properties.ReadOnly) ShowPopup();
+                return;
+            }
             if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && e.Modifiers == Keys.None && Properties.Itens.Count > 0 && !Properties.ReadOnly)
             {
                 int i = SelectedIndex + (e.KeyCode == Keys.Down ? 1 : -1);
@@ -407,6 +387,7 @@ namespace DevExpress.XtraEditors
         }
 
         internal override bool TextoSomenteLeitura => true;
+        internal override bool AbrirAoClicar => Properties.ShowDropDown != ShowDropDown.Never;
 
         internal override void PropriedadesAlteradas()
         {
@@ -415,8 +396,8 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A date editor: EditValue is a DateTime (or null); the drop-down is a calendar.</summary>
-    public class DateEdit : PopupBaseEdit
+    /// <summary>A date editor: EditValue is a DateTime (or null), read from the text by its DateTime mask.</summary>
+    public class DateEdit : ButtonEdit
     {
         public DateEdit() : base(new RepositoryItemDateEdit())
         {
@@ -426,55 +407,12 @@ namespace DevExpress.XtraEditors
         }
 
         public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)props;
-
-        public DateTime DateTime
-        {
-            get => EditValue is DateTime d ? d : DateTime.MinValue;
-            set => EditValue = value;
-        }
-
-        internal override object ValorDoTexto(string texto) => LerData(texto, Properties.Mask.EditMask);
-
-        public override void ShowPopup()
-        {
-            var calendario = new MonthCalendar { MaxSelectionCount = 1 };
-            if (EditValue is DateTime d) calendario.SetDate(d);
-            var menu = new ToolStripDropDown();
-            menu.Items.Add(new ToolStripControlHost(calendario));
-            calendario.DateSelected += (s, e) => { EditValue = e.Start.Date; menu.Close(); caixa.Focus(); };
-            MostrarAbaixo(menu);
-        }
     }
 
-    /// <summary>A numeric editor: EditValue/Value is a decimal; Up/Down add or take Increment.</summary>
     public class SpinEdit : ButtonEdit
     {
-        public SpinEdit() : base(new RepositoryItemSpinEdit())
-        {
-            EditValue = 0m;
-        }
-
+        public SpinEdit() : base(new RepositoryItemSpinEdit()) { }
         public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)props;
-
-        public decimal Value
-        {
-            get => EditValue == null || EditValue is DBNull ? 0m : Convert.ToDecimal(EditValue, CultureInfo.CurrentCulture);
-            set => EditValue = value;
-        }
-
-        internal override object ValorDoTexto(string texto)
-            => decimal.TryParse(texto, NumberStyles.Number, CultureInfo.CurrentCulture, out var d) ? (object)d : null;
-
-        internal override void TeclaDoEditor(KeyEventArgs e)
-        {
-            if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && !Properties.ReadOnly)
-            {
-                Value += e.KeyCode == Keys.Up ? Properties.Increment : -Properties.Increment;
-                e.Handled = true;
-                return;
-            }
-            base.TeclaDoEditor(e);
-        }
     }
 
     /// <summary>A check box: EditValue and Checked are the same bool; the caption is Properties.Caption.</summary>
@@ -489,15 +427,13 @@ namespace DevExpress.XtraEditors
             caixa.CheckedChanged += (s, e) =>
             {
                 if (!Equals(base.EditValue, caixa.Checked)) DefinirValor(caixa.Checked, false);
-                CheckedChanged?.Invoke(this, e);
             };
             Encaminhar(caixa);
             base.EditValue = false;
             Size = new Size(75, 19);
         }
 
-        public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)props;
-        public event EventHandler CheckedChanged;
+        public RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)props;
 
         public bool Checked { get => caixa.Checked; set => caixa.Checked = value; }
 
@@ -520,47 +456,14 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A combo whose drop-down is a list of check boxes; EditValue is the checked values joined by ", ".</summary>
-    public class CheckedComboBoxEdit : PopupBaseEdit
+    /// <summary>A combo of checked items; the code only fills its items and reads the checked values.</summary>
+    public class CheckedComboBoxEdit : ButtonEdit
     {
         public CheckedComboBoxEdit() : base(new RepositoryItemCheckedComboBoxEdit()) { }
-
         public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)props;
-
-        public override object EditValue
-        {
-            get => base.EditValue;
-            set
-            {
-                var valores = (Convert.ToString(value) ?? "").Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries);
-                foreach (var item in Properties.Items)
-                    item.CheckState = valores.Contains(Convert.ToString(item.Value)) ? CheckState.Checked : CheckState.Unchecked;
-                base.EditValue = value;
-            }
-        }
-
-        internal override string TextoDoValor(object valor)
-            => string.Join(", ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Description));
-
-        internal override object ValorDoTexto(string texto) => EditValue;
-        internal override bool TextoSomenteLeitura => true;
-
-        public override void ShowPopup()
-        {
-            var lista = new CheckedListBox { CheckOnClick = true, Height = 150, Width = Math.Max(Width, 150) };
-            foreach (var item in Properties.Items) lista.Items.Add(item, item.CheckState == CheckState.Checked);
-            lista.ItemCheck += (s, e) =>
-            {
-                ((CheckedListBoxItem)lista.Items[e.Index]).CheckState = e.NewValue;
-                base.EditValue = string.Join(", ", Properties.Items.GetCheckedValues().Select(v => Convert.ToString(v)));
-                ExibirValor();
-            };
-            var menu = new ToolStripDropDown();
-            menu.Items.Add(new ToolStripControlHost(lista));
-            MostrarAbaixo(menu);
-        }
     }
 
+    /// <summary>A track bar; its Properties.ReadOnly makes it unmovable.</summary>
     public class TrackBarControl : BaseEdit
     {
         readonly TrackBar barra = new TrackBar { Dock = DockStyle.Fill };
@@ -574,16 +477,9 @@ namespace DevExpress.XtraEditors
             base.EditValue = 0;
         }
 
-        public new RepositoryItemTrackBar Properties => (RepositoryItemTrackBar)props;
-        public int Value { get => barra.Value; set => barra.Value = value; }
+        public RepositoryItemTrackBar Properties => (RepositoryItemTrackBar)props;
 
         internal override void ExibirValor() => barra.Value = Convert.ToInt32(EditValue ?? 0);
-
-        internal override void PropriedadesAlteradas()
-        {
-            barra.Minimum = Properties.Minimum;
-            barra.Maximum = Properties.Maximum;
-            barra.Enabled = !Properties.ReadOnly;
-        }
+        internal override void PropriedadesAlteradas() => barra.Enabled = !Properties.ReadOnly;
     }
 }

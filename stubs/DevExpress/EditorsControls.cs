@@ -12,11 +12,11 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { Default, NoBorder, HotFlat }
     public enum ButtonPredefines { Ellipsis, Combo, Delete, Plus, Glyph }
-    public enum ShowDropDown { Never, SingleClick, DoubleClick }
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-    public enum PopupBorderStyles { Default, NoBorder, Simple, Flat, Style3D }
+    public enum ShowDropDown { SingleClick, Never }
+    public enum TextEditStyles { Standard, DisableTextEditor }
+    public enum PopupBorderStyles { Default, NoBorder }
 
     /// <summary>A button drawn at the right of a ButtonEdit; clicking it (or pressing its Shortcut) raises ButtonClick.</summary>
     public class EditorButton
@@ -28,20 +28,17 @@ namespace DevExpress.XtraEditors.Controls
             AppearanceObject appearanceHovered, AppearanceObject appearancePressed, AppearanceObject appearanceDisabled,
             string toolTip, object tag, SuperToolTip superTip, bool enableImageTransparency)
         {
-            Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible; IsLeft = isLeft;
-            Image = image; Shortcut = shortcut ?? KeyShortcut.Empty; ToolTip = toolTip; Tag = tag;
+            Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible;
+            Image = image; Shortcut = shortcut ?? KeyShortcut.Empty;
         }
 
         public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; } = "";
-        public int Width { get; set; } = -1;
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
-        public bool IsLeft { get; set; }
-        public Image Image { get; set; }
         public KeyShortcut Shortcut { get; set; } = KeyShortcut.Empty;
-        public string ToolTip { get; set; }
-        public object Tag { get; set; }
+        internal string Caption { get; } = "";
+        internal int Width { get; } = -1;
+        internal bool Enabled { get; } = true;
+        internal bool Visible { get; } = true;
+        internal Image Image { get; }
 
         /// <summary>The text shown on the button: its caption, or a sign for its kind.</summary>
         internal string Legenda
@@ -73,7 +70,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ButtonPressedEventArgs : EventArgs
     {
-        public ButtonPressedEventArgs(EditorButton button) { Button = button; }
+        internal ButtonPressedEventArgs(EditorButton button) { Button = button; }
         public EditorButton Button { get; }
     }
 
@@ -82,15 +79,13 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>An item of an image combo: the text shown and the value that becomes EditValue.</summary>
     public class ImageComboBoxItem
     {
-        public ImageComboBoxItem() { }
         public ImageComboBoxItem(string description, object value) : this(description, value, -1) { }
         public ImageComboBoxItem(string description, object value, int imageIndex)
         {
-            Description = description; Value = value; ImageIndex = imageIndex;
+            Description = description; Value = value;
         }
-        public string Description { get; set; }
-        public object Value { get; set; }
-        public int ImageIndex { get; set; } = -1;
+        public string Description { get; }
+        public object Value { get; }
         public override string ToString() => Description;
     }
 
@@ -99,7 +94,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         internal event EventHandler Alterada;
         public void AddRange(IEnumerable itens) { foreach (var i in itens) Add(i); }
-        public void AddRange(object[] itens) => AddRange((IEnumerable)itens);
         protected override void InsertItem(int index, object item) { base.InsertItem(index, item); Alterada?.Invoke(this, EventArgs.Empty); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); Alterada?.Invoke(this, EventArgs.Empty); }
         protected override void ClearItems() { base.ClearItems(); Alterada?.Invoke(this, EventArgs.Empty); }
@@ -108,8 +102,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ImageComboBoxItemCollection : ComboBoxItemCollection
     {
-        public new ImageComboBoxItem this[int index] => (ImageComboBoxItem)base[index];
-
         /// <summary>One item per member of the enum: its name as text and the member itself as value.</summary>
         public void AddEnum(Type tipoEnum)
         {
@@ -118,7 +110,7 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         /// <summary>The item whose Value equals the given value (numbers compared by value, enums by their number too).</summary>
-        public ImageComboBoxItem GetItem(object valor)
+        internal ImageComboBoxItem GetItem(object valor)
         {
             foreach (ImageComboBoxItem item in this)
                 if (ValoresIguais(item.Value, valor)) return item;
@@ -143,10 +135,10 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>An item of a checked list: value, text and whether it is checked.</summary>
     public class CheckedListBoxItem
     {
-        public CheckedListBoxItem(object value, string description) { Value = value; Description = description; }
-        public object Value { get; set; }
-        public string Description { get; set; }
-        public CheckState CheckState { get; set; }
+        internal CheckedListBoxItem(object value, string description) { Value = value; Description = description; }
+        internal object Value { get; }
+        internal string Description { get; }
+        internal CheckState CheckState { get; set; }
         public override string ToString() => Description;
     }
 
@@ -185,7 +177,7 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, Simple, Regular, RegEx, Numeric, DateTime }
+    public enum MaskType { None, RegEx, Numeric, DateTime }
 
     /// <summary>Mask of a text editor: Numeric and DateTime masks decide what EditValue holds and how it is shown.</summary>
     public class MaskProperties

@@ -25,43 +25,32 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.Data
 {
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+    public enum SummaryItemType { None, Sum }
 }
 
 namespace DevExpress.XtraGrid
 {
     public class GridSummaryItem
     {
-        public GridSummaryItem() { }
-        public GridSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat)
+        internal GridSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat)
         {
             SummaryType = summaryType; FieldName = fieldName; DisplayFormat = displayFormat;
         }
-        public SummaryItemType SummaryType { get; set; }
-        public string FieldName { get; set; }
-        public string DisplayFormat { get; set; }
+        internal SummaryItemType SummaryType { get; }
+        internal string FieldName { get; }
+        internal string DisplayFormat { get; }
 
-        /// <summary>The summary over the values, formatted by DisplayFormat (e.g. "{0:n2}").</summary>
+        /// <summary>The sum of the values, formatted by DisplayFormat (e.g. "{0:n2}").</summary>
         internal string Calcular(IEnumerable<object> valores)
         {
-            var numeros = valores.Where(v => v != null && !(v is DBNull)).ToList();
-            object resultado;
-            switch (SummaryType)
-            {
-                case SummaryItemType.Count: resultado = numeros.Count; break;
-                case SummaryItemType.Sum: resultado = numeros.Sum(v => Convert.ToDecimal(v)); break;
-                case SummaryItemType.Average: resultado = numeros.Count == 0 ? 0m : numeros.Average(v => Convert.ToDecimal(v)); break;
-                case SummaryItemType.Min: resultado = numeros.Count == 0 ? null : numeros.Min(v => Convert.ToDecimal(v)) as object; break;
-                case SummaryItemType.Max: resultado = numeros.Count == 0 ? null : numeros.Max(v => Convert.ToDecimal(v)) as object; break;
-                default: return "";
-            }
-            return string.Format(CultureInfo.CurrentCulture, string.IsNullOrEmpty(DisplayFormat) ? "{0}" : DisplayFormat, resultado);
+            if (SummaryType != SummaryItemType.Sum) return "";
+            decimal soma = valores.Where(v => v != null && !(v is DBNull)).Sum(v => Convert.ToDecimal(v));
+            return string.Format(CultureInfo.CurrentCulture, string.IsNullOrEmpty(DisplayFormat) ? "{0}" : DisplayFormat, soma);
         }
     }
 
     public class GridColumnSummaryItem : GridSummaryItem
     {
-        public GridColumnSummaryItem() { }
         public GridColumnSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat) : base(summaryType, fieldName, displayFormat) { }
     }
 
@@ -172,7 +161,6 @@ namespace DevExpress.XtraGrid.Columns
     public class OptionsColumn
     {
         public bool ReadOnly { get; set; }
-        public bool AllowEdit { get; set; } = true;
     }
 
     public class GridColumn
@@ -207,7 +195,6 @@ namespace DevExpress.XtraGrid.Columns
     public class GridColumnCollection : Collection<GridColumn>
     {
         public void AddRange(GridColumn[] colunas) { foreach (var c in colunas) Add(c); }
-        public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
     }
 }
 
@@ -231,9 +218,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridView : BaseView
     {
-        public GridView() { }
-        public GridView(GridControl grid) { GridControl = grid; }
-
         public GridColumnCollection Columns { get; } = new GridColumnCollection();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
@@ -270,7 +254,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var col = new DataGridViewTextBoxColumn
                 {
                     DataPropertyName = c.FieldName, Name = c.Name ?? c.FieldName, HeaderText = c.Caption ?? c.FieldName,
-                    Width = c.Width, ReadOnly = c.OptionsColumn.ReadOnly || !c.OptionsColumn.AllowEdit, Tag = c
+                    Width = c.Width, ReadOnly = c.OptionsColumn.ReadOnly
                 };
                 if (c.DisplayFormat.FormatType != FormatType.None && !string.IsNullOrEmpty(c.DisplayFormat.FormatString))
                     col.DefaultCellStyle.Format = c.DisplayFormat.FormatString;
@@ -317,8 +301,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>The value of a field (shown or not) in the focused row; null when no row is focused.</summary>
         public object GetFocusedRowCellValue(string fieldName) => Valor(Grade?.CurrentRow?.DataBoundItem, fieldName);
-
-        public object GetFocusedRowCellValue(GridColumn coluna) => GetFocusedRowCellValue(coluna.FieldName);
 
         /// <summary>Removes the selected rows from the data source (a DataRow is deleted, a list item removed).</summary>
         public void DeleteSelectedRows()

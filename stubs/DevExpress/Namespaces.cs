@@ -8,7 +8,6 @@ namespace DevExpress.Utils.Behaviors
 {
     public class BehaviorManager : Component, ISupportInitialize
     {
-        public BehaviorManager() { }
         public BehaviorManager(IContainer container) { container?.Add(this); }
         public void BeginInit() { }
         public void EndInit() { }

@@ -22,8 +22,6 @@ namespace DevExpress.XtraEditors.Repository
         public BorderStyles BorderStyle { get; set; }
         public bool UseReadOnlyAppearance { get; set; } = true;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
         public bool ReadOnly { get => readOnly; set { readOnly = value; Alterou(); } }
 
         internal void Alterou() => Dono?.PropriedadesAlteradas();
@@ -35,7 +33,6 @@ namespace DevExpress.XtraEditors.Repository
         int maxLength;
         public MaskProperties Mask { get; } = new MaskProperties();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
-        public FormatInfo EditFormat { get; } = new FormatInfo();
         public bool ValidateOnEnterKey { get; set; }
         public char PasswordChar { get => passwordChar; set { passwordChar = value; Alterou(); } }
         public int MaxLength { get => maxLength; set { maxLength = value; Alterou(); } }
@@ -90,10 +87,7 @@ namespace DevExpress.XtraEditors.Repository
         public CalendarTimeProperties CalendarTimeProperties { get; } = new CalendarTimeProperties();
     }
 
-    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
-    {
-        public decimal Increment { get; set; } = 1;
-    }
+    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit { }
 
     public class RepositoryItemCheckEdit : RepositoryItem
     {
@@ -108,9 +102,5 @@ namespace DevExpress.XtraEditors.Repository
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
     }
 
-    public class RepositoryItemTrackBar : RepositoryItem
-    {
-        public int Minimum { get; set; }
-        public int Maximum { get; set; } = 10;
-    }
+    public class RepositoryItemTrackBar : RepositoryItem { }
 }

@@ -9,24 +9,20 @@ using System.Windows.Forms;
 namespace DevExpress.Utils
 {
     public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
     public enum DefaultBoolean { True, False, Default }
-    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum FormatType { None, Numeric, Custom }
 
     public class AppearanceOptions
     {
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
-        public bool UseBorderColor { get; set; }
         public bool UseTextOptions { get; set; }
-        public bool UseImage { get; set; }
     }
 
     public class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
-        public VertAlignment VAlignment { get; set; }
     }
 
     public class AppearanceObject
@@ -34,8 +30,6 @@ namespace DevExpress.Utils
         public Font Font { get; set; }
         public Color ForeColor { get; set; }
         public Color BackColor { get; set; }
-        public Color BackColor2 { get; set; }
-        public Color BorderColor { get; set; }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
     }
@@ -48,7 +42,7 @@ namespace DevExpress.Utils
         public string FormatString { get; set; } = "";
         public FormatType FormatType { get; set; }
 
-        public string GetDisplayText(object valor)
+        internal string GetDisplayText(object valor)
         {
             if (valor == null || valor is DBNull) return "";
             if (FormatType != FormatType.None && !string.IsNullOrEmpty(FormatString) && valor is IFormattable f)
@@ -60,10 +54,9 @@ namespace DevExpress.Utils
 
     public class KeyShortcut
     {
-        public KeyShortcut() : this(Keys.None) { }
         public KeyShortcut(Keys key) { Key = key; }
-        public Keys Key { get; }
-        public static readonly KeyShortcut Empty = new KeyShortcut();
+        internal Keys Key { get; }
+        internal static readonly KeyShortcut Empty = new KeyShortcut(Keys.None);
     }
 
     public class SuperToolTip { }
