@@ -363,7 +363,7 @@ namespace DevExpress.XtraBars.Ribbon
             if (iniciando) return;
             var selecionada = SelectedPage;
             abas.SuspendLayout();
-            foreach (TabPage aba in abas.TabPages) aba.Dispose();
+            foreach (var aba in abas.TabPages.Cast<TabPage>().ToList()) aba.Dispose();
             abas.TabPages.Clear();
             foreach (var pagina in Pages.Where(p => p.Visible))
             {
@@ -414,7 +414,7 @@ namespace DevExpress.XtraBars.Ribbon
             protected override void InsertItem(int index, BarItemLink item)
             {
                 base.InsertItem(index, item);
-                dono.barra.Items.Clear();
+                foreach (var visual in dono.barra.Items.Cast<ToolStripItem>().ToList()) visual.Dispose();
                 dono.barra.Items.AddRange(CriarVisuais(false).ToArray());
             }
         }

@@ -242,6 +242,7 @@ namespace DevExpress.XtraEditors
     public class ButtonEdit : TextEdit
     {
         readonly Panel painelBotoes = new Panel { Dock = DockStyle.Right, Width = 0 };
+        List<EditorButton> montados = new List<EditorButton>();
 
         public ButtonEdit() : this(new RepositoryItemButtonEdit()) { }
 
@@ -269,8 +270,9 @@ namespace DevExpress.XtraEditors
         internal override void PropriedadesAlteradas()
         {
             base.PropriedadesAlteradas();
-            if (caixa == null) return;
-            painelBotoes.Controls.Clear();
+            if (caixa == null || montados.SequenceEqual(Properties.Buttons)) return;
+            montados = Properties.Buttons.ToList();
+            foreach (Control c in painelBotoes.Controls.Cast<Control>().ToList()) c.Dispose();
             int largura = 0;
             foreach (var b in Properties.Buttons.Where(b => b.Visible).Reverse())
             {
