@@ -158,6 +158,7 @@ namespace DorsaTra.Stubs.SqlServer
                 if (primeiro.E("CREATE")) return false;
             }
             if (t.E("SET") && (primeiro.E("UPDATE") || primeiro.E("ALTER"))) return false;
+            if (t.E("DROP") && primeiro.E("ALTER")) return false;
             return true;
         }
 
