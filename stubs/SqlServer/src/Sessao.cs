@@ -22,7 +22,7 @@ namespace DorsaTra.Stubs.SqlServer
         readonly CanalTds canal;
         string bancoLogin = "master", bancoAtual;
         readonly Dictionary<string, Executor> executores = new Dictionary<string, Executor>(StringComparer.OrdinalIgnoreCase);
-        bool transacaoTds, transacaoSqlite;
+        bool transacaoTds, transacaoSqlite, escreveuNaTransacao;
         long descritor;
 
         public Sessao(TcpClient c) { cliente = c; canal = new CanalTds(c.GetStream()); }
@@ -38,7 +38,7 @@ namespace DorsaTra.Stubs.SqlServer
                     {
                         // A transação do SqlClient só vira transação do SQLite na primeira escrita:
                         // até lá cada leitura vê o que já foi confirmado (como o READ COMMITTED).
-                        if (transacaoTds && !transacaoSqlite) { Atual.Comando("BEGIN IMMEDIATE"); transacaoSqlite = true; }
+                        if (transacaoTds && !transacaoSqlite) { Atual.Comando("BEGIN IMMEDIATE"); transacaoSqlite = true; escreveuNaTransacao = false; }
                     };
                     executores[bancoAtual] = ex;
                 }
@@ -227,6 +227,7 @@ namespace DorsaTra.Stubs.SqlServer
                 {
                     ushort mais = i < instrucoes.Count - 1 || rpc ? TdsConst.DoneMais : (ushort)0;
                     var res = Executar(instrucoes[i], parametros);
+                    if (transacaoSqlite) escreveuNaTransacao = true;
                     if (res == null) { w.Done(done, mais, 0, 0); continue; }
                     if (res.Nomes != null)
                     {
@@ -243,6 +244,9 @@ namespace DorsaTra.Stubs.SqlServer
                 erro = true;
                 if (Log) Console.Error.WriteLine($"erro {e.Numero}: {e.Message}");
                 if (transacaoSqlite && Atual.SemTransacao) transacaoSqlite = false;
+                // A instrução que falhou era a primeira escrita da transação: nada a guardar, e o
+                // banco não fica travado para as outras conexões enquanto o cliente não desfaz.
+                if (transacaoSqlite && !escreveuNaTransacao) { try { Atual.Comando("ROLLBACK"); } catch (ErroSql) { } transacaoSqlite = false; }
                 w.Erro(e.Numero, e.Classe, e.Message);
                 w.Done(done, (ushort)(TdsConst.DoneErro | (rpc ? TdsConst.DoneMais : 0)), 0, 0);
             }
