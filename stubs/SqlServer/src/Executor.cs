@@ -123,7 +123,7 @@ namespace DorsaTra.Stubs.SqlServer
         {
             var m = Regex.Match(declarado.ToLowerInvariant().Trim(), @"^([a-z0-9_ ]+?)\s*(\(\s*(-?\d+)\s*(,\s*(\d+)\s*)?\))?$");
             if (!m.Success) return null;
-            string nome = m.Groups[1].Value;
+            string nome = Regex.Replace(m.Groups[1].Value, " real$", "");
             int a = m.Groups[3].Success ? int.Parse(m.Groups[3].Value) : 0;
             int b = m.Groups[5].Success ? int.Parse(m.Groups[5].Value) : 0;
             switch (nome)

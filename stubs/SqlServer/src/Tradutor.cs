@@ -501,6 +501,9 @@ namespace DorsaTra.Stubs.SqlServer
                 tipo += "(" + string.Join(",", a.Select(x => x[0].E("max") ? "2147483647" : Texto(x))) + ")";
                 i = f + 1;
             }
+            // decimal/numeric/money guardados como REAL (afinidade pelo nome "real"): somas e contas sobre eles
+            // continuam REAL e voltam como decimal; o tipo declarado (decimal(p,s)) dá a escala na leitura.
+            if (Regex.IsMatch(c[1].V, "^(decimal|numeric|money|smallmoney)$", RegexOptions.IgnoreCase)) tipo = c[1].V + " real" + tipo.Substring(c[1].V.Length);
             bool identidade = false, chave = false;
             var resto = new List<Token>();
             while (i < c.Count)
