@@ -3,6 +3,7 @@
 set -e
 cd "$(dirname "$0")/.."
 export LANG=pt_BR.UTF-8 MONO_IOMAP=all
+bash scripts/construir-stubs.sh
 dotnet build WeldeVan.sln -c Debug -nologo -v q -clp:ErrorsOnly
 RUNNER=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 SAIDA=tests/bin/Debug/resultado.xml
