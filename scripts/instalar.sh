@@ -17,3 +17,6 @@ pgrep -x cupsd >/dev/null || /usr/sbin/cupsd
 for i in $(seq 1 20); do LC_ALL=C lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 0.5; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd
 LC_ALL=C lpstat -d 2>/dev/null | grep -q "system default destination:" || lpadmin -d PDF
+
+# O servidor de licenças do código (licencas.example) é o dublê em 127.0.0.1 (stubs/Licenca, iniciado por iniciar.sh).
+grep -q "licencas\.example" /etc/hosts || echo "127.0.0.1 licencas.example" >> /etc/hosts
