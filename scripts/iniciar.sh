@@ -21,6 +21,10 @@ mkdir -p /unimake/uninfe
 ln -sfn "$UNIDANFE" /unimake/uninfe/unidanfe.exe
 ln -sfn "$UNIDANFE" "$PASTA/c:\\unimake\\uninfe\\unidanfe.exe"
 
+# Pastas fixas do SAT: ExportaDadosVenda grava em C:\DorsaTra\Temp e TratarRetorno em c:\dorsatra\temp. No Mono a gravação
+# troca \ por / (MONO_IOMAP) mas não iguala maiúsculas e minúsculas, então as duas grafias existem como pastas.
+mkdir -p "$PASTA/C:/DorsaTra/Temp" "$PASTA/c:/dorsatra/temp"
+
 # O programa, sob Xvfb, a partir da pasta de trabalho.
 PROGRAMA="$RAIZ/002_DorsaTraWeldeVan/bin/Debug/DorsaTra.WeldeVan.exe"
 [ -f "$PROGRAMA" ] || { echo "falta $PROGRAMA: compile antes (scripts/testar.sh)" >&2; exit 1; }

@@ -267,13 +267,20 @@ static char *responder(const char *funcao, int sessao, Buf *r)
 
 static EVP_PKEY *chave_sat;
 static X509 *cert_sat;
+static char pasta_chaves[1024];
 
+/* chave e certificado da pasta de estado atual (lidos uma vez por pasta, gerados se não existem) */
 static int carregar_chaves(void)
 {
     char pk[1100], pc[1100];
     caminho(pk, "chave.pem");
     caminho(pc, "certificado.pem");
-    if (chave_sat && cert_sat) return 1;
+    if (chave_sat && cert_sat && !strcmp(pasta_chaves, pasta)) return 1;
+    EVP_PKEY_free(chave_sat);
+    X509_free(cert_sat);
+    chave_sat = NULL;
+    cert_sat = NULL;
+    snprintf(pasta_chaves, sizeof pasta_chaves, "%s", pasta);
     FILE *f = fopen(pk, "r"), *g = fopen(pc, "r");
     if (f && g) {
         chave_sat = PEM_read_PrivateKey(f, NULL, NULL, NULL);
