@@ -15,7 +15,8 @@ namespace DorsaTra.ZenreLin
         { SqlServer = 1, SqlServerCE = 2, Postgree = 3, Firebird = 4, Oracle = 5, MySql = 6 }
 
         public enum StatusCadastro
-        { Inicio = 1, Inserindo = 2, Editando = 3, Navegando = 4 }
+        { Inicio = 1, Inserindo = 2, Editando = 3, Navegando = 4,
+          Navegacao = Navegando, Inclusao = Inserindo, Alteracao = Editando, Pesquisa = 5 } // nomes usados pelo frmCadastro
         
         public enum TipoManutencao
         { Inclusao = 1, Alteracao = 2, Exclusao = 3 }

@@ -2,7 +2,6 @@ using System;
 using System.Data.OleDb;
 using System.Data;
 using DorsaTra.TorlaLor;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace DorsaTra.SydeLix
 {

@@ -67,7 +67,8 @@ namespace DorsaTra.SydeLix
         /// <param name="fileName"></param>
         public static void IniWriteValue(string Section, string Key, string Value, string fileName)
         {
-            WritePrivateProfileString(Section, Key, Value, fileName);
+            try { WritePrivateProfileString(Section, Key, Value, fileName); }
+            catch (System.DllNotFoundException) { GravarIniGerenciado(Section, Key, Value, fileName); } // sem kernel32 (Mono)
         }
 
         #endregion
@@ -121,7 +122,8 @@ namespace DorsaTra.SydeLix
 
                 StringBuilder temp = new StringBuilder(255);
 
-                int i = GetPrivateProfileString(Section, Key, "", temp, 255, fileName);
+                try { int i = GetPrivateProfileString(Section, Key, "", temp, 255, fileName); }
+                catch (System.DllNotFoundException) { return LerIniGerenciado(Section, Key, fileName); } // sem kernel32 (Mono)
 
                 return temp.ToString();
             }
@@ -129,6 +131,55 @@ namespace DorsaTra.SydeLix
             {
                 throw;
             }
+        }
+        #endregion
+
+        #region Leitura e escrita sem kernel32 (Mono)
+        // Mesmo comportamento de Get/WritePrivateProfileString: seção e chave sem diferenciar maiúsculas,
+        // valor sem espaços nas pontas; a escrita cria o arquivo, a seção e a chave quando faltam.
+        private static string LerIniGerenciado(string section, string key, string fileName)
+        {
+            string secaoAtual = null;
+            foreach (string linha in File.ReadAllLines(fileName))
+            {
+                string texto = linha.Trim();
+                if (texto.StartsWith("[") && texto.EndsWith("]"))
+                    secaoAtual = texto.Substring(1, texto.Length - 2).Trim();
+                else if (string.Equals(secaoAtual, section, System.StringComparison.OrdinalIgnoreCase) && texto.Contains("=")
+                         && string.Equals(texto.Substring(0, texto.IndexOf('=')).Trim(), key, System.StringComparison.OrdinalIgnoreCase))
+                    return texto.Substring(texto.IndexOf('=') + 1).Trim();
+            }
+            return string.Empty;
+        }
+
+        private static void GravarIniGerenciado(string section, string key, string value, string fileName)
+        {
+            var linhas = new System.Collections.Generic.List<string>(File.Exists(fileName) ? File.ReadAllLines(fileName) : new string[0]);
+            int fimSecao = -1;
+            string secaoAtual = null;
+            for (int i = 0; i < linhas.Count; i++)
+            {
+                string texto = linhas[i].Trim();
+                if (texto.StartsWith("[") && texto.EndsWith("]"))
+                    secaoAtual = texto.Substring(1, texto.Length - 2).Trim();
+                else if (!string.Equals(secaoAtual, section, System.StringComparison.OrdinalIgnoreCase))
+                    continue;
+                else if (texto.Contains("=") && string.Equals(texto.Substring(0, texto.IndexOf('=')).Trim(), key, System.StringComparison.OrdinalIgnoreCase))
+                {
+                    linhas[i] = key + "=" + value;
+                    File.WriteAllLines(fileName, linhas);
+                    return;
+                }
+                if (string.Equals(secaoAtual, section, System.StringComparison.OrdinalIgnoreCase) && texto.Length > 0)
+                    fimSecao = i;
+            }
+            if (fimSecao < 0)
+            {
+                linhas.Add("[" + section + "]");
+                fimSecao = linhas.Count - 1;
+            }
+            linhas.Insert(fimSecao + 1, key + "=" + value);
+            File.WriteAllLines(fileName, linhas);
         }
         #endregion
     }

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.IO;
 using DorsaTra.TorlaLor;
 using System.Security.Cryptography;
-using Microsoft.Office;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
 

@@ -38,7 +38,8 @@ namespace DorsaTra.SydeLix.Email
         {
             AmazonSES = 1,
             SendGrid = 2,
-            Smtp = 3
+            Smtp = 3,
+            SMTP = Smtp // nome usado pelo EmissorSAT
         }
         #endregion
 
