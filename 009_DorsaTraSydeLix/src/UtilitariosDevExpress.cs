@@ -252,6 +252,23 @@ namespace DorsaTra.SydeLix
         }
 
         /// <summary>
+        /// Limpa recursivamente os editores do container: EditValue = null nos editores DevExpress
+        /// e texto vazio nas TextBox.
+        /// </summary>
+        public static void LimpaControles(this Control _Controle)
+        {
+            foreach (Control controle in _Controle.Controls)
+            {
+                if (controle is BaseEdit)
+                    (controle as BaseEdit).EditValue = null;
+                else if (controle is TextBox)
+                    controle.Text = string.Empty;
+                else if (controle.HasChildren)
+                    LimpaControles(controle);
+            }
+        }
+
+        /// <summary>
         /// Builds a form from its namespace and class name. Type.GetType without an
         /// assembly-qualified name finds only types in the calling assembly or mscorlib, so an
         /// unknown name does nothing. A non-empty _IdRegistro is passed as the single constructor
