@@ -3,7 +3,9 @@ using System.Xml.Serialization;
 
 namespace DorsaTra.ObdaLin
 {
-    public static class Ambiente
+    // Namespace (not a static class) holding the SAT enums, so callers can import it with
+    // "using DorsaTra.ObdaLin.Ambiente;" and still write Ambiente.TipoFuncaoSat.
+    namespace Ambiente
     {
         /// <summary>
         /// AtivarSAT is fixed at 4 and each later member takes the next value, so

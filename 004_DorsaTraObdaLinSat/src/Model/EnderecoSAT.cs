@@ -1,4 +1,4 @@
-namespace ZenlaNix.Nfe.Sat.Models
+namespace DorsaTra.ObdaLin.Model
 {
     /// <summary>
     /// Postal address shared by issuer and recipient; CodigoCidadeIbge holds the numeric city code.

@@ -1,4 +1,4 @@
-namespace ZenlaNix.Nfe.Sat.Models
+namespace DorsaTra.ObdaLin.Model
 {
     /// <summary>
     /// Issuer data. The rate fields are decimals as given by the caller; their scale is not set

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace ZenlaNix.Nfe.Sat.Models
+namespace DorsaTra.ObdaLin.Model
 {
     /// <summary>
     /// Carries everything one sale needs to reach the device: station settings, the sale itself,

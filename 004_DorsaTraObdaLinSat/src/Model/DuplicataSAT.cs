@@ -1,6 +1,6 @@
-using static ZenlaNix.Nfe.Sat.VariaveisSAT;
+using DorsaTra.ObdaLin.Ambiente;
 
-namespace ZenlaNix.Nfe.Sat.Models
+namespace DorsaTra.ObdaLin.Model
 {
     /// <summary>
     /// One payment line of the sale: how it was paid and the amount.

@@ -1,12 +1,12 @@
 using System;
 
-namespace ZenlaNix.Nfe.Sat.Models
+namespace DorsaTra.ObdaLin
 {
     /// <summary>
     /// Stored record of an issued coupon. Documento is numeric here while TipoDocumentoEmpresa and
     /// DocumentoEmpresa are kept as text.
     /// </summary>
-    public class NotaFiscalSAT
+    public class NotaFiscal
     {
         public long Id { get; set; }
         public string TipoDocumento { get; set; }

@@ -1,4 +1,4 @@
-namespace ZenlaNix.Nfe.Sat.Models
+namespace DorsaTra.ObdaLin.Model
 {
     /// <summary>
     /// One sale item with its tax classification and per-item tax codes. Quantidade, PrecoUnitario,

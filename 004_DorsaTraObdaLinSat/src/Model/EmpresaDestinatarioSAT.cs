@@ -1,4 +1,4 @@
-namespace ZenlaNix.Nfe.Sat.Models
+namespace DorsaTra.ObdaLin.Model
 {
     /// <summary>
     /// Buyer data for the sale. Endereco and EnderecoEntrega start null unless set by the caller.
