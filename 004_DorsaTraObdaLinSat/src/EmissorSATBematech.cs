@@ -25,7 +25,7 @@ namespace DorsaTra.ObdaLin.Sat
             // Expects both CNPJs written together at 14 digits each, so 28 characters. Longer
             // input passes this check, and a null cnpjs throws NullReferenceException here.
             if (cnpjs.Length < 28)
-                throw new TorlaLorError("Informar o CNPJ da empresa + CNPJ da software house");
+                throw new TorlaLorError("Informar o CNPJ da software house + CNPJ da empresa");
             if (string.IsNullOrEmpty(assinaturaCnpjs))
                 throw new TorlaLorError("Informar a assinatura dos CNPJ´s");
 

@@ -19,7 +19,7 @@ namespace DorsaTra.ObdaLin.Sat
         {
             // A CNPJ has 14 digits, so the two concatenated CNPJs need at least 28 characters. A
             // null cnpjs throws NullReferenceException before this check can run.
-            if ((cnpjs.Length < 28)) { throw new DorsaTra.TorlaLor.TorlaLorError("Informar o CNPJ da empresa + CNPJ da software house"); }
+            if ((cnpjs.Length < 28)) { throw new DorsaTra.TorlaLor.TorlaLorError("Informar o CNPJ da software house + CNPJ da empresa"); }
             if (string.IsNullOrEmpty(assinaturaCnpjs)) { throw new DorsaTra.TorlaLor.TorlaLorError("Informar a assinatura dos CNPJ´s"); }
 
             int numeroSessao;

@@ -23,7 +23,7 @@ namespace DorsaTra.ObdaLin.Sat
             // The two CNPJs are passed as one string, so fewer than 28 characters means one of
             // them is missing; a null cnpjs throws here rather than reaching the device.
             if (cnpjs.Length < 28)
-                throw new TorlaLorError("Informar o CNPJ da empresa + CNPJ da software house");
+                throw new TorlaLorError("Informar o CNPJ da software house + CNPJ da empresa");
 
             if (string.IsNullOrEmpty(assinaturaCnpjs))
                 throw new TorlaLorError("Informar a assinatura dos CNPJ´s");

@@ -17,7 +17,7 @@ namespace DorsaTra.ObdaLin.Sat
             // cnpjs must hold the company CNPJ followed by the software house CNPJ, 14 digits
             // each, so at least 28 characters.
             if (cnpjs.Length < 28)
-                throw new TorlaLorError("Informar o CNPJ da empresa + CNPJ da software house");
+                throw new TorlaLorError("Informar o CNPJ da software house + CNPJ da empresa");
 
             if (string.IsNullOrEmpty(assinaturaCnpjs))
                 throw new TorlaLorError("Informar a assinatura dos CNPJ´s");

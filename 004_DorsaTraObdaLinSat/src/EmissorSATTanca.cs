@@ -21,7 +21,7 @@ namespace DorsaTra.ObdaLin.Sat
             // Both CNPJs, 14 digits each, must be passed as one 28-character string. Longer
             // strings are accepted, and a null cnpjs throws NullReferenceException.
             if (cnpjs.Length < 28)
-                throw new TorlaLorError("Informar o CNPJ da empresa + CNPJ da software house");
+                throw new TorlaLorError("Informar o CNPJ da software house + CNPJ da empresa");
             if (string.IsNullOrEmpty(assinaturaCnpjs))
                 throw new TorlaLorError("Informar a assinatura dos CNPJ´s");
 

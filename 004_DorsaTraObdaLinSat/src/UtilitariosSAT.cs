@@ -43,9 +43,10 @@ namespace DorsaTra.ObdaLin.Sat
             // For model 59 the suffix is always cleared, so the cancelamento flag changes the file
             // name only for 55 and 65 keys.
             if (tipo == 59) finCanc = "";
-            // Example for a SAT key: pasta\<cnpj>\sat\202403\CFe<key>.xml. The directories are not
-            // created here.
+            // Example for a SAT key: pasta\<cnpj>\sat\202403\CFe<key>.xml. The directories are
+            // created here when missing (with the system's separator, as Mono writes the file).
             string pastaXml = pastaArmazenamento + "\\" + cnpj + "\\" + tipoDocumento + "\\" + anoMes;           
+            Directory.CreateDirectory(pastaXml.Replace('\\', Path.DirectorySeparatorChar));
 
             return pastaXml + "\\" + iniCFe + chave + finCanc + ".xml";
         }
@@ -186,24 +187,23 @@ namespace DorsaTra.ObdaLin.Sat
 
             objNotaFiscal.ChaveAcesso = UtilitariosXml.GetDadosNodeAtribute_String(doc["CFe"]["infCFe"], "Id");
             objNotaFiscal.QrCode = UtilitariosXml.GetDadosNode_String(doc["CFe"]["infCFe"]["ide"]["assinaturaQRCODE"]);           
-            // The value read from vCFe is divided by 100 before it is stored.
-            objNotaFiscal.Valor = UtilitariosXml.GetDadosNode_Decimal(doc["CFe"]["infCFe"]["total"]["vCFe"]) / 100;
+            // vCFe ("3.06") is read with the dot as the decimal separator, whatever the culture.
+            objNotaFiscal.Valor = UtilitariosXml.GetDadosNode_Decimal(doc["CFe"]["infCFe"]["total"]["vCFe"]);
             objNotaFiscal.DataAutorizacao = dtEmissao;
             objNotaFiscal.Documento = ConversaoObjetos.GetDBInt64(numeroDoc);
             objNotaFiscal.DocumentoEmpresa = docTomador;
             objNotaFiscal.TipoDocumento = "SAT";
             objNotaFiscal.TipoDocumentoEmpresa = tipoDocTomador;
-            // Takes six characters starting at index 37 of the Id attribute. An Id shorter than 43
-            // characters throws here.
-            objNotaFiscal.IdentificacaoRegistro = objNotaFiscal.ChaveAcesso.Substring(37, 6);
+            // Takes the six-digit cNF: index 37 of the 44-digit key, 40 of the Id attribute with its
+            // "CFe" prefix. An Id shorter than 46 characters throws here.
+            objNotaFiscal.IdentificacaoRegistro = objNotaFiscal.ChaveAcesso.Substring(40, 6);
 
             return objNotaFiscal;
         }
 
         /// <summary>
-        /// Writes the sale XML to the path derived from the key, overwriting any existing file. The
-        /// target folders must already exist, otherwise StreamWriter throws
-        /// DirectoryNotFoundException.
+        /// Writes the sale XML to the path derived from the key, overwriting any existing file.
+        /// MontaFileNameXml creates the target folders.
         /// </summary>
         public static void SalvarXmlVenda(string dadosVenda, string chaveAcesso, string pastaArmazenamento)
         {
@@ -544,7 +544,8 @@ namespace DorsaTra.ObdaLin.Sat
                     decimal rPis, rCofins;
 
                     // The PIS value is computed from the rounded item total before the switch.
-                    // Case 3 replaces it with quantity × rate.
+                    // Case 3 replaces it with quantity × rate. AliquotaPis/AliquotaCofins are
+                    // percentages (0.65 = 0,65%); pPIS/pCOFINS go to the SAT as fractions (0.0065).
                     rPis = (vlrTotalProduto * documentoFiscal.Emitente.AliquotaPis / 100).Arredondar();
                     writer.WriteStartElement("PIS");
                     switch (ConversaoObjetos.GetDBInt32(item.CstPis))
@@ -554,7 +555,7 @@ namespace DorsaTra.ObdaLin.Sat
                             writer.WriteStartElement("PISAliq");
                             writer.WriteElementString("CST", item.CstPis.GetSomenteNumero(2));//Operação Tributável - Base de Cálculo = Valor da Operação Alíquota Normal (Cumulativo/Não Cumulativo)
                             writer.WriteElementString("vBC", ConversaoObjetos.Arredondar(vlrTotalProduto).FormataValorNFe(2, true));
-                            writer.WriteElementString("pPIS", documentoFiscal.Emitente.AliquotaPis.FormataValorNFe(4, true));
+                            writer.WriteElementString("pPIS", (documentoFiscal.Emitente.AliquotaPis / 100).FormataValorNFe(4, true));
                             writer.WriteElementString("vPIS", rPis.FormataValorNFe(2, true));
                             writer.WriteEndElement();
                             break;
@@ -564,7 +565,7 @@ namespace DorsaTra.ObdaLin.Sat
                             writer.WriteStartElement("PISAliq");
                             writer.WriteElementString("CST", item.CstPis.GetSomenteNumero(2)); //Operação Tributável - Base de Cálculo = Valor da Operação Alíquota Diferenciada
                             writer.WriteElementString("vBC", ConversaoObjetos.Arredondar(vlrTotalProduto).FormataValorNFe(2, true));
-                            writer.WriteElementString("pPIS", documentoFiscal.Emitente.AliquotaPis.FormataValorNFe(4, true));
+                            writer.WriteElementString("pPIS", (documentoFiscal.Emitente.AliquotaPis / 100).FormataValorNFe(4, true));
                             writer.WriteElementString("vPIS", rPis.FormataValorNFe(2, true));
                             writer.WriteEndElement();
                             break;
@@ -574,7 +575,7 @@ namespace DorsaTra.ObdaLin.Sat
                             writer.WriteStartElement("PISAliq");
                             writer.WriteElementString("CST", item.CstPis.GetSomenteNumero(2));
                             writer.WriteElementString("vBC", ConversaoObjetos.Arredondar(vlrTotalProduto).FormataValorNFe(2, true));
-                            writer.WriteElementString("pPIS", documentoFiscal.Emitente.AliquotaPis.FormataValorNFe(4, true));
+                            writer.WriteElementString("pPIS", (documentoFiscal.Emitente.AliquotaPis / 100).FormataValorNFe(4, true));
                             writer.WriteElementString("vPIS", rPis.FormataValorNFe(2, true));
                             writer.WriteEndElement();
                             break;
@@ -612,7 +613,7 @@ namespace DorsaTra.ObdaLin.Sat
                             writer.WriteStartElement("PISOutr");
                             writer.WriteElementString("CST", item.CstPis.GetSomenteNumero(2)); //99 - Outras Operações
                             writer.WriteElementString("vBC", ConversaoObjetos.Arredondar(vlrTotalProduto).FormataValorNFe(2, true));
-                            writer.WriteElementString("pPIS", documentoFiscal.Emitente.AliquotaPis.FormataValorNFe(4, true));
+                            writer.WriteElementString("pPIS", (documentoFiscal.Emitente.AliquotaPis / 100).FormataValorNFe(4, true));
                             if (rPis > 0) writer.WriteElementString("vPIS", rPis.FormataValorNFe(2, true));
                             writer.WriteEndElement();
                             break;
@@ -632,7 +633,7 @@ namespace DorsaTra.ObdaLin.Sat
                             writer.WriteStartElement("COFINSAliq");
                             writer.WriteElementString("CST", item.CstCofins.GetSomenteNumero(2)); //Operação Tributável - Base de Cálculo = Valor da Operação Alíquota Normal (Cumulativo/Não Cumulativo)
                             writer.WriteElementString("vBC", vlrTotalProduto.Arredondar().FormataValorNFe(2, true));
-                            writer.WriteElementString("pCOFINS", documentoFiscal.Emitente.AliquotaCofins.FormataValorNFe(4, true));
+                            writer.WriteElementString("pCOFINS", (documentoFiscal.Emitente.AliquotaCofins / 100).FormataValorNFe(4, true));
                             writer.WriteElementString("vCOFINS", rCofins.FormataValorNFe(2, true));
                             writer.WriteEndElement();
                             break;
@@ -641,7 +642,7 @@ namespace DorsaTra.ObdaLin.Sat
                             writer.WriteStartElement("COFINSAliq");
                             writer.WriteElementString("CST", item.CstCofins.GetSomenteNumero(2));//Operação Tributável - Base de Cálculo = Valor da Operação Alíquota Diferenciada
                             writer.WriteElementString("vBC", vlrTotalProduto.Arredondar().FormataValorNFe(2, true));
-                            writer.WriteElementString("pCOFINS", documentoFiscal.Emitente.AliquotaCofins.FormataValorNFe(4, true));
+                            writer.WriteElementString("pCOFINS", (documentoFiscal.Emitente.AliquotaCofins / 100).FormataValorNFe(4, true));
                             writer.WriteElementString("vCOFINS", rCofins.FormataValorNFe(2, true));
                             writer.WriteEndElement();
                             break;
@@ -651,7 +652,7 @@ namespace DorsaTra.ObdaLin.Sat
                             writer.WriteStartElement("COFINSAliq");
                             writer.WriteElementString("CST", item.CstCofins.GetSomenteNumero(2));
                             writer.WriteElementString("vBC", vlrTotalProduto.Arredondar().FormataValorNFe(2, true));
-                            writer.WriteElementString("pCOFINS", documentoFiscal.Emitente.AliquotaCofins.FormataValorNFe(4, true));
+                            writer.WriteElementString("pCOFINS", (documentoFiscal.Emitente.AliquotaCofins / 100).FormataValorNFe(4, true));
                             writer.WriteElementString("vCOFINS", rCofins.FormataValorNFe(2, true));
                             writer.WriteEndElement();
                             break;
@@ -688,7 +689,7 @@ namespace DorsaTra.ObdaLin.Sat
                             writer.WriteStartElement("COFINSOutr");
                             writer.WriteElementString("CST", item.CstCofins.GetSomenteNumero(2)); //99 - Outras Operações
                             writer.WriteElementString("vBC", vlrTotalProduto.Arredondar().FormataValorNFe(2, true));
-                            writer.WriteElementString("pCOFINS", documentoFiscal.Emitente.AliquotaCofins.FormataValorNFe(4, true));
+                            writer.WriteElementString("pCOFINS", (documentoFiscal.Emitente.AliquotaCofins / 100).FormataValorNFe(4, true));
                             if(rCofins > 0) writer.WriteElementString("vCOFINS", rCofins.FormataValorNFe(2, false));
                             writer.WriteEndElement();
                             break;

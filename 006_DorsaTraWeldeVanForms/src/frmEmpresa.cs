@@ -248,12 +248,12 @@ namespace DorsaTra.WeldeVan.Forms
                 // are what get sent.
                 EmissorSAT emissorSAT = new EmissorSAT(ConversaoObjetos.GetDBInt64(this.cmbTipoEquipamentoSat.EditValue));
 
-                // The signature data is the company CNPJ followed by the responsible party's CNPJ,
-                // each passed through GetDBString with 14. Two full CNPJs give a 28-character
-                // string.
+                // The signature data is the responsible party's (software house) CNPJ followed by the
+                // company CNPJ, the order the signAC signs, each passed through GetDBString with 14.
+                // Two full CNPJs give a 28-character string.
                 bool result2 = emissorSAT.AssociarAssinatura(ConversaoObjetos.GetDBString(this.txtCodigoAtivacao.EditValue),
-                                                            ConversaoObjetos.GetDBString(this.txtCnpj.EditValue, 14) +
-                                                            ConversaoObjetos.GetDBString(this.txtCnpjResponsavel.EditValue, 14),
+                                                            ConversaoObjetos.GetDBString(this.txtCnpjResponsavel.EditValue, 14) +
+                                                            ConversaoObjetos.GetDBString(this.txtCnpj.EditValue, 14),
                                                             ConversaoObjetos.GetDBString(this.txtCertificadoSat.EditValue).Replace("\r\n", ""));
 
                 // A false return and a thrown exception are reported separately: the first by this

@@ -9,7 +9,6 @@ using DorsaTra.ObdaLin;
 using DorsaTra.ObdaLin.Ambiente;
 using DorsaTra.ObdaLin.Model;
 using DorsaTra.ObdaLin.Sat;
-using DorsaTra.ObdaLin.Sat.Model;
 using DorsaTra.WeldeVan.Model;
 using DorsaTra.SydeLix;
 

@@ -1,8 +1,7 @@
 namespace DorsaTra.ObdaLin.Model
 {
     /// <summary>
-    /// Issuer data. The rate fields are decimals as given by the caller; their scale is not set
-    /// here.
+    /// Issuer data. The rate fields are percentages (AliquotaPis 0.65 = 0,65%).
     /// </summary>
     public class EmpresaEmitenteSAT
     {
