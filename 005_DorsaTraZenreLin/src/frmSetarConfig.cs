@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 using DorsaTra.SydeLix;
 using DorsaTra.TorlaLor;
@@ -65,10 +64,14 @@ namespace DorsaTra.ZenreLin
         /// </summary>
         internal static string LerConfiguracao(string chave)
         {
-            if (!File.Exists(AmbienteUtilitarios.GetPastaUsuario() + @"\DorsaTra.ini"))
+            try
+            {
+                return ArquivosIni.IniReadValue(Application.ProductName, chave, true);
+            }
+            catch (TorlaLorError)
+            {
                 return string.Empty;
-
-            return ArquivosIni.IniReadValue(Application.ProductName, chave, true);
+            }
         }
     }
 }

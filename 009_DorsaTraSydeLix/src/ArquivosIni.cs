@@ -67,6 +67,7 @@ namespace DorsaTra.SydeLix
         /// <param name="fileName"></param>
         public static void IniWriteValue(string Section, string Key, string Value, string fileName)
         {
+            fileName = fileName.Replace('\\', Path.DirectorySeparatorChar); // Mono (MONO_IOMAP): File.Exists e FileStream no mesmo caminho
             try { WritePrivateProfileString(Section, Key, Value, fileName); }
             catch (System.DllNotFoundException) { GravarIniGerenciado(Section, Key, Value, fileName); } // sem kernel32 (Mono)
         }
@@ -94,6 +95,7 @@ namespace DorsaTra.SydeLix
                     fileName = AmbienteUtilitarios.GetPastaUsuario() + @"\DorsaTra.ini";
                 else
                     fileName = AmbienteUtilitarios.GetPastaSistema() + @"\DorsaTra.ini";
+                fileName = fileName.Replace('\\', Path.DirectorySeparatorChar); // Mono (MONO_IOMAP): File.Exists e FileStream no mesmo caminho
 
                 if (!File.Exists(fileName))
                     throw new TorlaLorError("ARQUIVO DE CONFIGURAÇÃO DO SISTEMA NÃO EXISTE, EXECUTE O CONFIGURADOR");
@@ -154,6 +156,8 @@ namespace DorsaTra.SydeLix
 
         private static void GravarIniGerenciado(string section, string key, string value, string fileName)
         {
+            if (!string.IsNullOrEmpty(Path.GetDirectoryName(fileName)))
+                Directory.CreateDirectory(Path.GetDirectoryName(fileName));
             var linhas = new System.Collections.Generic.List<string>(File.Exists(fileName) ? File.ReadAllLines(fileName) : new string[0]);
             int fimSecao = -1;
             string secaoAtual = null;

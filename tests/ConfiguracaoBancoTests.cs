@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DorsaTra.ZenreLin;
+using Xunit;
+
+namespace DorsaTra.WeldeVan.Tests
+{
+    // configdb + configconexao gravam o c:\DorsaTra\DorsaTra.ini (c:/DorsaTra/DorsaTra.ini na pasta atual, no Mono) e o
+    // DbHelper.SetarAmbiente monta a connection string com o que foi gravado.
+    public class ConfiguracaoBancoTests
+    {
+        static void Gravar(Form form, params (string nome, object valor)[] campos)
+        {
+            form.Show();
+            foreach (var (nome, valor) in campos)
+                ((BaseEdit)form.Controls.Find(nome, true)[0]).EditValue = valor;
+            ((SimpleButton)form.Controls.Find("btnGravar", true)[0]).PerformClick();
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+        }
+
+        [Fact]
+        public void TelasGravamOIniQueODbHelperLe()
+        {
+            string anterior = Environment.CurrentDirectory;
+            string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pasta_ini");
+            Directory.CreateDirectory(pasta);
+            try
+            {
+                Environment.CurrentDirectory = pasta;
+                if (File.Exists("c:/DorsaTra/DorsaTra.ini")) File.Delete("c:/DorsaTra/DorsaTra.ini");
+                Gravar(new frmConfigDb(), ("txtServidorLocal", "127.0.0.1,14330"), ("txtServidorRede", "servidor\\SQL"),
+                    ("txtDataBase", "DORSATRA"), ("txtUsuario", "UsuarioSistema"), ("txtSenha", "s3nh@"), ("chkSegurancaIntegrada", false));
+                Gravar(new frmSetarConfig(), ("cmbAmbiente", "Local"), ("cmbBancoDeDados", "Homologacao"));
+
+                Assert.True(DbHelper.SetarAmbiente());
+
+                Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=DORSATRA;User ID=UsuarioSistema; Password=s3nh@", AmbienteHelper.connectionString);
+                Assert.Equal("Homologacao", AmbienteHelper.ambienteBancoDeDados);
+                string ini = File.ReadAllText("c:/DorsaTra/DorsaTra.ini");
+                Assert.DoesNotContain("s3nh@", ini);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = anterior;
+            }
+        }
+    }
+}
