@@ -14,7 +14,6 @@ namespace DorsaTra.WeldeVan.Tests
 {
     // 004 (DorsaTra.ObdaLin) com o dublê do equipamento SAT (stubs/Sat, via DorsaTra.ObdaLin.dll.config). Cada teste
     // tem um SAT novo ($WELDEVAN_SAT) ativado para a empresa; c:\dorsatra\temp e C:\DorsaTra\Temp ficam na pasta atual.
-    [Collection("PastaAtual")]
     public class SatTests : IDisposable
     {
         const string Codigo = "123456789", Cnpj = "11222333000181", CnpjSH = "16716114000172";
