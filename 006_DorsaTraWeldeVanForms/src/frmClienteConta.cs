@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.EditForm.Helpers;
 using DorsaTra.ZenreLin;
 using DorsaTra.TorlaLor;
 using DorsaTra.WeldeVan.Model;
-using DorsaTra.WeldeVan.Services.Parametros;
 using DorsaTra.SydeLix;
 using System;
 using System.ComponentModel;
@@ -162,7 +161,6 @@ namespace DorsaTra.WeldeVan.Forms
             catch (Exception ex)
             {
                 TorlaLorError.Show(ex);
-                throw;
             }
         }
 

@@ -6,7 +6,7 @@ using DorsaTra.ObdaLin;
 using DorsaTra.ZenreLin;
 using DorsaTra.WeldeVan.Forms.Properties;
 using DorsaTra.WeldeVan.Model;
-using DorsaTra.WeldeVan.Model.Ambiente;
+using static DorsaTra.WeldeVan.Model.Ambiente;
 using DorsaTra.WeldeVan.Services;
 using DorsaTra.SydeLix;
 
@@ -68,6 +68,8 @@ namespace DorsaTra.WeldeVan.Forms
                 oCon.TipoImpressao = cmbTipoImpressao.EditValue.GetDBInt32();
                 oCon.ImpressoraGrafica = chkImpressoraGrafica.Checked;
                 oCon.Gravar();
+                // The settings in use by this terminal change at once, not only at the next start.
+                Ambiente.configuracaoEstacao = oCon;
 
                 // The form closes only after Gravar succeeds; on an exception the error is shown
                 // and the form stays open with the edits intact.

@@ -47,6 +47,7 @@ namespace DorsaTra.WeldeVan.Forms
                 var list = ConversaoObjetos.ConverterParaLista<ConfiguracaoSistema>(new ConfiguracaoSistema().PesquisaDataTable());
                 ConfiguracaoSistema c = list.FirstOrDefault();
 
+                txtImpressoraCaixa.EditValue = c.ImpressoraCaixa;
                 txtImpressoraAlimentos.EditValue = c.ImpressoraAlimentos;
                 txtImpressoraBebidas.EditValue = c.ImpressoraBebidas;
 
@@ -106,6 +107,7 @@ namespace DorsaTra.WeldeVan.Forms
                 if (cs == null || cs.Id == 0)
                     cs = new ConfiguracaoSistema();
 
+                cs.ImpressoraCaixa = ConversaoObjetos.GetDBString(txtImpressoraCaixa.EditValue);
                 cs.ImpressoraAlimentos = ConversaoObjetos.GetDBString(txtImpressoraAlimentos.EditValue);
                 cs.ImpressoraBebidas = ConversaoObjetos.GetDBString(txtImpressoraBebidas.EditValue);
                 cs.AcumulaFormaPagamento = chkAgrupaFormaPagamento.Checked;

@@ -1,7 +1,7 @@
 using DevExpress.XtraEditors;
 using DorsaTra.TorlaLor;
 using DorsaTra.ObdaLin.Ambiente;
-using ZenlaNix.Nfe.Ambiente;
+using static ZenlaNix.Nfe.Ambiente;
 using DorsaTra.ObdaLin.Sat;
 using DorsaTra.ZenreLin;
 using DorsaTra.WeldeVan.Model;
@@ -161,9 +161,8 @@ namespace DorsaTra.WeldeVan.Forms
                 if (empresa == null || empresa.Id == 0)
                     empresa = new Empresa();
 
-                // Id is forced to 1 so a first save creates the record that Load and later saves
-                // look up.
-                empresa.Id = 1;
+                // Without a stored record Id stays 0, so Gravar inserts it; on an empty table it gets
+                // the Id 1 that Load and later saves look up.
                 empresa.Nome = ConversaoObjetos.GetDBString(this.txtNome.EditValue);
                 empresa.Apelido = ConversaoObjetos.GetDBString(this.txtApelido.EditValue);
                 empresa.Telefone = ConversaoObjetos.GetDBString(this.txtTelefone.EditValue);

@@ -28,11 +28,11 @@ namespace DorsaTra.WeldeVan.Forms
         {
             try
             {
-                // Entering the type field clears both groups, so a code typed under an earlier
-                // type never survives a type change.
+                // Entering the type field clears the bill group, so a code typed under an earlier
+                // type never survives a type change; the type shown (the default one on opening)
+                // stays for Enter to confirm.
                 if ((sender as Control) == txtIdTipoConta)
                 {
-                    UtilitariosDevExpress.LimpaControles(grpTipoConta);
                     UtilitariosDevExpress.LimpaControles(grpConta);
                     idTipoConta = 0;
                     codigoConta = null;
@@ -77,7 +77,7 @@ namespace DorsaTra.WeldeVan.Forms
                         }
 
                         this.lblTipoConta.EditValue = tipoConta.Nome;
-                        this.idTipoConta = txtIdTipoConta.EditValue.GetDBInt64();
+                        this.idTipoConta = tipoConta.Id;
                         txtCodigoConta.Focus();
 
                     }
@@ -115,11 +115,11 @@ namespace DorsaTra.WeldeVan.Forms
         private void frmGetConta_Load(object sender, EventArgs e)
         {
             // The default type only prefills the editor and name; idTipoConta stays 0 until Enter
-            // confirms it.
+            // confirms it. The setting holds the type's Id, the editor its code.
             if (Ambiente.configuracaoSistema.IdTipoContaPadrao > 0)
             {
-                this.txtIdTipoConta.EditValue = Ambiente.configuracaoSistema.IdTipoContaPadrao;
-                var tipoConta = new TipoConta().ConsultaPorCodigo(txtIdTipoConta.EditValue.GetDBInt64());
+                var tipoConta = new TipoConta().Consulta(Ambiente.configuracaoSistema.IdTipoContaPadrao);
+                this.txtIdTipoConta.EditValue = tipoConta.Codigo;
                 if (tipoConta != null)
                     this.lblTipoConta.EditValue = tipoConta.Nome;
             }

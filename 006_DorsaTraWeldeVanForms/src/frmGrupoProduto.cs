@@ -29,7 +29,7 @@ namespace DorsaTra.WeldeVan.Forms
         #region Funções do Formulario
         private void FormataForm()
         {
-            txtId.FormataTextEditNumeric();
+            UtilitariosDevExpress.FormataTextEditNumeric(txtId, 0);
         }
 
         private void btnSair_Click(object sender, EventArgs e)

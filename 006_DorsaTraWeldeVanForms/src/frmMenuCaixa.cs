@@ -517,7 +517,7 @@ namespace DorsaTra.WeldeVan.Forms
                 // A Fisica recipient goes to the NFC-e service and any other type goes to the NF-e
                 // service. This test must stay aligned with the series choice in
                 // GetDadosVendaAvulsoNFCe, which picks model 55 for Juridica and 65 otherwise.
-                if (destinatarioDigitado.TipoDocumento == ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Fisica)
+                if (destinatarioDigitado.TipoDocumento == ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Cpf)
                 {
                     ZenlaNix.Nfe.NFCe.NFCeService serviceNfe = new ZenlaNix.Nfe.NFCe.NFCeService(Model.Ambiente.ambienteProducao);
                     serviceNfe.CargaCertificado(Model.Ambiente.empresaLogado.CertificadoDigital, Model.Ambiente.empresaLogado.SenhaCertificadoDigital);
@@ -584,7 +584,7 @@ namespace DorsaTra.WeldeVan.Forms
             // Model 55 is the business invoice (NF-e) and model 65 is the consumer receipt
             // (NFC-e). The series must already be registered for the chosen model, or the next
             // check throws.
-            if (destinatarioDigitado.TipoDocumento == ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Juridica)
+            if (destinatarioDigitado.TipoDocumento == ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Cnpj)
                 serie = new Model.SerieNotaFiscal().ConsultorPorModelo(55);
             else
                 serie = new Model.SerieNotaFiscal().ConsultorPorModelo(65);
@@ -634,18 +634,18 @@ namespace DorsaTra.WeldeVan.Forms
             nfeDocumentoFiscal.DataEmissao = dataAtual;
             nfeDocumentoFiscal.Emitente = emitente;
             nfeDocumentoFiscal.FinalidadeEmissao = ZenlaNix.Nfe.Ambiente.FinalidadeEmissaoNfe.Normal;
-            nfeDocumentoFiscal.IndicadorPagamento = ZenlaNix.Nfe.Ambiente.IndicadorPagamentoNfe.PagamentoVista;
-            nfeDocumentoFiscal.TipoImpressao = SydeLix.ConversaoObjetos.GetDBInt32(ZenlaNix.Nfe.Ambiente.TipoImpressao.DanfeNfceOffline);
+            nfeDocumentoFiscal.IndicadorPagamento = ZenlaNix.Nfe.Ambiente.IndicadorPagamentoNfe.AVista;
+            nfeDocumentoFiscal.TipoImpressao = SydeLix.ConversaoObjetos.GetDBInt32(ZenlaNix.Nfe.Ambiente.TipoImpressao.DanfeNFCe);
 
             ZenlaNix.Nfe.NfeDestinatario destinatario = new ZenlaNix.Nfe.NfeDestinatario();
 
-            if (destinatarioDigitado.TipoDocumento == ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Fisica)
+            if (destinatarioDigitado.TipoDocumento == ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Cpf)
             {
                 destinatario.Nome = destinatarioDigitado.Nome;
                 // A consumer document is reduced to digits with a length argument of 11. The
                 // dialog's Cnpj field carries it for both recipient types.
                 destinatario.Documento = SydeLix.ConversaoObjetos.GetSomenteNumero(destinatarioDigitado.Cnpj, 11);
-                destinatario.TipoDocumento = ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Fisica;
+                destinatario.TipoDocumento = ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Cpf;
                 destinatario.TipoContribuinte = ZenlaNix.Nfe.Ambiente.TipoContribuinteNfe.NaoContribuinte;
             }
             else
@@ -672,17 +672,17 @@ namespace DorsaTra.WeldeVan.Forms
                 destinatario.Endereco.Pais = "Brasil";
                 destinatario.Endereco.Uf = clienteFiscal.Uf;
                 destinatario.InsEstadual = clienteFiscal.InsEstadual;
-                destinatario.TipoDocumento = ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Juridica;
+                destinatario.TipoDocumento = ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Cnpj;
                 destinatario.TipoContribuinte = (ZenlaNix.Nfe.Ambiente.TipoContribuinteNfe)clienteFiscal.TipoContribuinte;
             }
 
             nfeDocumentoFiscal.Destinatario = destinatario;
             nfeDocumentoFiscal.ChavesAcessoReferencia = new List<string>();
-            nfeDocumentoFiscal.ModalidadeFrete = ZenlaNix.Nfe.Ambiente.ModalidadeFreteNfe.SemFrete;
+            nfeDocumentoFiscal.ModalidadeFrete = ZenlaNix.Nfe.Ambiente.ModalidadeFreteNfe.SemOcorrenciaTransporte;
             nfeDocumentoFiscal.NaturezaOperacao = "VENDA DE MERCADORIA";
             nfeDocumentoFiscal.NumeroFatura = SydeLix.ConversaoObjetos.GetSomenteNumero(serie.UltimaNotaFiscal,8);
             nfeDocumentoFiscal.TipoOperacao = ZenlaNix.Nfe.Ambiente.TipoOperacaoNfe.Saida;
-            nfeDocumentoFiscal.TipoPresencaoConsumidor = ZenlaNix.Nfe.Ambiente.TipoPresencaConsumidorNfe.OperacaoPresencial;
+            nfeDocumentoFiscal.TipoPresencaoConsumidor = ZenlaNix.Nfe.Ambiente.TipoPresencaConsumidorNfe.Presencial;
             nfeDocumentoFiscal.NumeroFatura = "001";
             nfeDocumentoFiscal.ValorFatura = valorTotal;
             nfeDocumentoFiscal.Recebimentos = new List<ZenlaNix.Nfe.NfeDuplicata>();

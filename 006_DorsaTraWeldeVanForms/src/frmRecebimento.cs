@@ -207,7 +207,7 @@ namespace DorsaTra.WeldeVan.Forms
                         if ((sender as DevExpress.XtraEditors.TextEdit).EditValue.GetDBDecimal() == 0)
                             txtDesconto.Focus();
                         else
-                            LancarValor(Ambiente.TipoFormaPagamento.Pix, sender as DevExpress.XtraEditors.TextEdit);
+                            LancarValor(Ambiente.TipoFormaPagamento.PixTransferencia, sender as DevExpress.XtraEditors.TextEdit);
                     }
                     if (sender as Control == txtDesconto)
                     {
@@ -234,7 +234,7 @@ namespace DorsaTra.WeldeVan.Forms
                 // opens the change dialog. Zero means the bill is exactly paid, and positive
                 // leaves the bill open.
                 decimal troco = _objConta.Saldo - valor;
-                Ambiente.TipoDeTroco tipoTroco = Ambiente.TipoDeTroco.Devolver;
+                Ambiente.TipoDeTroco tipoTroco = Ambiente.TipoDeTroco.Dinheiro;
 
                 long idFormaPagamentoItem = 0;
                 // The method's numeric code doubles as its FormaPagamento Id. QuantidadeItens

@@ -26,7 +26,7 @@ namespace DorsaTra.WeldeVan.Forms
 
         private void FormataForm()
         {
-            UtilitariosDevExpress.FormataTextEditNumeric(txtId);
+            UtilitariosDevExpress.FormataTextEditNumeric(txtId, 0);
         }
 
         private void btnSair_Click(object sender, EventArgs e)
@@ -92,6 +92,8 @@ namespace DorsaTra.WeldeVan.Forms
                 SerieNotaFiscal.UltimaNotaFiscal = ConversaoObjetos.GetDBInt64(txtUltimaNotaFiscal.EditValue);
                 SerieNotaFiscal.FormatoUnidanfe = ConversaoObjetos.GetDBString(txtFormatoUnidanfe.EditValue);
                 SerieNotaFiscal.Gravar();
+                // Keeps the saved record's Id on screen, so a second Gravar updates it.
+                txtId.EditValue = SerieNotaFiscal.Id;
                 TorlaLorError.Show("REGISTRO GRAVADO COM SUCESSO");
             }
             catch (Exception ex)

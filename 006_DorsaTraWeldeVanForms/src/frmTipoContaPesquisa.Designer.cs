@@ -87,7 +87,8 @@ namespace DorsaTra.WeldeVan.Forms
 
         private void gridView1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            this.btnAlterar.PerformClick();
+            if (e.KeyCode == System.Windows.Forms.Keys.Enter)
+                this.btnAlterar.PerformClick();
         }
 
         private void btnLimpar_Click(object sender, System.EventArgs e)
