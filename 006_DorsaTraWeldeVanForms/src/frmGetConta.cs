@@ -119,9 +119,11 @@ namespace DorsaTra.WeldeVan.Forms
             if (Ambiente.configuracaoSistema.IdTipoContaPadrao > 0)
             {
                 var tipoConta = new TipoConta().Consulta(Ambiente.configuracaoSistema.IdTipoContaPadrao);
-                this.txtIdTipoConta.EditValue = tipoConta.Codigo;
                 if (tipoConta != null)
+                {
+                    this.txtIdTipoConta.EditValue = tipoConta.Codigo;
                     this.lblTipoConta.EditValue = tipoConta.Nome;
+                }
             }
         }
     }
