@@ -123,12 +123,12 @@ namespace DorsaTra.WeldeVan.Forms
 
             if (sender == txtIdGarcon)
             {
-               frmUsuarioPesquisaSimples frm = new frmUsuarioPesquisaSimples(true);
+               frmUsuarioPesquisa frm = new frmUsuarioPesquisa(true);
                DialogResult x = frm.ShowDialog();
                if (x != DialogResult.OK)
                   return;
 
-               long val = frm.idSelecionado;
+               long val = frm.idRegistroSelecionado;
                txtIdGarcon.EditValue = val;
                campos_Validated(txtIdGarcon, null);
             }

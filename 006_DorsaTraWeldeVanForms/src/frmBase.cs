@@ -1,8 +1,8 @@
 namespace DorsaTra.WeldeVan.Forms
 {
     /// <summary>
-    /// Base das telas de DorsaTra.WeldeVan.Forms: é a frmBase de ZenlaNix.Nfe (espera com ShowLoading/CloseLoading,
-    /// menu "Copiar Tela", KeyPreview) com o nome que as telas usam.
+    /// Base of the DorsaTra.WeldeVan.Forms screens: ZenlaNix.Nfe.frmBase (wait form through ShowLoading/CloseLoading,
+    /// the "Copiar Tela" menu, KeyPreview) under the name the screens use.
     /// </summary>
     public class frmBase : ZenlaNix.Nfe.frmBase
     {
