@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
 using DorsaTra.SydeLix;
 using DorsaTra.TorlaLor;
 
@@ -41,8 +43,9 @@ namespace DorsaTra.ZenreLin
             try
             {
                 gridControl1.DataSource = DbHelper.ConsultaDataTable(nomeTabela, string.Empty, colunaCodigo);
-                if (!string.IsNullOrEmpty(colunaCodigo) && gridView1.Columns[colunaCodigo] != null)
-                    gridView1.Columns[colunaCodigo].Caption = legendaCodigo;
+                var coluna = gridView1.Columns.Cast<GridColumn>().FirstOrDefault(c => c.FieldName == colunaCodigo);
+                if (coluna != null)
+                    coluna.Caption = legendaCodigo;
             }
             catch (Exception ex)
             {
