@@ -7,6 +7,7 @@ bash scripts/construir-stubs.sh
 dotnet build WeldeVan.sln -c Debug -nologo -v q -clp:ErrorsOnly
 RUNNER=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 SAIDA=tests/bin/Debug/resultado.xml
+rm -f "$SAIDA"
 set +e
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$RUNNER" tests/bin/Debug/DorsaTra.WeldeVan.Tests.dll -xml "$SAIDA" -noshadow "$@"
 RC=$?
