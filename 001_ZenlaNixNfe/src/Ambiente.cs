@@ -54,7 +54,9 @@ namespace ZenlaNix.Nfe
             [Description("A Prazo")] 
             APrazo = 1,
             [Description("Outros")] 
-            Outros = 2
+            Outros = 2,
+            [Description("Sem Pagamento")]
+            SemPagamento = 3
         }
 
         public enum FinalidadeEmissaoNfe

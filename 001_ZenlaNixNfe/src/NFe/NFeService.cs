@@ -1,4 +1,4 @@
-using Ambiente;
+using static ZenlaNix.Nfe.Ambiente;
 using ZenlaNix.Nfe.ClassesGlobal.ClassTrib;
 using ZenlaNix.Nfe.UniNfe.Utilitarios;
 using ZenlaNix.Util;
@@ -543,9 +543,9 @@ namespace ZenlaNix.Nfe.NFe
                 try
                 {
                     XmlSerializer ser = new XmlSerializer(typeof(InutNFe));
-                    using (StreamWriter file = new StreamWriter(Path.Combine(this._pastaEnvio, string.Format("NFe-{0}-{1}-{2}-{3}-base.xml", serie, UtilitariosConversao.GetSomenteNumero(notaFiscalInicial, 8), UtilitariosConversao.GetSomenteNumero(notaFiscalFinal, 8), DateTime.Now.ToString("yyyyMMdd-HHmmssfff")))))
+                    using (StreamWriter fileBase = new StreamWriter(Path.Combine(this._pastaEnvio, string.Format("NFe-{0}-{1}-{2}-{3}-base.xml", serie, UtilitariosConversao.GetSomenteNumero(notaFiscalInicial, 8), UtilitariosConversao.GetSomenteNumero(notaFiscalFinal, 8), DateTime.Now.ToString("yyyyMMdd-HHmmssfff")))))
                     {
-                        ser.Serialize(file, inutNFe);
+                        ser.Serialize(fileBase, inutNFe);
                     }
                 }
                 catch (Exception ex)
@@ -668,15 +668,15 @@ namespace ZenlaNix.Nfe.NFe
                     NNF = UtilitariosConversao.GetDBInt32(documentoFiscal.NotaFiscal),
                     DhEmi = DateTime.Now,
                     DhSaiEnt = DateTime.Now,
-                    TpNF = documentoFiscal.TipoOperacao,
+                    TpNF = (TipoOperacao)documentoFiscal.TipoOperacao,
                     IdDest = documentoFiscal.Emitente.Endereco.Uf == ufPartilhaDestinatario ? DestinoOperacao.OperacaoInterna : ufPartilhaDestinatario == "EX" ? DestinoOperacao.OperacaoExterior : DestinoOperacao.OperacaoInterestadual,
                     CMunFG = UtilitariosConversao.GetDBInt32(documentoFiscal.Emitente.Endereco.CodigoCidadeIbge),
                     TpImp = (FormatoImpressaoDANFE)documentoFiscal.TipoImpressao,
                     TpEmis = TipoEmissao.Normal,
                     TpAmb = this._ambienteProducao ? TipoAmbiente.Producao : TipoAmbiente.Homologacao,
-                    FinNFe = documentoFiscal.FinalidadeEmissao,
+                    FinNFe = (FinalidadeNFe)documentoFiscal.FinalidadeEmissao,
                     IndFinal = documentoFiscal.ConsumidorFinal ? SimNao.Sim : SimNao.Nao,
-                    IndPres = documentoFiscal.TipoPresencaoConsumidor,
+                    IndPres = (IndicadorPresenca)documentoFiscal.TipoPresencaoConsumidor,
                     ProcEmi = ProcessoEmissao.AplicativoContribuinte,
                     VerProc = "ZenlaNix " + Application.ProductVersion
                 }
@@ -721,7 +721,7 @@ namespace ZenlaNix.Nfe.NFe
                 CPF = documentoFiscal.Destinatario.TipoDocumento == TipoDocumentoEmpresaNfe.Cpf ? UtilitariosConversao.GetSomenteNumero(documentoFiscal.Destinatario.Documento, 11) : null,
                 CNPJ = documentoFiscal.Destinatario.TipoDocumento == TipoDocumentoEmpresaNfe.Cnpj ? UtilitariosConversao.GetSomenteNumero(documentoFiscal.Destinatario.Documento, 14) : null,
                 IdEstrangeiro = documentoFiscal.Destinatario.TipoDocumento == TipoDocumentoEmpresaNfe.Estrangeiro ? UtilitariosConversao.GetSomenteNumero(documentoFiscal.Destinatario.Documento) : null,
-                IndIEDest = documentoFiscal.Destinatario.TipoContribuinte,
+                IndIEDest = (IndicadorIEDestinatario)documentoFiscal.Destinatario.TipoContribuinte,
                 XNome = _ambienteProducao ? documentoFiscal.Destinatario.Nome : "NF-E EMITIDA EM AMBIENTE DE HOMOLOGACAO - SEM VALOR FISCAL",
                 IE = UtilitariosConversao.GetDBString(UtilitariosConversao.GetSomenteNumero(documentoFiscal.Destinatario.InsEstadual), true),
                 Email = UtilitariosConversao.GetDBString(documentoFiscal.Destinatario.Email, true),
@@ -881,7 +881,7 @@ namespace ZenlaNix.Nfe.NFe
 
             infNfe.Transp = new Transp
             {
-                ModFrete = documentoFiscal.ModalidadeFrete,
+                ModFrete = (ModalidadeFrete)documentoFiscal.ModalidadeFrete,
                 VeicTransp = !UtilitariosConversao.IsNullOrEmpty(documentoFiscal.Placa) ? new VeicTransp { 
                                                                                                               Placa = documentoFiscal.Placa,
                                                                                                               UF = UniNfeUtilitarios.GetUfByString(documentoFiscal.PlacaUf) } : null,
@@ -924,7 +924,7 @@ namespace ZenlaNix.Nfe.NFe
                 infNfe.Cobr = new Cobr
                 {
                     Fat = new Fat { NFat = UtilitariosConversao.GetSomenteNumero(documentoFiscal.NumeroFatura, 3), VOrig = UtilitariosConversao.GetDBDouble(documentoFiscal.ValorFatura), VLiq = UtilitariosConversao.GetDBDouble(documentoFiscal.ValorFatura), VDesc = 0 },
-                    Dup = documentoFiscal.IndicadorPagamento == IndicadorPagamento.PagamentoAVista ? null : listaDup
+                    Dup = (IndicadorPagamento)documentoFiscal.IndicadorPagamento == IndicadorPagamento.PagamentoAVista ? null : listaDup
                 };
             }
             ////Dados do pagamento

@@ -1,4 +1,4 @@
-using ZenlaNix.Nfe.UniNfeComunicacao.Ambiente;
+using static ZenlaNix.Nfe.Ambiente;
 using ZenlaNix.Util;
 using System;
 using System.Collections.Generic;
@@ -1479,7 +1479,7 @@ namespace ZenlaNix.Nfe.UniNfeComunicacao
             UtilitariosDevExpress.SetWaitDescription("Consultando retorno do recibo do lote enviado à SEFAZ");
             // The batch number read from that answer, padded to 15 digits, names the final
             // "-pro-rec.xml" result.
-            DadosLoteNfe.DadosLoteNfe dadosLoteNfe = this.ConverteXmlParaClasse<DadosLoteNfe.DadosLoteNfe>(fileName);
+            UniNfe.DadosLoteNfe dadosLoteNfe = this.ConverteXmlParaClasse<UniNfe.DadosLoteNfe>(fileName);
 
             fileName = _pastaSistemaUniNfe + "\\" + cnpj + "\\retorno\\" + UtilitariosConversao.GetSomenteNumero(dadosLoteNfe.NumeroLoteGerado, 15) + "-pro-rec.xml";
 

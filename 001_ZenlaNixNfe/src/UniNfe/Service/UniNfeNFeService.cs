@@ -389,13 +389,13 @@ namespace ZenlaNix.Nfe.UniNfe.Service
             var xmlDoc = new XmlDocument();
             xmlDoc.Load(fileNameXml);
 
-            var nFe = XMLUtility.Deserializar<NFe>(xmlDoc);            
+            var nFe = XMLUtility.Deserializar<Unimake.Business.DFe.Xml.NFe.NFe>(xmlDoc);            
             var enviNFe = new EnviNFe
             {
                 IdLote = "000001",
                 IndSinc = SimNao.Sim,
                 Versao = "4.00",
-                NFe = new List<NFe> { nFe }
+                NFe = new List<Unimake.Business.DFe.Xml.NFe.NFe> { nFe }
             };
             var configuracao = new Configuracao
             {
@@ -575,7 +575,7 @@ namespace ZenlaNix.Nfe.UniNfe.Service
                 IdLote = "000000000000001",//Numero do lote que será consultado o retorno do lote
                 IndSinc = SimNao.Nao, //Envia a NFE de forma sincrona/Assincrona 
                 Versao = "4.00",
-                NFe = new List<NFe> { XMLUtility.Deserializar<NFe>(xmlDoc) }
+                NFe = new List<Unimake.Business.DFe.Xml.NFe.NFe> { XMLUtility.Deserializar<Unimake.Business.DFe.Xml.NFe.NFe>(xmlDoc) }
             };
             var consSitNFe = new ConsSitNFe { 
                 ChNFe = enviNFe.NFe[0].InfNFe[0].Chave,
@@ -719,9 +719,9 @@ namespace ZenlaNix.Nfe.UniNfe.Service
                 Versao = "4.00",
                 IdLote = "000000000000001",
                 IndSinc = SimNao.Sim,
-                NFe = new List<NFe>
+                NFe = new List<Unimake.Business.DFe.Xml.NFe.NFe>
      {
-        new NFe
+        new Unimake.Business.DFe.Xml.NFe.NFe
         {
             InfNFe = new List<InfNFe>
             {

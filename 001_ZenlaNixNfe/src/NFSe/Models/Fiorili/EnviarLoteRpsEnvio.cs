@@ -1,4 +1,5 @@
 using System.Xml;
+using ZenlaNix.Nfe.NFSe.Abrasf.Models.Request;
 using System.Xml.Serialization;
 
 namespace ZenlaNix.Nfe.NFSe.Models.Fiorili
