@@ -1,0 +1,76 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using ZenlaNix.Nfe;
+using ZenlaNix.Util;
+using Xunit;
+
+namespace DorsaTra.WeldeVan.Tests
+{
+    // Regras de 001 (ZenlaNix.Nfe + ZenlaNix.Util) em que se apoiam os envios fiscais.
+    public class ZenlaNixNfeTests
+    {
+        [Fact]
+        public void ChaveDeAcessoComDigitoModulo11()
+        {
+            // Exemplo do Manual de Orientação do Contribuinte: dígito 5.
+            Assert.Equal(5, Formatacoes.CalculoDigitoModulo11Digito0("5206043300991100250655012000000780026730161"));
+
+            string chave = ZenlaNix.Nfe.Utilitarios.ChaveDeAcesso.GeraChaveDeAcesso(new DateTime(2024, 3, 15), "12.345.678/0001-95", 55, 1, 123, 12345678,
+                out long digito, Ambiente.AmbienteEnvio.Normal);
+
+            // O tipo de emissão (enum) entra pelo número: "1".
+            Assert.Equal("35240312345678000195550010000001231123456789", chave);
+            Assert.Equal(9, digito);
+        }
+
+        [Fact]
+        public void ValoresEDatasDoXmlNaoDependemDaCultura()
+        {
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                Assert.Equal("1234.50", Formatacoes.FormataValorNFe(1234.5m, 2));
+                Assert.Equal("0.00", Formatacoes.FormataValorNFe(0m, 2));
+                Assert.Equal("7.5000", Formatacoes.FormataValorNFe(7.5m, 4));
+                Assert.Equal("2024-03-15", Formatacoes.FormatarDataNFe(new DateTime(2024, 3, 15, 10, 20, 30)));
+                Assert.Matches(@"^2024-03-15T10:20:30[+-]\d\d:\d\d$", Formatacoes.FormatarDataHoraNFe(new DateTime(2024, 3, 15, 10, 20, 30)));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultura;
+            }
+        }
+
+        [Fact]
+        public void XmlAutorizadoVaiParaCnpjTipoEAnoMes()
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), "zenlanix-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pasta);
+            string origem = Path.Combine(pasta, "NFCe-retorno.xml");
+            File.WriteAllText(origem, "<nfeProc/>");
+
+            ZenlaNix.Nfe.Utilitarios.UtilitariosXml.CopiarXmlPastaBackup("35240312345678000195650010000001231123456780", origem, Path.Combine(pasta, "Xml"));
+
+            Assert.True(File.Exists(Path.Combine(pasta, "Xml", "12345678000195", "nfce", "202403", "NFCe-retorno.xml")));
+            Directory.Delete(pasta, true);
+        }
+
+        public class Erro { public string Codigo { get; set; } }
+
+        [Fact]
+        public void XmlDeOutraRaizViraObjetoVazio()
+        {
+            string arquivo = Path.GetTempFileName();
+            File.WriteAllText(arquivo, "<Sucesso><Id>1</Id></Sucesso>");
+
+            Erro erro = UtilitariosXml.ConverterArquivoXmlEmClasse<Erro>(arquivo);
+
+            Assert.NotNull(erro);
+            Assert.Null(erro.Codigo);
+            File.Delete(arquivo);
+        }
+    }
+}
