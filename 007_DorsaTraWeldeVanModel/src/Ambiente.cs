@@ -63,6 +63,8 @@ namespace DorsaTra.WeldeVan.Model
 
         public enum TipoImpressao
         {
+            [Description("Nenhum")]
+            Nenhum = 0,
             [Description("Grafica 58mm")]
             Grafica58mm = 1,
             [Description("Grafica 80mm")]

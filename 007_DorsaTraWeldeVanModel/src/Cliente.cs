@@ -1,5 +1,5 @@
 using ZenlaNix.Nfe;
-using ZenlaNix.Nfe.Ambiente;
+using static ZenlaNix.Nfe.Ambiente;
 using DorsaTra.TorlaLor;
 using DorsaTra.ZenreLin;
 using DorsaTra.SydeLix;
@@ -283,7 +283,7 @@ where
                 this.InsEstadual = emitente.InsEstadual;
                 this.Documento = emitente.Cnpj;
                 // Any issuer type other than legal entity is stored as "F".
-                this.TipoDocumento = emitente.TipoDocumento == TipoDocumentoEmpresaNfe.PessoaJuridica ? "J" : "F";
+                this.TipoDocumento = emitente.TipoDocumento == TipoDocumentoEmpresaNfe.Cnpj ? "J" : "F";
                 this.TipoContribuinte = ConversaoObjetos.GetDBInt32(emitente.TipoContribuinte);
 
                 this.Gravar();

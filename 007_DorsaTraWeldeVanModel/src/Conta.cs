@@ -9,8 +9,10 @@ using System.Data.SqlClient;
 using DorsaTra.WeldeVan.Model;
 using ZenlaNix.Nfe;
 using static ZenlaNix.Nfe.Ambiente;
-using ZenlaNix.Nfe.Sat.Models;
-using ZenlaNix.Nfe.Sat.VariaveisSAT;
+using DorsaTra.ObdaLin.Model;
+using DorsaTra.ObdaLin.Ambiente;
+using EncerramentoConta = DorsaTra.WeldeVan.Model.Ambiente.StatusContaRestaurante;
+using ModeloNfe = Unimake.Business.DFe.Servicos.ModeloDFe;
 using static DorsaTra.WeldeVan.Model.Ambiente;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -1276,7 +1278,7 @@ order by
 			if (this.TotalDesconto > 0)
 			{
 				DuplicataSAT duplicata = new DuplicataSAT();
-				duplicata.FormaPagamento = FormaPagamentoSat.Desconto;
+				duplicata.FormaPagamento = FormaPagamentoSat.JalvaZa_Desconto;
 				duplicata.Valor = this.TotalDesconto;
 				objVenda.Duplicatas.Add(duplicata);
 			}
@@ -1327,8 +1329,8 @@ order by
 			documentoFiscal.DataEmissao = dtHoraAPonto;
 			documentoFiscal.NaturezaOperacao = @"VENDA DE MERCADORIA";
 			documentoFiscal.FinalidadeEmissao = FinalidadeEmissaoNfe.Normal;
-			documentoFiscal.IndicadorPagamento = IndicadorPagamentoNfe.Vista;
-			documentoFiscal.TipoImpressao = ConversaoObjetos.GetDBInt32(TipoImpressao.NfceMensagemEletronica);
+			documentoFiscal.IndicadorPagamento = IndicadorPagamentoNfe.AVista;
+			documentoFiscal.TipoImpressao = ConversaoObjetos.GetDBInt32(ZenlaNix.Nfe.Ambiente.TipoImpressao.DanfeNFCeDigital);
 			documentoFiscal.ModalidadeFrete = ModalidadeFreteNfe.SemOcorrenciaTransporte;
 			documentoFiscal.TipoOperacao = TipoOperacaoNfe.Saida;
 			documentoFiscal.TipoPresencaoConsumidor = TipoPresencaConsumidorNfe.Presencial;
@@ -1337,14 +1339,14 @@ order by
 			#endregion Detalhes da nota fiscal
 
 			#region Dados do Emitente da NFe
-			documentoFiscal.Emitente.TipoDocumento = Ambiente.TipoDocumentoEmpresaNfe.Cnpj;
+			documentoFiscal.Emitente.TipoDocumento = ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Cnpj;
 			documentoFiscal.Emitente.CSCNFCe = empresaEmitente.TokenCSCNFCe;
 			documentoFiscal.Emitente.CSCToken = empresaEmitente.TokenNFCe;
 			documentoFiscal.Emitente.Cnpj = empresaEmitente.Cnpj;
 			documentoFiscal.Emitente.Nome = empresaEmitente.Nome;
 			documentoFiscal.Emitente.Fantasia = empresaEmitente.Apelido;
 			documentoFiscal.Emitente.Telefone = ConversaoObjetos.GetSomenteNumero(empresaEmitente.Telefone);
-			documentoFiscal.Emitente.RegimeTributario = (Ambiente.RegimeTributarioNfe)(int)empresaEmitente.TipoTributacao;
+			documentoFiscal.Emitente.RegimeTributario = (ZenlaNix.Nfe.Ambiente.RegimeTributarioNfe)(int)empresaEmitente.TipoTributacao;
 			documentoFiscal.Emitente.InsEstadual = ConversaoObjetos.GetSomenteNumero(empresaEmitente.InsEstadual);
 			documentoFiscal.Emitente.Endereco.Logradouro = empresaEmitente.Endereco;
 			documentoFiscal.Emitente.Endereco.Numero = empresaEmitente.Numero;
@@ -1364,7 +1366,7 @@ order by
             #region Dados do destinatario da NFe
             if (destinatarioDigitado.TipoDocumento == TipoDocumentoEmpresaNfe.Cpf)
 			{
-				documentoFiscal.Destinatario.TipoDocumento = Ambiente.TipoDocumentoEmpresaNfe.Cpf;
+				documentoFiscal.Destinatario.TipoDocumento = ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Cpf;
 				documentoFiscal.Destinatario.TipoContribuinte = ZenlaNix.Nfe.Ambiente.TipoContribuinteNfe.NaoContribuinte;
 				documentoFiscal.Destinatario.Nome = destinatarioDigitado.Nome;
 				// A CPF is formatted as 11 digits and a CNPJ as 14.
@@ -1372,8 +1374,8 @@ order by
 			}
 			else
 			{
-				documentoFiscal.Destinatario.TipoDocumento = Ambiente.TipoDocumentoEmpresaNfe.Cnpj;
-				documentoFiscal.Destinatario.TipoContribuinte = (Ambiente.TipoContribuinteNfe)destinatarioDigitado.TipoContribuinte;
+				documentoFiscal.Destinatario.TipoDocumento = ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Cnpj;
+				documentoFiscal.Destinatario.TipoContribuinte = (ZenlaNix.Nfe.Ambiente.TipoContribuinteNfe)destinatarioDigitado.TipoContribuinte;
 				documentoFiscal.Destinatario.Documento = ConversaoObjetos.GetSomenteNumero(destinatarioDigitado.Cnpj, 14);
 				documentoFiscal.Destinatario.Nome = destinatarioDigitado.Nome;
 				documentoFiscal.Destinatario.Endereco.Bairro = destinatarioDigitado.Endereco.Bairro;
@@ -1394,7 +1396,7 @@ order by
 
 			// The delivery address is always the issuer's own address, since the sale is made on
 			// the premises.
-			documentoFiscal.Destinatario.EnderecoEntrega.TipoDocumento = Ambiente.TipoDocumentoEmpresaNfe.Cnpj;
+			documentoFiscal.Destinatario.EnderecoEntrega.TipoDocumento = ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Cnpj;
 			documentoFiscal.Destinatario.EnderecoEntrega.Cnpj = documentoFiscal.Emitente.Cnpj;
 			documentoFiscal.Destinatario.EnderecoEntrega.InsEstadual = documentoFiscal.Emitente.InsEstadual;
 

@@ -510,7 +510,7 @@ where
                         item.Documento = objDiario.Documento;
                         item.IdEmpresa = objDiario.IdEmpresa;
                         item.IdLocalizacao = estoqueProduto.IdLocalizacao;
-                        item.IdModulo = (int)Ambiente.ModuloSistema.DiarioEstoque;
+                        item.IdModulo = (int)Ambiente.ModuloSistema.DiarioMovimentacaoEstoque;
                         item.IdProduto = produto.Id;
                         item.IdRegistroModulo = objDiario.Id;
                         // The old balance must be read before the stock is updated, because the
@@ -635,7 +635,7 @@ where
                         // The same model instance is reused across products, so Id must be reset
                         // to 0 or the second product would update the first product's row.
                         produtoMovimentacaoModel.Id = 0;
-                        produtoMovimentacaoModel.IdTipoMovimento = (int)Ambiente.TipoMovimentoEstoque.Saida;
+                        produtoMovimentacaoModel.IdTipoMovimento = (int)Ambiente.TipoMovimentoEstoque.Venda;
                         produtoMovimentacaoModel.DataMovimento = objConta.DataEncerramento;
                         produtoMovimentacaoModel.Documento = tipoContaModel.Nome +"_"+ objConta.Codigo;
                         produtoMovimentacaoModel.IdEmpresa = Ambiente.empresaLogado.Id;
@@ -727,7 +727,7 @@ where
                         estoqueProduto.SetHelper(Helper);
 
                         produtoMovimentacaoModel.Id = 0;
-                        produtoMovimentacaoModel.IdTipoMovimento = (int)Ambiente.TipoMovimentoEstoque.Saida;
+                        produtoMovimentacaoModel.IdTipoMovimento = (int)Ambiente.TipoMovimentoEstoque.Venda;
                         produtoMovimentacaoModel.DataMovimento = turno.DataEncerramento;
                         produtoMovimentacaoModel.Documento = "TURNO_" + turno.Id;
                         produtoMovimentacaoModel.IdEmpresa = Ambiente.empresaLogado.Id;

@@ -98,7 +98,7 @@ namespace DorsaTra.WeldeVan.Model
         public TipoConta Consulta(Int64 _Idregistro)
         {
             string objFiltro = string.Format("id = {0}", _Idregistro);
-            DataTable objVendedor = PesquisaDataTable(objFiltro);
+            DataTable objVendedor = PesquisaDataTable(objFiltro, "");
 
             if (objVendedor.Rows.Count > 0)
                 return ConversaoObjetos.ConverterParaLista<TipoConta>(objVendedor)[0];
@@ -112,7 +112,7 @@ namespace DorsaTra.WeldeVan.Model
         public TipoConta ConsultaPorCodigo(Int64 _Codigo)
         {
             string objFiltro = string.Format("codigo = '{0}'", _Codigo);
-            DataTable objVendedor = PesquisaDataTable(objFiltro);
+            DataTable objVendedor = PesquisaDataTable(objFiltro, "");
 
             if (objVendedor.Rows.Count > 0)
                 return ConversaoObjetos.ConverterParaLista<TipoConta>(objVendedor)[0];

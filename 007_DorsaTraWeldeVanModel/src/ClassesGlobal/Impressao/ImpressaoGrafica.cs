@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using DorsaTra;
 using DorsaTra.SydeLix;
-using DorsaTra.WeldeVan.Model.Class.Caixa;
 using System.Drawing;
 
 namespace DorsaTra.WeldeVan.Model.ClassesGlobal.Impressao
