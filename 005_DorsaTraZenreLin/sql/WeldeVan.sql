@@ -381,7 +381,6 @@ CREATE TABLE ProdutoParametroEstoque (
     PrecoCotacao decimal(18,4) NULL
 );
 
--- Data: lida (order by data) em ProdutoMovimentacao.AtualizarSaldo, nunca gravada.
 CREATE TABLE ProdutoMovimentacao (
     Id bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdEmpresa bigint NULL,
@@ -399,8 +398,7 @@ CREATE TABLE ProdutoMovimentacao (
     IdRegistroModuloItem bigint NULL,
     DataInc datetime NULL,
     IdUsuarioInc bigint NULL,
-    Preco decimal(18,2) NULL,
-    Data datetime NULL
+    Preco decimal(18,2) NULL
 );
 
 CREATE TABLE DiarioMovimentoEstoque (

@@ -122,7 +122,7 @@ namespace DorsaTra.WeldeVan.Model
                     if (configuracao.MovimentoEstoqueNoEncerramentoTurno != this.MovimentoEstoqueNoEncerramentoTurno)
                     {
                         var tur = new Turno(Helper).ConsultaUltimoTurno();
-                        if (tur.DataEncerramento == DateTime.MinValue)
+                        if (tur.Id > 0 && tur.DataEncerramento == DateTime.MinValue)
                             throw new TorlaLorError("Movimentar estoque no encerramento do turno - So pode ser realizada alteração desse parametro com o turno encerrado.");
                     }
                 }

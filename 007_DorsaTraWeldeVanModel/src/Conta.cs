@@ -111,9 +111,9 @@ left join usuario as usucan on usucan.id = cta.idusuariocancelamento
 left join NotaFiscal as nf on nf.IdentificacaoRegistro = cta.id
 ) as t
 where 
-    idstatus = @encerrada
+    idstatus in (@encerrada, 5)
 ";
-				// This listing only ever returns accounts that were fully closed out (encerradas).
+				// Closed-out (encerradas) and cancelled accounts; ListarCanceladas keeps one of them.
 				cmm.Parameters.AddWithValue("@encerrada", (int)EncerramentoConta.Encerrada);
 
 				if (filtro.IdCliente != 0)
@@ -956,6 +956,9 @@ order by
 
 				this.Gravar();
 
+				if (!Ambiente.configuracaoSistema.MovimentoEstoqueNoEncerramentoTurno)
+					new ProdutoMovimentacao(this.Helper).BaixarEstoqueConta(this, Ambiente.ModuloSistema.Caixa);
+
 				if (fechaHelper) this.Helper.FinalizarTransacao();
 			}
 			catch (TorlaLorError)
@@ -1001,7 +1004,7 @@ order by
             Ambiente.TipoImpressao impressaoSaida = (Ambiente.TipoImpressao)Ambiente.configuracaoEstacao.TipoImpressao;
 			Impressao impressao = new Impressao(impressaoSaida, Ambiente.configuracaoEstacao.ImpressoraCaixa);
 
-			impressao.ImprimirConta(conta, lstContaItem_View, false);
+			impressao.ImprimirConta(conta, lstContaItem_View, simplesConferencia);
         }
 
 		/// <summary>
@@ -1045,11 +1048,7 @@ order by
 			Pedido pedido = new Pedido(this.Helper).Consulta(idPedido);
 			Conta conta = this.Consulta(pedido.IdConta);
 
-			List<ContaItem_View> lstContaItem_View;
-			if (Ambiente.configuracaoSistema.AgrupoItensImpressao)
-				lstContaItem_View = ConversaoObjetos.ConverterParaLista<ContaItem_View>(new ContaItem(this.Helper).ConsultaPorContaAgrupado(conta.Id));
-			else
-				lstContaItem_View = ConversaoObjetos.ConverterParaLista<ContaItem_View>(new ContaItem(this.Helper).ConsultaPorConta(conta.Id));
+			List<ContaItem_View> lstContaItem_View = ConversaoObjetos.ConverterParaLista<ContaItem_View>(new ContaItem(this.Helper).ConsultarDatatable(new ContaItem_Filtro() { IdPedido = idPedido, ListarItensCancelados = false, ListarInsumos = false }));
 
 			Ambiente.TipoImpressao impressaoSaida = (Ambiente.TipoImpressao)Ambiente.configuracaoEstacao.TipoImpressao;
 			Impressao impressao = new Impressao(impressaoSaida, Ambiente.configuracaoEstacao.ImpressoraCaixa);

@@ -298,7 +298,7 @@ select
   	grp.Impressora as GrupoImpressao_Impressora,
     pro.nome as Produto_Nome,
     pro.codigo as Produto_Codigo,
-    ped.datainc as Pedido_DataInc, usu.nome as Usuario_Nome,
+    ped.datainc as Pedido_DataInc, usu.nome as UsuarioPedido_Nome,
     ite.* 
 from restaurantecontaitem as ite
 inner join produto as pro on pro.id = ite.idproduto
@@ -396,7 +396,8 @@ group by
         }
 
         /// <summary>
-        /// Same grouping as ConsultaPorContaAgrupado, but over every tab in the shift.
+        /// Same grouping as ConsultaPorContaAgrupado, but over every closed (encerrada) tab in the
+        /// shift.
         /// </summary>
         public DataTable ConsultaPorTurnoAgrupado(Int64 idTurno, bool listaCancelados)
         {
@@ -428,7 +429,7 @@ from restaurantecontaitem as ite
 inner join RestauranteConta as cta on cta.Id = ite.IdConta
 inner join produto as pro on pro.id = ite.idproduto
 left join GrupoImpressao as grp on grp.Id = pro.IdGrupoImpressao
-where cta.IdTurno = @idTurno " + s_cancelado + @"
+where cta.IdTurno = @idTurno and cta.IdStatus = 3 " + s_cancelado + @"
 group by
     pro.nome,
     pro.codigo, grp.Impressora,
@@ -940,7 +941,7 @@ select
 	pro.nome as Produto_Nome,
     pro.IdGrupo as Produto_IdGrupo,
 	grp.nome as GrupoProduto_Nome,
-    usu.nome as Garcom_Nome,
+    usu.nome as Garcom_Nome, ite.IdGarcom,
 	sum(ite.Quantidade) as Quantidade,
 	sum(ite.quantidade * ite.preco) as Total
 from RestauranteContaItem as ite

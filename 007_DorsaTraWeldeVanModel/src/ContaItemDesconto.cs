@@ -279,11 +279,11 @@ group by
         }
 
         /// <summary>
-        /// Shallow copy; the cast to ContaItem fails at runtime unless this type derives from it.
+        /// Shallow copy.
         /// </summary>
-        public ContaItem Clonar()
+        public ContaItemDesconto Clonar()
         {
-            return (ContaItem)this.MemberwiseClone();
+            return (ContaItemDesconto)this.MemberwiseClone();
         }
     }
 }

@@ -187,6 +187,7 @@ namespace DorsaTra.WeldeVan.Model
 				// so a failure there also rolls back the item write when this call owns the
 				// transaction.
 				var dados = new FormaPagamento(Helper).Consulta(IdFormaPagamento);
+				dados.SetHelper(Helper);
 				dados.AtualizaQuantidadeItens();
 				
 				if (varIniciouOperacao)
@@ -227,6 +228,7 @@ namespace DorsaTra.WeldeVan.Model
 
 				//Atualiza cabeçalho com quantidade de itens
 				var dados = new FormaPagamento(Helper).Consulta(IdFormaPagamento);
+				dados.SetHelper(Helper);
 				dados.AtualizaQuantidadeItens();
 
 				if (varIniciouOperacao)

@@ -87,17 +87,16 @@ where
         }
 
         /// <summary>
-        /// The table row is mapped onto Conta, not LancamentoCaixa; an empty Conta is returned when
-        /// the id is not found.
+        /// An empty LancamentoCaixa is returned when the id is not found.
         /// </summary>
-        public Conta Consulta(Int64 idRegistro)
+        public LancamentoCaixa Consulta(Int64 idRegistro)
         {
             string filtro = string.Format("id = {0}", idRegistro);
             DataTable dt = PesquisaDataTable(filtro, "");
             if (dt.Rows.Count > 0)
-                return ConversaoObjetos.ConverterParaLista<Conta>(dt)[0];
+                return ConversaoObjetos.ConverterParaLista<LancamentoCaixa>(dt)[0];
             else
-                return new Conta();
+                return new LancamentoCaixa();
         }
 
 

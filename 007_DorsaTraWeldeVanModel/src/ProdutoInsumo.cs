@@ -176,6 +176,12 @@ where
             bool iniciandoTransacao = false;
             try
             {
+                if (!Helper.ExisteTransacaoAtiva())
+                {
+                    iniciandoTransacao = true;
+                    Helper.IniciarTransacao();
+                }
+
                 if (dtItens != null)
                 {
                     ProdutoInsumo objTemp = new ProdutoInsumo(Helper);
@@ -219,14 +225,6 @@ where
                         }
                     }
                 }
-
-                // This transaction starts only after all rows have been processed.
-                if (!Helper.ExisteTransacaoAtiva())
-                {
-                    iniciandoTransacao = true;
-                    Helper.IniciarTransacao();
-                }
-                
 
                 if (iniciandoTransacao)
                     Helper.FinalizarTransacao();

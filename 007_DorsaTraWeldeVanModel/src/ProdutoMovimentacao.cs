@@ -367,7 +367,7 @@ where
 update ProdutoEstoque set	
 	saldo = (select top 1 mov.SaldoFinal from ProdutoMovimentacao as mov 
 				where mov.idproduto = est.idproduto and mov.IdEmpresa = est.idempresa and mov.idlocalizacao = est.idlocalizacao
-				order by data desc)
+				order by mov.id desc)
 from ProdutoEstoque as est
 where
     est.idproduto = @idproduto
@@ -674,8 +674,8 @@ where
         }
 
         /// <summary>
-        /// Works like BaixarEstoqueConta, but posts the items of every bill in the shift under the
-        /// shift's own document and module.
+        /// Works like BaixarEstoqueConta, but posts the items of every closed bill in the shift under
+        /// the shift's own document and module.
         /// </summary>
         public void BaixarEstoqueTurno(long idTurno)
         {

@@ -466,6 +466,8 @@ namespace DorsaTra.WeldeVan.Model.ClassesGlobal.Impressao
                 // Must be reset on every row, because the previous row left larguraNome at the
                 // TOTAL column, 240 on 80 mm.
                 larguraNome = GetLarguraProduto();
+                // An item without its own name prints its product's name.
+                if (string.IsNullOrEmpty(rw.Nome)) rw.Nome = rw.Produto_Nome;
                 if (Ambiente.configuracaoSistema.ImprimirItemEmUmaLinha)
                 {
                     string sNome = rw.Nome.Length > 46 ? rw.Nome.Substring(0, 43) + "..." : rw.Nome;
@@ -507,10 +509,11 @@ namespace DorsaTra.WeldeVan.Model.ClassesGlobal.Impressao
 
             Produto objProduto = new Produto();
             // Columns and truncation match ImprimirItens. The name printed comes from the
-            // cancelled item itself.
+            // cancelled item itself, or from its product when the item has none.
             foreach (ContaItem rw in _lstItensCancelados)
             {
                 Produto itemProduto = objProduto.Consulta(rw.IdProduto);
+                if (string.IsNullOrEmpty(rw.Nome)) rw.Nome = itemProduto.Nome;
                 larguraNome = GetLarguraProduto();
                 if (Ambiente.configuracaoSistema.ImprimirItemEmUmaLinha)
                 {

@@ -571,10 +571,8 @@ namespace DorsaTra.WeldeVan.Model.ClassesGlobal.Impressao
 
                     if (myRow2["Quantidade"] != DBNull.Value)
                     {
-                        // 22 + 10 + 10 = 42 characters, which is longer than 32 normal columns.
-                        // ImprimirNormal truncates the line, so when a quantity is shown the total
-                        // column is cut off.
-                        campo = myRow2["Nome"].GetDBString().AlinharEsquerda(22);
+                        // 12 + 10 + 10 = 32 characters, the normal columns.
+                        campo = myRow2["Nome"].GetDBString().AlinharEsquerda(12);
                         campo += myRow2["Quantidade"].GetDBString().AlinharDireta(10);
                     }
                     else

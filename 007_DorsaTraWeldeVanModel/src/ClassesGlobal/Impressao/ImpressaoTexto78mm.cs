@@ -666,8 +666,8 @@ namespace DorsaTra.WeldeVan.Model.ClassesGlobal.Impressao
             _printer.PrintDocument(1);
         }
         /// <summary>
-        /// Same as ImprimirResumoItens, with an outer grouping per waiter (the user who created the
-        /// order). Each waiter gets a bold name line, their product groups with group totals, and a
+        /// Same as ImprimirResumoItens, with an outer grouping per waiter (the item's IdGarcom).
+        /// Each waiter gets a bold name line, their product groups with group totals, and a
         /// bold waiter total.
         /// </summary>
         public void ImprimirResumoItensGarcom(DataTable dtDados, DateTime dataInicial, DateTime dataFinal, int idTurno)
@@ -709,12 +709,12 @@ namespace DorsaTra.WeldeVan.Model.ClassesGlobal.Impressao
             ImprimirNormal(linha);
             ImprimirSeparador();
 
-            foreach (var grpGarcom in lstItens.GroupBy(g => g.Pedido_IdUsuarioInc))
+            foreach (var grpGarcom in lstItens.GroupBy(g => g.IdGarcom))
             {
                 // Never empty, because it filters by the key of an existing group.
-                IEnumerable<ContaItem_View> lstItensGarcom = lstItens.Where(w => w.Pedido_IdUsuarioInc == grpGarcom.Key);
+                IEnumerable<ContaItem_View> lstItensGarcom = lstItens.Where(w => w.IdGarcom == grpGarcom.Key);
                 _printer.BoldMode(PrinterModeState.On);
-                linha = $"Garcom: {lstItensGarcom.FirstOrDefault().UsuarioPedido_Nome}";
+                linha = $"Garcom: {lstItensGarcom.FirstOrDefault().Garcom_Nome}";
                 ImprimirNormal(ConversaoObjetos.AlinharEsquerda(linha, _colsNormal));
                 _printer.BoldMode(PrinterModeState.Off);
 
