@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 namespace DorsaTra.WeldeVan.Model
 {
+    // Textos em retângulo saem com NoClip: o libgdiplus do Mono recorta fora do lugar na página da impressora.
     public class ImpressaoGraficaUtilitarios
     {
         public static string nomeFonte = "Segoe UI";
@@ -116,7 +117,7 @@ namespace DorsaTra.WeldeVan.Model
         public void ImprimirCentralizado(string texto, Font font, int offSetX, ref int offSetY, int larguraQuadro, bool imprimirQuadro)
         {
             Rectangle rectangle = new Rectangle(offSetX, offSetY, larguraQuadro, font.Height + 2);
-            StringFormat format = new StringFormat();
+            StringFormat format = new StringFormat(StringFormatFlags.NoClip);
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
             graphics.DrawString(texto, font, brush, rectangle, format);
@@ -128,7 +129,7 @@ namespace DorsaTra.WeldeVan.Model
         public void ImprimirEsquerda(string texto, Font font, int offSetX, ref int offSetY, int larguraQuadro, bool imprimirQuadro)
         {
             Rectangle rectangle = new Rectangle(offSetX, offSetY, larguraQuadro, font.Height + 2);
-            StringFormat format = new StringFormat();
+            StringFormat format = new StringFormat(StringFormatFlags.NoClip);
             format.Alignment = StringAlignment.Near;
             format.LineAlignment = StringAlignment.Center;
             graphics.DrawString(texto, font, brush, rectangle, format);
@@ -140,7 +141,7 @@ namespace DorsaTra.WeldeVan.Model
         public void ImprimirDireita(string texto, Font font, int offSetX, ref int offSetY, int larguraQuadro, bool imprimirQuadro)
         {
             Rectangle rectangle = new Rectangle(offSetX, offSetY, larguraQuadro, font.Height + 2);
-            StringFormat format = new StringFormat();
+            StringFormat format = new StringFormat(StringFormatFlags.NoClip);
             format.Alignment = StringAlignment.Far;
             format.LineAlignment = StringAlignment.Center;
             graphics.DrawString(texto, font, brush, rectangle, format);
@@ -152,7 +153,7 @@ namespace DorsaTra.WeldeVan.Model
         public void ImprimirCentralizadoSemAvanco(string texto, Font font, int offSetX, ref int offSetY, int larguraQuadro, bool imprimirQuadro)
         {
             Rectangle rectangle = new Rectangle(offSetX, offSetY, larguraQuadro, font.Height + 2);
-            StringFormat format = new StringFormat();
+            StringFormat format = new StringFormat(StringFormatFlags.NoClip);
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
             graphics.DrawString(texto, font, brush, rectangle, format);
@@ -163,7 +164,7 @@ namespace DorsaTra.WeldeVan.Model
         public void ImprimirEsquerdaSemAvanco(string texto, Font font, int offSetX, ref int offSetY, int larguraQuadro, bool imprimirQuadro)
         {
             Rectangle rectangle = new Rectangle(offSetX, offSetY, larguraQuadro, font.Height + 2);
-            StringFormat format = new StringFormat();
+            StringFormat format = new StringFormat(StringFormatFlags.NoClip);
             format.Alignment = StringAlignment.Near;
             format.LineAlignment = StringAlignment.Center;
             graphics.DrawString(texto, font, brush, rectangle, format);
@@ -174,7 +175,7 @@ namespace DorsaTra.WeldeVan.Model
         public void ImprimirDireitaSemAvanco(string texto, Font font, int offSetX, ref int offSetY, int larguraQuadro, bool imprimirQuadro)
         {
             Rectangle rectangle = new Rectangle(offSetX, offSetY, larguraQuadro, font.Height + 2);
-            StringFormat format = new StringFormat();
+            StringFormat format = new StringFormat(StringFormatFlags.NoClip);
             format.Alignment = StringAlignment.Far;
             format.LineAlignment = StringAlignment.Center;
             graphics.DrawString(texto, font, brush, rectangle, format);
