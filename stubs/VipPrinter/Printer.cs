@@ -52,10 +52,12 @@ namespace Vip.Printer
 
         public void AlignLeft() => _centralizado = false;
 
-        // Negrito e largura normal mudam só a aparência na impressora; no texto simples não há o que escrever.
+        // Negrito, largura normal e largura dupla mudam só a aparência na impressora; no texto simples não há o que escrever.
         public void BoldMode(PrinterModeState state) { }
 
         public void NormalWidth() { }
+
+        public void DoubleWidth3() { }
 
         public void PartialPaperCut() => _documento.Append("[corte parcial]\n");
 
