@@ -367,7 +367,7 @@ where
 update ProdutoEstoque set	
 	saldo = (select top 1 mov.SaldoFinal from ProdutoMovimentacao as mov 
 				where mov.idproduto = est.idproduto and mov.IdEmpresa = est.idempresa and mov.idlocalizacao = est.idlocalizacao
-				order by data desc)
+				order by mov.id desc)
 from ProdutoEstoque as est
 where
     est.idproduto = @idproduto
@@ -510,7 +510,7 @@ where
                         item.Documento = objDiario.Documento;
                         item.IdEmpresa = objDiario.IdEmpresa;
                         item.IdLocalizacao = estoqueProduto.IdLocalizacao;
-                        item.IdModulo = (int)Ambiente.ModuloSistema.DiarioEstoque;
+                        item.IdModulo = (int)Ambiente.ModuloSistema.DiarioMovimentacaoEstoque;
                         item.IdProduto = produto.Id;
                         item.IdRegistroModulo = objDiario.Id;
                         // The old balance must be read before the stock is updated, because the
@@ -635,7 +635,7 @@ where
                         // The same model instance is reused across products, so Id must be reset
                         // to 0 or the second product would update the first product's row.
                         produtoMovimentacaoModel.Id = 0;
-                        produtoMovimentacaoModel.IdTipoMovimento = (int)Ambiente.TipoMovimentoEstoque.Saida;
+                        produtoMovimentacaoModel.IdTipoMovimento = (int)Ambiente.TipoMovimentoEstoque.Venda;
                         produtoMovimentacaoModel.DataMovimento = objConta.DataEncerramento;
                         produtoMovimentacaoModel.Documento = tipoContaModel.Nome +"_"+ objConta.Codigo;
                         produtoMovimentacaoModel.IdEmpresa = Ambiente.empresaLogado.Id;
@@ -674,8 +674,8 @@ where
         }
 
         /// <summary>
-        /// Works like BaixarEstoqueConta, but posts the items of every bill in the shift under the
-        /// shift's own document and module.
+        /// Works like BaixarEstoqueConta, but posts the items of every closed bill in the shift under
+        /// the shift's own document and module.
         /// </summary>
         public void BaixarEstoqueTurno(long idTurno)
         {
@@ -727,7 +727,7 @@ where
                         estoqueProduto.SetHelper(Helper);
 
                         produtoMovimentacaoModel.Id = 0;
-                        produtoMovimentacaoModel.IdTipoMovimento = (int)Ambiente.TipoMovimentoEstoque.Saida;
+                        produtoMovimentacaoModel.IdTipoMovimento = (int)Ambiente.TipoMovimentoEstoque.Venda;
                         produtoMovimentacaoModel.DataMovimento = turno.DataEncerramento;
                         produtoMovimentacaoModel.Documento = "TURNO_" + turno.Id;
                         produtoMovimentacaoModel.IdEmpresa = Ambiente.empresaLogado.Id;
