@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DorsaTra.SydeLix;
+using DorsaTra.TorlaLor;
+using DorsaTra.WeldeVan.Model;
+using DorsaTra.ZenreLin;
+using Xunit;
+
+namespace DorsaTra.WeldeVan.Tests
+{
+    // As telas de 006 abertas como o Program.Main as abre depois da licença ("caixa": Startup.ConfigurarAmbiente() e a
+    // tela): o INI (c:/DorsaTra/DorsaTra.ini na pasta atual, no Mono) aponta para um banco novo do dublê do SQL Server.
+    public abstract class Telas : IDisposable
+    {
+        readonly string anterior = Environment.CurrentDirectory;
+
+        protected Telas(string banco = null)
+        {
+            string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "telas");
+            Directory.CreateDirectory(Path.Combine(pasta, "c:/DorsaTra"));
+            Environment.CurrentDirectory = pasta;
+            var ini = new Dictionary<string, string> {
+                ["Ambiente"] = "local", ["BancoDeDados"] = "homologacao", ["ServidorLocal"] = "127.0.0.1,14330",
+                ["DataBase"] = banco ?? "Telas" + Guid.NewGuid().ToString("N"), ["SegurancaIntegrada"] = "false",
+                ["Usuario"] = ConversaoObjetos.Criptografar("sa"), ["Senha"] = ConversaoObjetos.Criptografar("sa") };
+            foreach (var chave in ini)
+                ArquivosIni.IniWriteValue(Application.ProductName, chave.Key, chave.Value, true);
+            Startup.ConfigurarAmbiente();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                f.Dispose();
+            Environment.CurrentDirectory = anterior;
+        }
+
+        protected static T Abrir<T>(T tela) where T : Form
+        {
+            tela.Show();
+            return tela;
+        }
+
+        protected static T Campo<T>(Form tela, string nome) where T : Control => (T)tela.Controls.Find(nome, true).Single();
+
+        protected static object Valor(Form tela, string nome) => Campo<BaseEdit>(tela, nome).EditValue;
+
+        protected static void Preencher(Form tela, params (string nome, object valor)[] campos)
+        {
+            foreach (var (nome, valor) in campos)
+                Campo<BaseEdit>(tela, nome).EditValue = valor;
+        }
+
+        // Clica o botão e devolve as mensagens que a ação mostrou (TorlaLorError/XtraMessageBox), respondendo às demais
+        // janelas modais, na ordem, com as respostas dadas.
+        protected static List<string> Clicar(Form tela, string botao, params Action<Form>[] respostas)
+        {
+            using (var dialogos = new Dialogos(respostas))
+            {
+                Campo<SimpleButton>(tela, botao).PerformClick();
+                return dialogos.Mensagens;
+            }
+        }
+
+        // O editor perde o foco: dispara o Validated (o que o Designer ligou a ele).
+        protected static List<string> Validar(Form tela, string nome) =>
+            Disparar(Campo<Control>(tela, nome), "OnValidated", EventArgs.Empty);
+
+        // Dispara o tratador que o Designer ligou a um evento (o KeyDown de uma grade...).
+        protected static List<string> Disparar(object alvo, string metodo, params object[] argumentos)
+        {
+            using (var dialogos = new Dialogos(new Action<Form>[0]))
+            {
+                alvo.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(alvo, argumentos);
+                return dialogos.Mensagens;
+            }
+        }
+
+        // Põe o foco da grade (gridControl1) na linha em que a coluna tem o valor dado.
+        protected static void Focar(Form tela, string coluna, object valor)
+        {
+            var grade = Campo<Control>(tela, "gridControl1").Controls.OfType<DataGridView>().Single();
+            grade.CurrentCell = grade.Rows.Cast<DataGridViewRow>()
+                .First(r => Convert.ToString(((DataRowView)r.DataBoundItem)[coluna]) == Convert.ToString(valor)).Cells[0];
+        }
+
+        // Resposta ao frmPesquisaSimples: escolhe a linha em que a coluna tem o valor dado.
+        protected static Action<Form> Escolher(string coluna, object valor) => pesquisa =>
+        {
+            Focar(pesquisa, coluna, valor);
+            Campo<Button>(pesquisa, "btnSelecionar").PerformClick();
+        };
+
+        protected static DataTable Linhas(string tabela) => DbHelper.ConsultaDataTable(tabela, string.Empty, "Id");
+
+        sealed class Dialogos : IDisposable
+        {
+            public readonly List<string> Mensagens = new List<string>();
+            readonly Queue<Action<Form>> respostas;
+            readonly HashSet<Form> vistos = new HashSet<Form>();
+            readonly Timer timer = new Timer { Interval = 50 };
+
+            public Dialogos(Action<Form>[] respostas)
+            {
+                this.respostas = new Queue<Action<Form>>(respostas);
+                timer.Tick += (s, e) => Responder();
+                timer.Start();
+            }
+
+            void Responder()
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal || !f.Visible || !vistos.Add(f))
+                        continue;
+                    if (f is frmMensagem)
+                    {
+                        Mensagens.Add(Convert.ToString(f.Controls.OfType<MemoEdit>().Single().EditValue));
+                        f.Controls.OfType<SimpleButton>().First(b => b.Visible).PerformClick();
+                    }
+                    else if (f is XtraMessageBoxForm)
+                    {
+                        Mensagens.Add(f.Controls.Find("lblMensagem", true)[0].Text);
+                        ((Button)(f.Controls.Find("btnYes", true).FirstOrDefault() ?? f.Controls.Find("btnOK", true)[0])).PerformClick();
+                    }
+                    else
+                        respostas.Dequeue()(f);
+                }
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+                Assert.Empty(respostas);
+            }
+        }
+    }
+}
