@@ -57,15 +57,25 @@ namespace DorsaTra.WeldeVan.Tests
                 Campo<BaseEdit>(tela, nome).EditValue = valor;
         }
 
-        // Clica o botão e devolve as mensagens que a ação mostrou (TorlaLorError/XtraMessageBox), respondendo às demais
-        // janelas modais, na ordem, com as respostas dadas.
-        protected static List<string> Clicar(Form tela, string botao, params Action<Form>[] respostas)
+        // Faz a ação e devolve as mensagens que ela mostrou (TorlaLorError/XtraMessageBox, respondidas com OK/Sim),
+        // respondendo às demais janelas modais, na ordem, com as respostas dadas.
+        protected static List<string> Com(Action acao, params Action<Form>[] respostas)
         {
             using (var dialogos = new Dialogos(respostas))
             {
-                Campo<SimpleButton>(tela, botao).PerformClick();
+                acao();
                 return dialogos.Mensagens;
             }
+        }
+
+        protected static List<string> Clicar(Form tela, string botao, params Action<Form>[] respostas) =>
+            Com(() => Campo<SimpleButton>(tela, botao).PerformClick(), respostas);
+
+        // O botão de um ButtonEdit (ButtonClick).
+        protected static List<string> ClicarEditor(Form tela, string editor, params Action<Form>[] respostas)
+        {
+            var edit = Campo<ButtonEdit>(tela, editor);
+            return Com(() => edit.PerformClick(edit.Properties.Buttons[0]), respostas);
         }
 
         // O editor perde o foco: dispara o Validated (o que o Designer ligou a ele).
@@ -73,14 +83,8 @@ namespace DorsaTra.WeldeVan.Tests
             Disparar(Campo<Control>(tela, nome), "OnValidated", EventArgs.Empty);
 
         // Dispara o tratador que o Designer ligou a um evento (o KeyDown de uma grade...).
-        protected static List<string> Disparar(object alvo, string metodo, params object[] argumentos)
-        {
-            using (var dialogos = new Dialogos(new Action<Form>[0]))
-            {
-                alvo.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(alvo, argumentos);
-                return dialogos.Mensagens;
-            }
-        }
+        protected static List<string> Disparar(object alvo, string metodo, params object[] argumentos) =>
+            Com(() => alvo.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(alvo, argumentos));
 
         // Põe o foco da grade (gridControl1) na linha em que a coluna tem o valor dado.
         protected static void Focar(Form tela, string coluna, object valor)
