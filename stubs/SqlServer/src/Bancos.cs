@@ -126,7 +126,12 @@ namespace DorsaTra.Stubs.SqlServer
             using (var origem = Abrir(nome, criar: false))
             {
                 if (File.Exists(destino)) File.Delete(destino);
-                using (var copia = AbrirArquivo(destino)) origem.BackupDatabase(copia);
+                using (var copia = AbrirArquivo(destino))
+                {
+                    origem.BackupDatabase(copia);
+                    // um arquivo só, sem o -wal/-shm que a leitura do RESTORE deixaria ao lado
+                    new Executor(copia).Comando("PRAGMA journal_mode=DELETE");
+                }
             }
         }
 
