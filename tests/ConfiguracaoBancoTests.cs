@@ -20,8 +20,9 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal(DialogResult.OK, form.DialogResult);
         }
 
-        [Fact]
-        public void TelasGravamOIniQueODbHelperLe()
+        // As duas telas gravam o INI com o servidor do dublê do SQL Server e o banco dado; o DbHelper.SetarAmbiente o lê
+        // e monta a conexão que os testes do banco usam. Devolve o texto do INI.
+        internal static string ConfigurarBanco(string banco)
         {
             string anterior = Environment.CurrentDirectory;
             string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pasta_ini");
@@ -31,20 +32,26 @@ namespace DorsaTra.WeldeVan.Tests
                 Environment.CurrentDirectory = pasta;
                 if (File.Exists("c:/DorsaTra/DorsaTra.ini")) File.Delete("c:/DorsaTra/DorsaTra.ini");
                 Gravar(new frmConfigDb(), ("txtServidorLocal", "127.0.0.1,14330"), ("txtServidorRede", "servidor\\SQL"),
-                    ("txtDataBase", "DORSATRA"), ("txtUsuario", "UsuarioSistema"), ("txtSenha", "s3nh@"), ("chkSegurancaIntegrada", false));
+                    ("txtDataBase", banco), ("txtUsuario", "UsuarioSistema"), ("txtSenha", "s3nh@"), ("chkSegurancaIntegrada", false));
                 Gravar(new frmSetarConfig(), ("cmbAmbiente", "Local"), ("cmbBancoDeDados", "Homologacao"));
 
                 Assert.True(DbHelper.SetarAmbiente());
-
-                Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=DORSATRA;User ID=UsuarioSistema; Password=s3nh@", AmbienteHelper.connectionString);
-                Assert.Equal("Homologacao", AmbienteHelper.ambienteBancoDeDados);
-                string ini = File.ReadAllText("c:/DorsaTra/DorsaTra.ini");
-                Assert.DoesNotContain("s3nh@", ini);
+                return File.ReadAllText("c:/DorsaTra/DorsaTra.ini");
             }
             finally
             {
                 Environment.CurrentDirectory = anterior;
             }
+        }
+
+        [Fact]
+        public void TelasGravamOIniQueODbHelperLe()
+        {
+            string ini = ConfigurarBanco("DORSATRA");
+
+            Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=DORSATRA;User ID=UsuarioSistema; Password=s3nh@", AmbienteHelper.connectionString);
+            Assert.Equal("Homologacao", AmbienteHelper.ambienteBancoDeDados);
+            Assert.DoesNotContain("s3nh@", ini);
         }
     }
 }

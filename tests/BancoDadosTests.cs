@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DorsaTra.TorlaLor;
+using DorsaTra.ZenreLin;
+using Xunit;
+
+namespace DorsaTra.WeldeVan.Tests
+{
+    // FuncoesCadastro/DbHelper e o frmBackupBancoDados no dublê do SQL Server (127.0.0.1,14330), pela conexão do INI que
+    // o frmConfigDb e o frmSetarConfig gravam (ConfiguracaoBancoTests.ConfigurarBanco).
+    public class BancoDadosTests
+    {
+        // Um cadastro como os modelos de 007, sobre a tabela Localizacao (Id, Nome).
+        class Local : FuncoesCadastro
+        {
+            public long Id;
+            public string Nome;
+
+            public Local(DbHelper helper, string nome)
+            {
+                SetTabelaNome("Localizacao");
+                Helper = helper;
+                Nome = nome;
+            }
+
+            public override void Gravar()
+            {
+                bool propria = !Helper.ExisteTransacaoAtiva();
+                if (propria) Helper.IniciarTransacao();
+                var colunas = new List<string> { "Nome" };
+                var valores = new List<object> { Nome };
+                if (Id > 0) Helper.AlterarNovo(colunas, valores, varTabela, Id.ToString());
+                else Id = Helper.InserirNovo(colunas, valores, varTabela);
+                if (propria) Helper.FinalizarTransacao();
+            }
+        }
+
+        static string Nome(DataTable t) => (string)t.Rows[0]["Nome"];
+
+        [Fact]
+        public void CadastroInsereAlteraNavegaExcluiEDesfazTransacao()
+        {
+            ConfiguracaoBancoTests.ConfigurarBanco("Teste" + Guid.NewGuid().ToString("N"));
+            var helper = new DbHelper();
+            helper.IniciarTransacao();
+            var locais = new[] { "Salao", "Varanda", "Terraco" }.Select(n => new Local(helper, n)).ToList();
+            locais.ForEach(l => l.Gravar());
+            locais[1].Nome = "Area externa";
+            locais[1].Gravar();
+            helper.FinalizarTransacao();
+
+            var cadastro = locais[0];
+            Assert.Equal(new long[] { 1, 2, 3 }, locais.Select(l => l.Id));
+            Assert.Equal("Area externa", cadastro.ConsultaColunaTabela("2", "Nome"));
+            // por Nome: Area externa (2), Salao (1), Terraco (3)
+            Assert.Equal("Area externa", Nome(cadastro.Navegar(AmbienteHelper.TipoNavegacao.Primeiro, "Nome", null, 0)));
+            Assert.Equal("Terraco", Nome(cadastro.Navegar(AmbienteHelper.TipoNavegacao.Proximo, "Nome", "Salao", 1)));
+            Assert.Equal("Salao", Nome(cadastro.Navegar(AmbienteHelper.TipoNavegacao.Anterior, "Nome", "Terraco", 3)));
+            Assert.Equal("Terraco", Nome(cadastro.Navegar(AmbienteHelper.TipoNavegacao.Ultimo, "Nome", null, 0)));
+
+            cadastro.Excluir(2);
+            Assert.Equal(2, cadastro.GetProximoRegistro("Id", null));
+
+            helper.IniciarTransacao();
+            new Local(helper, "Cozinha").Gravar();
+            helper.CancelarTransacao();
+            helper.Dispose();
+            var nomes = cadastro.PesquisaDataTable(null, "Id").Rows.Cast<DataRow>().Select(r => (string)r["Nome"]);
+            Assert.Equal(new[] { "Salao", "Terraco" }, nomes);
+        }
+
+        // Clica o botão e fecha o frmMensagem que o handler abre; devolve a mensagem.
+        static string Clicar(Form form, string botao)
+        {
+            string texto = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var aberto = Application.OpenForms.OfType<frmMensagem>().FirstOrDefault();
+                if (aberto == null || !aberto.Visible) return;
+                timer.Stop();
+                texto = (string)aberto.Controls.OfType<MemoEdit>().Single().EditValue;
+                aberto.Controls.OfType<SimpleButton>().Single(b => b.Visible).PerformClick();
+            };
+            timer.Start();
+            form.Controls.Find(botao, true).OfType<SimpleButton>().Single().PerformClick();
+            return texto;
+        }
+
+        [Fact]
+        public void BackupGravaArquivoERestauracaoTrazOsDadosDeVolta()
+        {
+            // o frmBackupBancoDados faz o backup e a restauração do banco DORSATRA
+            ConfiguracaoBancoTests.ConfigurarBanco("DORSATRA");
+            string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "backup", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pasta);
+            var local = new Local(new DbHelper(), "Antes do backup " + Guid.NewGuid());
+            local.Gravar();
+            var form = new frmBackupBancoDados();
+            form.Show();
+
+            ((BaseEdit)form.Controls.Find("txtPastaBackup", true)[0]).EditValue = pasta;
+            Assert.StartsWith("BACKUP FINALIZADO COM SUCESSO", Clicar(form, "simpleButton1"));
+            string arquivo = Directory.GetFiles(pasta, "DORSATRA-*.bak").Single();
+
+            local.Excluir(local.Id);
+            Assert.Null(local.ConsultaColunaTabela(local.Id.ToString(), "Nome"));
+            ((BaseEdit)form.Controls.Find("txtArquivoRestore", true)[0]).EditValue = arquivo;
+            Assert.StartsWith("RESTAURAÇÃO FINALIZADA COM SUCESSO", Clicar(form, "simpleButton3"));
+
+            Assert.Equal(local.Nome, local.ConsultaColunaTabela(local.Id.ToString(), "Nome"));
+            form.Close();
+        }
+    }
+}
