@@ -2,9 +2,9 @@ namespace ZenlaNix.Nfe.ClassesNfe
 {
     using System.Xml.Serialization;
 
-    // Inutilização de numeração autorizada (procInutNFe), campos que DanfeService lê.
+    // Inutilização de numeração autorizada (raiz ProcInutNFe, com P maiúsculo no leiaute), campos que DanfeService lê.
 
-    [XmlRoot("procInutNFe", Namespace = "http://www.portalfiscal.inf.br/nfe")]
+    [XmlRoot("ProcInutNFe", Namespace = "http://www.portalfiscal.inf.br/nfe")]
     public class TProcInutNFe
     {
         public TInutNFe inutNFe { get; set; }
