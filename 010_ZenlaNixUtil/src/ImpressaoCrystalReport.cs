@@ -1,16 +1,15 @@
 using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 
 namespace ZenlaNix.Util
 {
+    /// <summary>
+    /// Exportação dos relatórios Crystal de 001: a de DorsaTra.ObdaLin.Sat.ImpressaoCrystalReport (004).
+    /// </summary>
     public static class ImpressaoCrystalReport
     {
-        /// <summary>
-        /// Exporta o relatório, com a fonte de dados já dada, para o arquivo PDF.
-        /// </summary>
         public static void ExportaToPdf(ReportClass relatorio, string fileNamePdf)
         {
-            relatorio.ExportToDisk(ExportFormatType.PortableDocFormat, fileNamePdf);
+            DorsaTra.ObdaLin.Sat.ImpressaoCrystalReport.ExportaToPdf(relatorio, fileNamePdf);
         }
     }
 }
