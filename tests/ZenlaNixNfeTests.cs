@@ -58,6 +58,21 @@ namespace DorsaTra.WeldeVan.Tests
             Directory.Delete(pasta, true);
         }
 
+        [Fact]
+        public void ConfiguracaoNfeGravaEAlteraPeloIdSemIdentidade()
+        {
+            ConfiguracaoBancoTests.ConfigurarBanco("Teste" + Guid.NewGuid().ToString("N"));
+            new NfeConfiguracaoManager { PastaDados = "dados", Tempo = 30 }.Gravar();
+
+            // Nfe_Configuracao tem a chave Id na lista de campos: a alteração acha o registro pelo Id lido.
+            NfeConfiguracaoManager configuracao = new NfeConfiguracaoManager().Consultar();
+            configuracao.PastaUniNfe = "uninfe";
+            configuracao.Gravar();
+
+            NfeConfiguracaoManager lida = new NfeConfiguracaoManager().Consultar();
+            Assert.Equal(new object[] { 1L, "dados", "uninfe", 30 }, new object[] { lida.Id, lida.PastaDados, lida.PastaUniNfe, lida.Tempo });
+        }
+
         public class Erro { public string Codigo { get; set; } }
 
         [Fact]
