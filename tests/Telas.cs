@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DorsaTra.SydeLix;
 using DorsaTra.TorlaLor;
 using DorsaTra.WeldeVan.Model;
 using DorsaTra.ZenreLin;
@@ -15,22 +14,15 @@ using Xunit;
 namespace DorsaTra.WeldeVan.Tests
 {
     // As telas de 006 abertas como o Program.Main as abre depois da licença ("caixa": Startup.ConfigurarAmbiente() e a
-    // tela): o INI (c:/DorsaTra/DorsaTra.ini na pasta atual, no Mono) aponta para um banco novo do dublê do SQL Server.
+    // tela), com o INI que o configdb/configconexao gravam (na pasta_ini) apontado para um banco novo do dublê do SQL Server.
     public abstract class Telas : IDisposable
     {
         readonly string anterior = Environment.CurrentDirectory;
 
-        protected Telas(string banco = null)
+        protected Telas()
         {
-            string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "telas");
-            Directory.CreateDirectory(Path.Combine(pasta, "c:/DorsaTra"));
-            Environment.CurrentDirectory = pasta;
-            var ini = new Dictionary<string, string> {
-                ["Ambiente"] = "local", ["BancoDeDados"] = "homologacao", ["ServidorLocal"] = "127.0.0.1,14330",
-                ["DataBase"] = banco ?? "Telas" + Guid.NewGuid().ToString("N"), ["SegurancaIntegrada"] = "false",
-                ["Usuario"] = ConversaoObjetos.Criptografar("sa"), ["Senha"] = ConversaoObjetos.Criptografar("sa") };
-            foreach (var chave in ini)
-                ArquivosIni.IniWriteValue(Application.ProductName, chave.Key, chave.Value, true);
+            ConfiguracaoBancoTests.ConfigurarBanco("Telas" + Guid.NewGuid().ToString("N"));
+            Environment.CurrentDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pasta_ini");
             Startup.ConfigurarAmbiente();
         }
 

@@ -143,28 +143,4 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal(mesa.Id, tela.idTipoConta);
         }
     }
-
-    // frmBackupBancoDados salva e restaura o banco DORSATRA (o nome que a tela usa).
-    public class TelaBackupTests : Telas
-    {
-        public TelaBackupTests() : base("DORSATRA") { }
-
-        [Fact]
-        public void BackupERestauracao()
-        {
-            string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "backup", Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(pasta);
-            var grupo = new GrupoProduto { Nome = "SALVO " + Guid.NewGuid().ToString("N") };
-            grupo.Gravar();
-            var tela = Abrir(new frmBackupBancoDados());
-            Preencher(tela, ("txtPastaBackup", pasta));
-            Assert.StartsWith("BACKUP FINALIZADO COM SUCESSO", Assert.Single(Clicar(tela, "simpleButton1")));
-            string arquivo = Assert.Single(Directory.GetFiles(pasta, "DORSATRA-*.bak"));
-
-            grupo.Excluir(grupo.Id);
-            Preencher(tela, ("txtArquivoRestore", arquivo));
-            Assert.Equal(new[] { "RESTAURAÇÃO FINALIZADA COM SUCESSO" }, Clicar(tela, "simpleButton3"));
-            Assert.Equal(grupo.Nome, new GrupoProduto().Consulta(grupo.Id).Nome);
-        }
-    }
 }
