@@ -617,8 +617,10 @@ static int gerar_cfe(const char *dados, int teste, Buf *cfe, Emitido *e, char *c
         t->pis = filho(imp, "PIS");
         t->cofins = filho(imp, "COFINS");
         const char *ind = txt(t->prod, "indRegra");
-        if (!t->prod || !txt(t->prod, "cProd") || !txt(t->prod, "xProd") || !txt(t->prod, "CFOP") || !txt(t->prod, "uCom") || !ind) {
-            snprintf(erro, sizeof erro, "Rejeição: campo obrigatório ausente no item %d", i);
+        /* cProd, xProd, CFOP e uCom têm ao menos 1 caractere no leiaute: vazios são rejeitados como ausentes */
+        if (!t->prod || !*(txt(t->prod, "cProd") ?: "") || !*(txt(t->prod, "xProd") ?: "") || !*(txt(t->prod, "CFOP") ?: "") ||
+            !*(txt(t->prod, "uCom") ?: "") || !ind) {
+            snprintf(erro, sizeof erro, "Rejeição: campo obrigatório ausente ou vazio no item %d", i);
             goto fim;
         }
         if (!decimal(txt(t->prod, "qCom"), 4, &t->qCom) || t->qCom == 0 || !decimal(txt(t->prod, "vUnCom"), 3, &t->vUnCom)) {
