@@ -122,7 +122,8 @@ namespace DorsaTra.WeldeVan.Services.SAT
             else
             {
                 // Each item loads its own product and fiscal group, so a bill with n items costs
-                // two lookups per item.
+                // two lookups per item. An item without a name of its own takes the product's name,
+                // as ConsultaPorContaAgrupado does (the SAT rejects an empty xProd).
                 foreach (Model.ContaItem contaItem in lstContaItens)
                 {
                     var prodtmp = produto.Consulta(contaItem.IdProduto);
@@ -139,7 +140,7 @@ namespace DorsaTra.WeldeVan.Services.SAT
                     prod.CstPis = grupoFiscal.CstPis;
                     prod.DadosAdicionais = string.Empty;
                     prod.Desconto = 0;
-                    prod.Nome = contaItem.Nome;
+                    prod.Nome = string.IsNullOrEmpty(contaItem.Nome) ? prodtmp.Nome : contaItem.Nome;
                     prod.OrigemMercadoria = 0;
                     prod.OutrosAcrescimos = 0;
                     prod.PrecoUnitario = contaItem.Preco;
