@@ -533,7 +533,7 @@ SET IDENTITY_INSERT FormaPagamento ON;
 INSERT INTO FormaPagamento (Id, Nome, Tipo, QuantidadeItens, FormaPagamentoSat, FormaPagamentoNFe) VALUES
     (1, N'DINHEIRO', N'Dinheiro', 0, 1, 1),
     (2, N'CARTÃO', N'Cartao', 2, 3, 3),
-    (3, N'VALE', N'Vale', 0, 7, 11),
+    (3, N'VALE', N'Vale', 0, 11, 11),
     (4, N'CHEQUE', N'Cheque', 0, 2, 2),
     (5, N'DESCONTO', N'Desconto', 0, 101, 99),
     (6, N'PIX / TRANSFERÊNCIA', N'PixTransferencia', 0, 99, 17);

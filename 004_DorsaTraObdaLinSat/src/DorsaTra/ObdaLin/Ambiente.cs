@@ -43,6 +43,7 @@ namespace DorsaTra.ObdaLin
             ErroDesconhecido = 99
         }
 
+        // Values up to 99 are the SAT cMP codes, written as they are by ExportaDadosVenda: the vouchers are 10 to 13.
         public enum FormaPagamentoSat
         {
             Dinheiro = 1,
@@ -50,10 +51,10 @@ namespace DorsaTra.ObdaLin
             CartaoCredito = 3,
             CartaoDebito = 4,
             CreditoLoja = 5,
-            ValeAlimentacao = 6,
-            ValeRefeicao = 7,
-            ValePresente = 8,
-            ValeCombustivel = 9,
+            ValeAlimentacao = 10,
+            ValeRefeicao = 11,
+            ValePresente = 12,
+            ValeCombustivel = 13,
             Outros = 99,
             /// <summary>
             /// Values 101 and 102 sit outside the 1 to 99 range used by the other payment methods.
