@@ -924,7 +924,7 @@ namespace ZenlaNix.Nfe.NFe
                 infNfe.Cobr = new Cobr
                 {
                     Fat = new Fat { NFat = UtilitariosConversao.GetSomenteNumero(documentoFiscal.NumeroFatura, 3), VOrig = UtilitariosConversao.GetDBDouble(documentoFiscal.ValorFatura), VLiq = UtilitariosConversao.GetDBDouble(documentoFiscal.ValorFatura), VDesc = 0 },
-                    Dup = (IndicadorPagamento)documentoFiscal.IndicadorPagamento == IndicadorPagamento.PagamentoAVista ? null : listaDup
+                    Dup = (IndicadorPagamento)documentoFiscal.IndicadorPagamento == IndicadorPagamento.PagamentoVista ? null : listaDup
                 };
             }
             ////Dados do pagamento
@@ -941,7 +941,7 @@ namespace ZenlaNix.Nfe.NFe
                 foreach (var item in documentoFiscal.Recebimentos)
                 {
                     var detPag = new DetPag();
-                    detPag.IndPag = Unimake.Business.DFe.Servicos.IndicadorPagamento.PagamentoAVista;
+                    detPag.IndPag = Unimake.Business.DFe.Servicos.IndicadorPagamento.PagamentoVista;
                     // This cast relies on FormaPagamentoNfe having the same numeric values as the
                     // library's payment-method codes.
                     detPag.TPag = (MeioPagamento)UtilitariosConversao.GetDBInt32(item.FormaPagamento);

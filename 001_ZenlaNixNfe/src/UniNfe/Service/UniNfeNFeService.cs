@@ -745,7 +745,7 @@ namespace ZenlaNix.Nfe.UniNfe.Service
                         TpAmb = TipoAmbiente.Homologacao,
                         FinNFe = FinalidadeNFe.Normal,
                         IndFinal = SimNao.Sim,
-                        IndPres = IndicadorPresenca.Presencial,
+                        IndPres = IndicadorPresenca.OperacaoPresencial,
                         ProcEmi = ProcessoEmissao.AplicativoContribuinte,
                         VerProc = "TESTE 1.00",
                         CMunFGIBS = 3543402,

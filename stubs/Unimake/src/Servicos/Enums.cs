@@ -1,7 +1,6 @@
 // Dublê do Unimake.DFe (o pacote não é servido): os enums que o código usa, com os membros que ele nomeia e, como valor,
-// o código do leiaute. Dois nomes para o mesmo valor onde o código grafa o mesmo código de duas maneiras
-// (IndicadorPresenca.Presencial, IndicadorPagamento.PagamentoAVista). Um código que o código só obtém por cast de um
-// número (tPag, tpViaTransp...) vai ao XML pelo número, sem membro próprio.
+// o código do leiaute. Um código que o código só obtém por cast de um número (tPag, tpViaTransp...) vai ao XML pelo
+// número, sem membro próprio.
 namespace Unimake.Business.DFe.Servicos
 {
     public enum TipoAmbiente { Producao = 1, Homologacao = 2 }
@@ -23,11 +22,11 @@ namespace Unimake.Business.DFe.Servicos
     public enum DestinoOperacao { OperacaoInterna = 1, OperacaoInterestadual = 2, OperacaoExterior = 3 }
     public enum FormatoImpressaoDANFE { NormalRetrato = 1, NFCe = 4 }
     public enum FinalidadeNFe { Normal = 1 }
-    public enum IndicadorPresenca { OperacaoPresencial = 1, Presencial = 1 }
+    public enum IndicadorPresenca { OperacaoPresencial = 1 }
     public enum ProcessoEmissao { AplicativoContribuinte = 0 }
     public enum IndicadorIEDestinatario { ContribuinteICMS = 1, NaoContribuinte = 9 }
     public enum ModalidadeFrete { ContratacaoFretePorContaRemetente_CIF = 0, SemOcorrenciaTransporte = 9 }
-    public enum IndicadorPagamento { PagamentoVista = 0, PagamentoAVista = 0 }
+    public enum IndicadorPagamento { PagamentoVista = 0 }
     public enum MeioPagamento { Dinheiro = 1, SemPagamento = 90 }
     public enum TipoIntegracaoPagamento { NaoIntegrado = 2 }
     public enum OrigemMercadoria { Nacional = 0 }
