@@ -506,19 +506,19 @@ namespace ZenlaNix.Nfe.NFCe
                 det.Prod.VDesc = det.Prod.VDesc - UtilitariosConversao.GetDBDouble(num3);
             }
 
-            // All ICMS, ST, PIS and COFINS totals are sent as zero whatever the item tags hold.
-            // Only the product value, discount, invoice total and approximate taxes are filled.
+            // The ICMS, ST, PIS and COFINS totals are the sums of the same product fields the item
+            // tags send, the ST value net of its poverty-fund share as in the items.
             infNfe1.Total = new Unimake.Business.DFe.Xml.NFe.Total()
             {
                 ICMSTot = new Unimake.Business.DFe.Xml.NFe.ICMSTot()
                 {
-                    VBC = 0.0,
-                    VICMS = 0.0,
+                    VBC = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorBaseIcm)),
+                    VICMS = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorIcm)),
                     VICMSDeson = 0.0,
-                    VFCP = 0.0,
-                    VBCST = 0.0,
-                    VST = 0.0,
-                    VFCPST = 0.0,
+                    VFCP = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorIcmFcp)),
+                    VBCST = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorBaseIcmSt)),
+                    VST = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorIcmSt - s.ValorIcmStFcp)),
+                    VFCPST = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorIcmStFcp)),
                     VFCPSTRet = 0.0,
                     VProd = UtilitariosConversao.GetDBDouble(num1),
                     VFrete = 0.0,
@@ -527,8 +527,8 @@ namespace ZenlaNix.Nfe.NFCe
                     VII = 0.0,
                     VIPI = 0.0,
                     VIPIDevol = 0.0,
-                    VPIS = 0.0,
-                    VCOFINS = 0.0,
+                    VPIS = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorPis)),
+                    VCOFINS = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorCofins)),
                     VOutro = 0.0,
                     VNF = UtilitariosConversao.GetDBDouble(num1 - num2),
                     VTotTrib = dbDouble1
@@ -706,7 +706,7 @@ namespace ZenlaNix.Nfe.NFCe
                     PFCPST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmStFcp),
                     VFCPST = UtilitariosConversao.GetDBDouble(item.ValorIcmStFcp)
                 };
-            if ((long)item.CstIcm == 40L)
+            if ((long)item.CstIcm == 40L || (long)item.CstIcm == 41L || (long)item.CstIcm == 50L)
                 icms.ICMS40 = new Unimake.Business.DFe.Xml.NFe.ICMS40()
                 {
                     Orig = Unimake.Business.DFe.Servicos.OrigemMercadoria.Nacional,
@@ -816,7 +816,7 @@ namespace ZenlaNix.Nfe.NFCe
                     Orig = Unimake.Business.DFe.Servicos.OrigemMercadoria.Nacional,
                     CSOSN = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 3),
                     ModBCST = Unimake.Business.DFe.Servicos.ModalidadeBaseCalculoICMSST.MargemValorAgregado,
-                    PMVAST = new double?(UtilitariosConversao.GetDBDouble(item.AliquotaIcm)),
+                    PMVAST = new double?(UtilitariosConversao.GetDBDouble(item.PercentualMva)),
                     PRedBCST = new double?(UtilitariosConversao.GetDBDouble(item.PercentualReducaoBaseIcmSt)),
                     VBCST = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmSt),
                     PICMSST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmSt),
@@ -830,7 +830,7 @@ namespace ZenlaNix.Nfe.NFCe
                     Orig = Unimake.Business.DFe.Servicos.OrigemMercadoria.Nacional,
                     CSOSN = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 3),
                     ModBCST = Unimake.Business.DFe.Servicos.ModalidadeBaseCalculoICMSST.MargemValorAgregado,
-                    PMVAST = new double?(UtilitariosConversao.GetDBDouble(item.AliquotaIcm)),
+                    PMVAST = new double?(UtilitariosConversao.GetDBDouble(item.PercentualMva)),
                     PRedBCST = new double?(UtilitariosConversao.GetDBDouble(item.PercentualReducaoBaseIcmSt)),
                     VBCST = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmSt),
                     PICMSST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmSt),
@@ -843,8 +843,8 @@ namespace ZenlaNix.Nfe.NFCe
                     CSOSN = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 3),
                     VBCSTRet = new double?(UtilitariosConversao.GetDBDouble(item.BaseCalculoIcmsStRetidoAnteriormente)),
                     PST = new double?(UtilitariosConversao.GetDBDouble(item.AliquotaIcmsConsumidorFinal)),
-                    VICMSSubstituto = new double?(!documento.ConsumidorFinal ? UtilitariosConversao.GetDBDouble(item.ValorIcmsStSubstituto) : 0.0),
-                    VICMSSTRet = new double?(UtilitariosConversao.GetDBDouble(item.ValorIcmsSubstituto))
+                    VICMSSubstituto = new double?(!documento.ConsumidorFinal ? UtilitariosConversao.GetDBDouble(item.ValorIcmsSubstituto) : 0.0),
+                    VICMSSTRet = new double?(UtilitariosConversao.GetDBDouble(item.ValorIcmsStSubstituto))
                 };
             if ((long)item.CstIcm == 900L)
                 icms.ICMSSN900 = new Unimake.Business.DFe.Xml.NFe.ICMSSN900()
@@ -857,7 +857,7 @@ namespace ZenlaNix.Nfe.NFCe
                     PICMS = UtilitariosConversao.GetDBDouble(item.AliquotaIcm),
                     VICMS = UtilitariosConversao.GetDBDouble(item.ValorIcm),
                     ModBCST = new Unimake.Business.DFe.Servicos.ModalidadeBaseCalculoICMSST?(Unimake.Business.DFe.Servicos.ModalidadeBaseCalculoICMSST.MargemValorAgregado),
-                    PMVAST = new double?(UtilitariosConversao.GetDBDouble(item.AliquotaIcm)),
+                    PMVAST = new double?(UtilitariosConversao.GetDBDouble(item.PercentualMva)),
                     PRedBCST = new double?(UtilitariosConversao.GetDBDouble(item.PercentualReducaoBaseIcmSt)),
                     VBCST = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmSt),
                     PICMSST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmSt),

@@ -621,7 +621,7 @@ namespace ZenlaNix.Nfe.UniNfeComunicacao
                     writer.WriteElementString("pICMS", ZenlaNix.Util.Formatacoes.FormataValorNFe(prd.AliquotaIcm, 2));
                     writer.WriteElementString("vICMS", ZenlaNix.Util.Formatacoes.FormataValorNFe(prd.ValorIcm, 2));
                     writer.WriteElementString("modBCST", "4");
-                    writer.WriteElementString("pMVAST", ZenlaNix.Util.Formatacoes.FormataValorNFe(prd.AliquotaIcm, 2));
+                    writer.WriteElementString("pMVAST", ZenlaNix.Util.Formatacoes.FormataValorNFe(prd.PercentualMva, 2));
                     writer.WriteElementString("pRedBCST", ZenlaNix.Util.Formatacoes.FormataValorNFe(prd.PercentualReducaoBaseIcmSt, 2));
                     writer.WriteElementString("vBCST", ZenlaNix.Util.Formatacoes.FormataValorNFe(prd.ValorBaseIcmSt, 2));
                     writer.WriteElementString("pICMSST", ZenlaNix.Util.Formatacoes.FormataValorNFe(prd.AliquotaIcmSt, 2));
