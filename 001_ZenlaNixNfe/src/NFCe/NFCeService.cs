@@ -28,7 +28,7 @@ namespace ZenlaNix.Nfe.NFCe
         private X509Certificate2 _certificado;
         /// <summary>
         /// Each sent invoice or event leaves its base, signed, reply and error files here. The
-        /// folder is expected to exist.
+        /// constructors create it, and _pastaRetorno, when missing.
         /// </summary>
         private string _pastaEnvio = @"C:\Temp\UniNfe\Envio";
         /// <summary>
@@ -43,6 +43,8 @@ namespace ZenlaNix.Nfe.NFCe
         public NFCeService(bool ambienteProducao)
         {
             this._ambienteProducao = ambienteProducao;
+            Directory.CreateDirectory(this._pastaEnvio);
+            Directory.CreateDirectory(this._pastaRetorno);
         }
 
         /// <summary>
@@ -54,6 +56,8 @@ namespace ZenlaNix.Nfe.NFCe
             this._ambienteProducao = ambienteProducao;
             CertificadoDigital certificadoDigital = new CertificadoDigital();
             this._certificado = certificadoDigital.FromBase64(certificadoConteudo, senhaCertificado);
+            Directory.CreateDirectory(this._pastaEnvio);
+            Directory.CreateDirectory(this._pastaRetorno);
         }
 
         /// <summary>

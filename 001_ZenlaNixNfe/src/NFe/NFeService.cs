@@ -36,6 +36,8 @@ namespace ZenlaNix.Nfe.NFe
         public NFeService(bool ambienteProducao)
         {
             this._ambienteProducao = ambienteProducao;
+            Directory.CreateDirectory(this._pastaEnvio);
+            Directory.CreateDirectory(this._pastaRetorno);
             Init();
         }
 
@@ -48,6 +50,8 @@ namespace ZenlaNix.Nfe.NFe
             this._ambienteProducao = ambienteProducao;
             CertificadoDigital cd = new CertificadoDigital();
             _certificado = cd.FromBase64(certificadoConteudo, senhaCertificado);
+            Directory.CreateDirectory(this._pastaEnvio);
+            Directory.CreateDirectory(this._pastaRetorno);
             Init();
         }
 
