@@ -25,6 +25,14 @@ ln -sfn "$UNIDANFE" "$PASTA/c:\\unimake\\uninfe\\unidanfe.exe"
 # troca \ por / (MONO_IOMAP) mas não iguala maiúsculas e minúsculas, então as duas grafias existem como pastas.
 mkdir -p "$PASTA/C:/DorsaTra/Temp" "$PASTA/c:/dorsatra/temp"
 
+# Pastas fixas da NF-e/NFC-e (NFeService/NFCeService): C:\Temp\UniNfe\Envio e Retorno. O FileStream do Mono grava em
+# C:/Temp/UniNfe/..., mas File.Exists e Directory.* tomam o nome literal (a cópia do XML autorizado para a pasta de
+# armazenamento confere File.Exists): o nome literal é ligado à pasta.
+for p in Envio Retorno; do
+  mkdir -p "$PASTA/C:/Temp/UniNfe/$p"
+  [ -L "$PASTA/C:\\Temp\\UniNfe\\$p" ] || ln -s "C:/Temp/UniNfe/$p" "$PASTA/C:\\Temp\\UniNfe\\$p"
+done
+
 # O programa, sob Xvfb, a partir da pasta de trabalho.
 PROGRAMA="$RAIZ/002_DorsaTraWeldeVan/bin/Debug/DorsaTra.WeldeVan.exe"
 [ -f "$PROGRAMA" ] || { echo "falta $PROGRAMA: compile antes (scripts/testar.sh)" >&2; exit 1; }

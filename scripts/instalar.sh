@@ -1,9 +1,9 @@
 #!/bin/bash
 # Instala (uma vez, idempotente) o que o build, os testes e o início do programa precisam nesta máquina Debian.
 # gcc, make, pkg-config, libssl-dev e libxml2-dev compilam o dublê nativo do SAT (stubs/Sat); cups e cups-pdf dão a
-# fila "PDF" para a impressão gráfica (PrintDocument), que sai em PDF em ~/PDF.
+# fila "PDF" para a impressão gráfica (PrintDocument), que sai em PDF em ~/PDF; o openssl faz o certificado A1 dos testes.
 set -e
-PACOTES="mono-complete xvfb xauth gcc make pkg-config libc6-dev libssl-dev libxml2-dev cups printer-driver-cups-pdf"
+PACOTES="mono-complete xvfb xauth gcc make pkg-config libc6-dev libssl-dev libxml2-dev cups printer-driver-cups-pdf openssl"
 FALTAM=""
 for p in $PACOTES; do dpkg -s "$p" >/dev/null 2>&1 || FALTAM="$FALTAM $p"; done
 if [ -n "$FALTAM" ]; then
