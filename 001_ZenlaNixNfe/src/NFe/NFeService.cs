@@ -36,6 +36,8 @@ namespace ZenlaNix.Nfe.NFe
         public NFeService(bool ambienteProducao)
         {
             this._ambienteProducao = ambienteProducao;
+            Directory.CreateDirectory(this._pastaEnvio);
+            Directory.CreateDirectory(this._pastaRetorno);
             Init();
         }
 
@@ -48,6 +50,8 @@ namespace ZenlaNix.Nfe.NFe
             this._ambienteProducao = ambienteProducao;
             CertificadoDigital cd = new CertificadoDigital();
             _certificado = cd.FromBase64(certificadoConteudo, senhaCertificado);
+            Directory.CreateDirectory(this._pastaEnvio);
+            Directory.CreateDirectory(this._pastaRetorno);
             Init();
         }
 
@@ -857,7 +861,7 @@ namespace ZenlaNix.Nfe.NFe
                     VICMS = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorIcm)),
                     VFCP = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorIcmFcp)),
                     VBCST = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorBaseIcmSt)),
-                    VST = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorIcmSt)),
+                    VST = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorIcmSt - s.ValorIcmStFcp)),
                     VFCPST = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorIcmStFcp)),
                     VFrete = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorFrete)),
                     VSeg = UtilitariosConversao.GetDBDouble(documentoFiscal.Produtos.Sum(s => s.ValorSeguro)),
@@ -924,7 +928,7 @@ namespace ZenlaNix.Nfe.NFe
                 infNfe.Cobr = new Cobr
                 {
                     Fat = new Fat { NFat = UtilitariosConversao.GetSomenteNumero(documentoFiscal.NumeroFatura, 3), VOrig = UtilitariosConversao.GetDBDouble(documentoFiscal.ValorFatura), VLiq = UtilitariosConversao.GetDBDouble(documentoFiscal.ValorFatura), VDesc = 0 },
-                    Dup = (IndicadorPagamento)documentoFiscal.IndicadorPagamento == IndicadorPagamento.PagamentoAVista ? null : listaDup
+                    Dup = (IndicadorPagamento)documentoFiscal.IndicadorPagamento == IndicadorPagamento.PagamentoVista ? null : listaDup
                 };
             }
             ////Dados do pagamento
@@ -941,7 +945,7 @@ namespace ZenlaNix.Nfe.NFe
                 foreach (var item in documentoFiscal.Recebimentos)
                 {
                     var detPag = new DetPag();
-                    detPag.IndPag = Unimake.Business.DFe.Servicos.IndicadorPagamento.PagamentoAVista;
+                    detPag.IndPag = Unimake.Business.DFe.Servicos.IndicadorPagamento.PagamentoVista;
                     // This cast relies on FormaPagamentoNfe having the same numeric values as the
                     // library's payment-method codes.
                     detPag.TPag = (MeioPagamento)UtilitariosConversao.GetDBInt32(item.FormaPagamento);
@@ -970,10 +974,10 @@ namespace ZenlaNix.Nfe.NFe
             //troco
             var vftotal = UtilitariosConversao.GetDBDouble(infNfe.Pag.DetPag.Sum(s => s.VPag));
             // The change amount is recorded only when there are payments and the difference from
-            // the invoice total is nonzero. It is the invoice total minus the sum of the payments.
+            // the invoice total is nonzero. It is the sum of the payments minus the invoice total.
             if (vftotal > 0)
             {
-                var troco = infNfe.Total.ICMSTot.VNF - vftotal;
+                var troco = vftotal - infNfe.Total.ICMSTot.VNF;
                 if (troco != 0) infNfe.Pag.VTroco = troco;
             }
 
@@ -1294,7 +1298,7 @@ namespace ZenlaNix.Nfe.NFe
             if (item.CstIcm == 15) ICMS.ICMS15 = new ICMS15 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CST = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 2) };
             if (item.CstIcm == 20) ICMS.ICMS20 = new ICMS20 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CST = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 2), ModBC = ModalidadeBaseCalculoICMS.MargemValorAgregado, VBC = UtilitariosConversao.GetDBDouble(item.ValorBaseIcm), PICMS = UtilitariosConversao.GetDBDouble(item.AliquotaIcm), VICMS = UtilitariosConversao.GetDBDouble(item.ValorIcm), VBCFCP = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmFcp), PFCP = UtilitariosConversao.GetDBDouble(item.AliquotaIcmFcp), VFCP = UtilitariosConversao.GetDBDouble(item.ValorIcmFcp) };
             if (item.CstIcm == 30) ICMS.ICMS30 = new ICMS30 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CST = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 2), ModBCST = ModalidadeBaseCalculoICMSST.MargemValorAgregado, PMVAST = UtilitariosConversao.GetDBDouble(item.PercentualMva), PRedBCST = UtilitariosConversao.GetDBDouble(item.PercentualReducaoBaseIcmSt), VBCST = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmSt), PICMSST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmSt - item.AliquotaIcmStFcp), VICMSST = UtilitariosConversao.GetDBDouble(item.ValorIcmSt - item.ValorIcmStFcp), VBCFCPST = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmStFcp), PFCPST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmStFcp), VFCPST = UtilitariosConversao.GetDBDouble(item.ValorIcmStFcp) };
-            if (item.CstIcm == 40) ICMS.ICMS40 = new ICMS40 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CST = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 2) };
+            if (item.CstIcm == 40 || item.CstIcm == 41 || item.CstIcm == 50) ICMS.ICMS40 = new ICMS40 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CST = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 2) };
             if (item.CstIcm == 51) ICMS.ICMS51 = new ICMS51 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CST = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 2), ModBC = ModalidadeBaseCalculoICMS.MargemValorAgregado, VBC = UtilitariosConversao.GetDBDouble(item.ValorBaseIcm), PICMS = UtilitariosConversao.GetDBDouble(item.AliquotaIcm), VICMS = UtilitariosConversao.GetDBDouble(item.ValorIcm), VBCFCP = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmFcp), PFCP = UtilitariosConversao.GetDBDouble(item.AliquotaIcmFcp), VFCP = UtilitariosConversao.GetDBDouble(item.ValorIcmFcp) };
             if (item.CstIcm == 53) ICMS.ICMS53 = new ICMS53 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CST = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 2) };
             if (item.CstIcm == 60) ICMS.ICMS60 = new ICMS60 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CST = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 2), VBCSTRet = UtilitariosConversao.GetDBDouble(item.BaseCalculoIcmsStRetidoAnteriormente), PST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmsConsumidorFinal), VICMSSubstituto = UtilitariosConversao.GetDBDouble(item.ValorIcmsSubstituto), VICMSSTRet = UtilitariosConversao.GetDBDouble(item.ValorIcmsStSubstituto) };
@@ -1305,14 +1309,14 @@ namespace ZenlaNix.Nfe.NFe
             // CSOSNs 102, 103, 300 and 400 share the ICMSSN102 group, which carries only the
             // origin and the code.
             if (item.CstIcm == 102 || item.CstIcm == 103 || item.CstIcm == 300 || item.CstIcm == 400) ICMS.ICMSSN102 = new ICMSSN102 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CSOSN = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 3) };
-            if (item.CstIcm == 201) ICMS.ICMSSN201 = new ICMSSN201 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CSOSN = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 3), ModBCST = ModalidadeBaseCalculoICMSST.MargemValorAgregado, PMVAST = UtilitariosConversao.GetDBDouble(item.AliquotaIcm), PRedBCST = UtilitariosConversao.GetDBDouble(item.PercentualReducaoBaseIcmSt), VBCST = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmSt), PICMSST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmSt), VICMSST = UtilitariosConversao.GetDBDouble(item.ValorIcmSt), PCredSN = UtilitariosConversao.GetDBDouble(item.AliquotaSimplesNacional), VCredICMSSN = UtilitariosConversao.GetDBDouble(item.ValorCreditoSimplesNacional) };
+            if (item.CstIcm == 201) ICMS.ICMSSN201 = new ICMSSN201 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CSOSN = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 3), ModBCST = ModalidadeBaseCalculoICMSST.MargemValorAgregado, PMVAST = UtilitariosConversao.GetDBDouble(item.PercentualMva), PRedBCST = UtilitariosConversao.GetDBDouble(item.PercentualReducaoBaseIcmSt), VBCST = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmSt), PICMSST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmSt), VICMSST = UtilitariosConversao.GetDBDouble(item.ValorIcmSt), PCredSN = UtilitariosConversao.GetDBDouble(item.AliquotaSimplesNacional), VCredICMSSN = UtilitariosConversao.GetDBDouble(item.ValorCreditoSimplesNacional) };
             // CSOSNs 202 and 203 share one group. Unlike 201, they carry no Simples Nacional
             // credit fields.
-            if (item.CstIcm == 202 || item.CstIcm == 203) ICMS.ICMSSN202 = new ICMSSN202 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CSOSN = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 3), ModBCST = ModalidadeBaseCalculoICMSST.MargemValorAgregado, PMVAST = UtilitariosConversao.GetDBDouble(item.AliquotaIcm), PRedBCST = UtilitariosConversao.GetDBDouble(item.PercentualReducaoBaseIcmSt), VBCST = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmSt), PICMSST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmSt), VICMSST = UtilitariosConversao.GetDBDouble(item.ValorIcmSt) };
+            if (item.CstIcm == 202 || item.CstIcm == 203) ICMS.ICMSSN202 = new ICMSSN202 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CSOSN = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 3), ModBCST = ModalidadeBaseCalculoICMSST.MargemValorAgregado, PMVAST = UtilitariosConversao.GetDBDouble(item.PercentualMva), PRedBCST = UtilitariosConversao.GetDBDouble(item.PercentualReducaoBaseIcmSt), VBCST = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmSt), PICMSST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmSt), VICMSST = UtilitariosConversao.GetDBDouble(item.ValorIcmSt) };
             // For CSOSN 500, the substitute's own ICMS is sent as zero when the invoice is for a
             // final consumer.
-            if (item.CstIcm == 500) ICMS.ICMSSN500 = new ICMSSN500 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CSOSN = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 3), VBCSTRet = UtilitariosConversao.GetDBDouble(item.BaseCalculoIcmsStRetidoAnteriormente), PST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmsConsumidorFinal), VICMSSubstituto = !documento.ConsumidorFinal ? UtilitariosConversao.GetDBDouble(item.ValorIcmsStSubstituto) : 0, VICMSSTRet = UtilitariosConversao.GetDBDouble(item.ValorIcmsSubstituto) };
-            if (item.CstIcm == 900) ICMS.ICMSSN900 = new ICMSSN900 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CSOSN = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 3), ModBC= ModalidadeBaseCalculoICMS.MargemValorAgregado, PRedBC = UtilitariosConversao.GetDBDouble(item.PercentualReducaoBaseIcm), VBC = UtilitariosConversao.GetDBDouble(item.ValorBaseIcm), PICMS = UtilitariosConversao.GetDBDouble(item.AliquotaIcm), VICMS = UtilitariosConversao.GetDBDouble(item.ValorIcm), ModBCST = ModalidadeBaseCalculoICMSST.MargemValorAgregado, PMVAST = UtilitariosConversao.GetDBDouble(item.AliquotaIcm), PRedBCST = UtilitariosConversao.GetDBDouble(item.PercentualReducaoBaseIcmSt), VBCST = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmSt), PICMSST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmSt), VICMSST = UtilitariosConversao.GetDBDouble(item.ValorIcmSt), PCredSN = UtilitariosConversao.GetDBDouble(item.AliquotaSimplesNacional), VCredICMSSN = UtilitariosConversao.GetDBDouble(item.ValorCreditoSimplesNacional) };
+            if (item.CstIcm == 500) ICMS.ICMSSN500 = new ICMSSN500 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CSOSN = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 3), VBCSTRet = UtilitariosConversao.GetDBDouble(item.BaseCalculoIcmsStRetidoAnteriormente), PST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmsConsumidorFinal), VICMSSubstituto = !documento.ConsumidorFinal ? UtilitariosConversao.GetDBDouble(item.ValorIcmsSubstituto) : 0, VICMSSTRet = UtilitariosConversao.GetDBDouble(item.ValorIcmsStSubstituto) };
+            if (item.CstIcm == 900) ICMS.ICMSSN900 = new ICMSSN900 { Orig = (OrigemMercadoria)(int)item.OrigemMercadoria, CSOSN = UtilitariosConversao.GetSomenteNumero(item.CstIcm, 3), ModBC= ModalidadeBaseCalculoICMS.MargemValorAgregado, PRedBC = UtilitariosConversao.GetDBDouble(item.PercentualReducaoBaseIcm), VBC = UtilitariosConversao.GetDBDouble(item.ValorBaseIcm), PICMS = UtilitariosConversao.GetDBDouble(item.AliquotaIcm), VICMS = UtilitariosConversao.GetDBDouble(item.ValorIcm), ModBCST = ModalidadeBaseCalculoICMSST.MargemValorAgregado, PMVAST = UtilitariosConversao.GetDBDouble(item.PercentualMva), PRedBCST = UtilitariosConversao.GetDBDouble(item.PercentualReducaoBaseIcmSt), VBCST = UtilitariosConversao.GetDBDouble(item.ValorBaseIcmSt), PICMSST = UtilitariosConversao.GetDBDouble(item.AliquotaIcmSt), VICMSST = UtilitariosConversao.GetDBDouble(item.ValorIcmSt), PCredSN = UtilitariosConversao.GetDBDouble(item.AliquotaSimplesNacional), VCredICMSSN = UtilitariosConversao.GetDBDouble(item.ValorCreditoSimplesNacional) };
             return ICMS;
         }
 
