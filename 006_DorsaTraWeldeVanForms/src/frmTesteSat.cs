@@ -275,18 +275,27 @@ namespace DorsaTra.WeldeVan.Forms
 
         /// <summary>
         /// Reads a saved reply from a fixed path and hands it to TratarRetorno as if it came from a
-        /// ConsultarSat call. This handler has no try/catch, so a missing file or a parse error
-        /// reaches the caller directly.
+        /// ConsultarSat call, then shows the code and message it parsed. A missing file or a parse
+        /// error is shown like the other handlers' errors.
         /// </summary>
         private void simpleButton2_Click(object sender, EventArgs e)
         {
-            var sr = new StreamReader("c:\\dorsatra\\temp\\retornosat.txt");
-            var retorno = sr.ReadToEnd();
-            sr.Close();
-            sr.Dispose();
+            try
+            {
+                var sr = new StreamReader("c:\\dorsatra\\temp\\retornosat.txt");
+                var retorno = sr.ReadToEnd();
+                sr.Close();
+                sr.Dispose();
 
-            var sat = new EmissorSAT(Ambiente.empresaLogado.TipoEquipamentoSat);
-            sat.TratarRetorno(retorno, TipoFuncaoSat.ConsultarSat);
+                var sat = new EmissorSAT(Ambiente.empresaLogado.TipoEquipamentoSat);
+                var tratado = sat.TratarRetorno(retorno, TipoFuncaoSat.ConsultarSat);
+                txtRetorno.EditValue = "Retorno:" + Environment.NewLine + "Código: " + tratado.CodigoRetorno +
+                                       Environment.NewLine + "Mensagem: " + tratado.MensagemRetorno;
+            }
+            catch (Exception erro)
+            {
+                TorlaLorError.Show(erro);
+            }
         }
 
         private void simpleButton4_Click(object sender, EventArgs e)
