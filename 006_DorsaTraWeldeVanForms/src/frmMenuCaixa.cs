@@ -654,6 +654,8 @@ namespace DorsaTra.WeldeVan.Forms
                 // CNPJ comes from the dialog; name, address, state registration and contributor
                 // type all come from the stored client.
                 Model.Cliente clienteFiscal = new Model.Cliente().ConsultaPorCnpj(SydeLix.ConversaoObjetos.GetSomenteNumero(destinatarioDigitado.Cnpj, 14));
+                if (clienteFiscal.Id == 0)
+                    throw new TorlaLorError("CLIENTE NÃO CADASTRADO");
 
                 destinatario.Documento = SydeLix.ConversaoObjetos.GetSomenteNumero(clienteFiscal.Documento, 14);
                 destinatario.Nome = clienteFiscal.Nome;
@@ -683,7 +685,6 @@ namespace DorsaTra.WeldeVan.Forms
             nfeDocumentoFiscal.NumeroFatura = SydeLix.ConversaoObjetos.GetSomenteNumero(serie.UltimaNotaFiscal,8);
             nfeDocumentoFiscal.TipoOperacao = ZenlaNix.Nfe.Ambiente.TipoOperacaoNfe.Saida;
             nfeDocumentoFiscal.TipoPresencaoConsumidor = ZenlaNix.Nfe.Ambiente.TipoPresencaConsumidorNfe.Presencial;
-            nfeDocumentoFiscal.NumeroFatura = "001";
             nfeDocumentoFiscal.ValorFatura = valorTotal;
             nfeDocumentoFiscal.Recebimentos = new List<ZenlaNix.Nfe.NfeDuplicata>();
 
@@ -710,6 +711,8 @@ namespace DorsaTra.WeldeVan.Forms
             // unit, fiscal classification and fiscal group to the sold item. At least one such
             // product must exist.
             Model.Produto produtoItem = produtoList.FirstOrDefault();
+            if (produtoItem == null)
+                throw new TorlaLorError("Não existe produto para lançamento de DIVERSOS no sistema,\r\né necessário criar um produto e indica-lo com a opção SOLICITA VALOR");
 
             Model.GrupoFiscal grupoFiscalConsultado = grupoFiscal.Consulta(produtoItem.IdGrupoFiscal);
 
