@@ -558,8 +558,8 @@ INSERT INTO ConfiguracaoSistema (Id, VersaoBanco, AcumulaFormaPagamento, AgrupoI
     AplicativoMovelAtivo, MovimentoEstoqueNoEncerramentoTurno, ReformaTributariaAtiva, EnviarDadosReforma)
 VALUES (1, N'1.11', 0, 0, 0, 50, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 
--- Primeiro usuário. A senha fica NULL: é gravada pelo programa (Usuario.Gravar cifra com
--- ConversaoObjetos.Criptografar) ou pela preparação dos testes com UPDATE Usuario SET Senha = ... WHERE Id = 1.
+-- Primeiro usuário: login ADMIN, senha inicial "admin" (README), gravada cifrada como Usuario.Gravar a grava
+-- (ConversaoObjetos.Criptografar("admin")).
 INSERT INTO Usuario (Nome, Login, Senha, IdEmpresa, PermiteAcessoRetaguarda, PermiteTransferirConta, PermiteCancelarConta,
     PermiteReabrirConta, PermiteFecharConta, PermiteCancelarItemNaConta)
-VALUES (N'ADMINISTRADOR', N'ADMIN', NULL, 1, 1, 1, 1, 1, 1, 1);
+VALUES (N'ADMINISTRADOR', N'ADMIN', N'quX7zMerMcHg0Bv8UW+pPg==', 1, 1, 1, 1, 1, 1, 1);
