@@ -55,6 +55,9 @@ namespace DorsaTra.WeldeVan.Tests
             Preencher(tela, ("cmbTipoEquipamentoSat", TipoEquipamentoSat.Bematech), ("txtCodigoAtivacao", codigo),
                 ("txtCnpj", cnpj), ("txtCnpjResponsavel", cnpjSH), ("txtCertificadoSat", assinatura.Insert(100, "\r\n")));
             var item = (ToolStripMenuItem)typeof(frmEmpresa).GetField("associarAssinaturaSATToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tela);
+            Preencher(tela, ("txtCertificadoSat", "c2hvcnQ="));
+            Assert.Equal("Associação de assinatura não realizada", Com(item.PerformClick)[1]);
+            Preencher(tela, ("txtCertificadoSat", assinatura.Insert(100, "\r\n")));
             var mensagens = Com(item.PerformClick);
 
             Assert.StartsWith("CONFIRMA A ASSOCIAÇÃO DA ASSINATURA AO SAT?", mensagens[0]);
