@@ -209,7 +209,11 @@ namespace DevExpress.XtraGrid.Views.Grid
     }
 
     public class GridOptionsBehavior { public bool Editable { get; set; } = true; }
-    public class GridOptionsSelection { public bool EnableAppearanceFocusedCell { get; set; } = true; }
+    public class GridOptionsSelection
+    {
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+        public bool MultiSelect { get; set; }
+    }
     public class GridOptionsView
     {
         public bool ShowFooter { get; set; }
@@ -244,6 +248,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.SuspendLayout();
             g.Columns.Clear();
             g.ReadOnly = !OptionsBehavior.Editable;
+            g.MultiSelect = OptionsSelection.MultiSelect;
             if (Columns.Count == 0 && g.DataSource != null)
             {
                 foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(g.DataSource))
@@ -301,6 +306,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>The value of a field (shown or not) in the focused row; null when no row is focused.</summary>
         public object GetFocusedRowCellValue(string fieldName) => Valor(Grade?.CurrentRow?.DataBoundItem, fieldName);
+
+        /// <summary>The handles (row indexes) of the selected rows, in row order.</summary>
+        public int[] GetSelectedRows() => Grade == null ? new int[0]
+            : Grade.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToArray();
+
+        /// <summary>The value of a field in the row with the given handle.</summary>
+        public object GetRowCellValue(int rowHandle, string fieldName) => Valor(Grade?.Rows[rowHandle].DataBoundItem, fieldName);
 
         /// <summary>Removes the selected rows from the data source (a DataRow is deleted, a list item removed).</summary>
         public void DeleteSelectedRows()
