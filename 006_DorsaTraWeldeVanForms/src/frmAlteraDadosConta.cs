@@ -116,7 +116,7 @@ namespace DorsaTra.WeldeVan.Forms
                if (x != DialogResult.OK)
                   return;
 
-               long val = frm.codigoSelecionado.GetDBInt64();
+               string val = frm.codigoSelecionado;
                txtIdCliente.EditValue = val;
                campos_Validated(txtIdCliente, null);
             }
@@ -171,7 +171,7 @@ namespace DorsaTra.WeldeVan.Forms
                if (x != DialogResult.OK)
                   return;
 
-               long val = frm.codigoSelecionado.GetDBInt64();
+               string val = frm.codigoSelecionado;
                txtIdCliente.EditValue = val;
                campos_Validated(txtIdCliente, null);
             }
