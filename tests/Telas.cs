@@ -99,7 +99,8 @@ namespace DorsaTra.WeldeVan.Tests
         {
             public readonly List<string> Mensagens = new List<string>();
             readonly Queue<Action<Form>> respostas;
-            readonly HashSet<Form> vistos = new HashSet<Form>();
+            // As janelas já abertas (a que está sendo respondida, quando um Com roda dentro de uma resposta) não são desta vez.
+            readonly HashSet<Form> vistos = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             readonly Timer timer = new Timer { Interval = 50 };
 
             public Dialogos(Action<Form>[] respostas)
