@@ -50,14 +50,14 @@ namespace DorsaTra.WeldeVan.Tests
         static void Enter(Form f, string campo) => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
             .Invoke(Campo<Control>(f, campo), new object[] { new KeyEventArgs(Keys.Enter) });
 
-        static void Digitar(Form f, string campo, object valor)
+        internal static void Digitar(Form f, string campo, object valor)
         {
             Preencher(f, (campo, valor));
             Enter(f, campo);
         }
 
         // Resposta ao frmGetConta: Enter no tipo padrão, depois o código da conta.
-        static Action<Form> Conta(string codigo) => f =>
+        internal static Action<Form> Conta(string codigo) => f =>
         {
             Enter(f, "txtIdTipoConta");
             Digitar(f, "txtCodigoConta", codigo);

@@ -1,13 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DorsaTra.SydeLix;
 using DorsaTra.WeldeVan.Forms;
 using DorsaTra.WeldeVan.Model;
 using Xunit;
@@ -15,9 +19,9 @@ using static ZenlaNix.Nfe.Ambiente;
 
 namespace DorsaTra.WeldeVan.Tests
 {
-    // Documentos fiscais do caixa (frmMenuCaixa criado como o Program.Main "caixa" o cria, usuário e empresa postos como o
-    // login os põe): a empresa com o certificado A1 feito pelo openssl, a SEFAZ do dublê do Unimake ($WELDEVAN_SEFAZ) e a
-    // pasta de trabalho com C:\Temp\UniNfe (como em NfeEmissaoTests) e o UniDANFE onde o código os procura.
+    // Documentos fiscais do caixa (frmMenuCaixa criado como o Program.Main "caixa" o cria, login cancelado, usuário e empresa
+    // postos como o login os põe): a empresa com o certificado A1 feito pelo openssl, a SEFAZ do dublê do Unimake
+    // ($WELDEVAN_SEFAZ) e a pasta de trabalho com C:\Temp\UniNfe (como em NfeEmissaoTests) e o UniDANFE onde o código os procura.
     public class TelasFiscalTests : Telas
     {
         const string Cnpj = "11222333000181";
@@ -27,6 +31,8 @@ namespace DorsaTra.WeldeVan.Tests
 
         public TelasFiscalTests()
         {
+            new ConfiguracaoEstacao { Estacao = UtilitariosSistema.GetTerminalName(), ImpressoraCaixa = impressora, TipoImpressao = (int)Ambiente.TipoImpressao.ESCPOS80mm }.Gravar();
+            Com(menu.Show, login => Campo<SimpleButton>(login, "btnCancelar").PerformClick());
             Directory.CreateDirectory(pasta);
             Environment.CurrentDirectory = pasta;
             Environment.SetEnvironmentVariable("WELDEVAN_SEFAZ", Path.Combine(pasta, "sefaz"));
@@ -48,24 +54,24 @@ namespace DorsaTra.WeldeVan.Tests
             empresa.Gravar();
             Startup.ConfigurarUsuario(1);
             Startup.ConfigurarEmpresa(1);
-            Ambiente.configuracaoEstacao = new ConfiguracaoEstacao { ImpressoraCaixa = impressora };
             Ambiente.configuracaoSistema.PastaArmazenamento = Path.Combine(pasta, "xml");
             new SerieNotaFiscal { Nome = "NFC-e", Serie = "1", Modelo = 65, UltimaNotaFiscal = 6 }.Gravar();
             new SerieNotaFiscal { Nome = "NF-e", Serie = "1", Modelo = 55, UltimaNotaFiscal = 20 }.Gravar();
         }
 
-        static GrupoFiscal Fiscal()
+        static void Produto(string codigo, decimal preco, bool diversos = false)
         {
             var fiscal = new GrupoFiscal { Nome = "SIMPLES", CstIcm = "102", CstPis = "01", CstCofins = "01", CfopVenda = 5102 };
             fiscal.Gravar();
-            return fiscal;
+            new Produto { Codigo = codigo, Nome = "PRODUTO " + codigo, Preco = preco, IdGrupo = 1, IdGrupoFiscal = fiscal.Id, Unidade = "UN", ClassificacaoFiscal = "21069090", SolicitaValor = diversos }.Gravar();
         }
 
+        BarItem Item(string nome) => (BarItem)typeof(frmMenuCaixa).GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu);
+
         // "Emitir SAT (Avulso)": o diálogo preenchido e emitido; devolve as mensagens (a pergunta de impressão é respondida com Sim).
-        System.Collections.Generic.List<string> Avulso(TipoDocumentoEmpresaNfe tipo, string documento, decimal valor)
+        List<string> Avulso(TipoDocumentoEmpresaNfe tipo, string documento, decimal valor)
         {
-            var item = (BarItem)typeof(frmMenuCaixa).GetField("barButtonItem60", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu);
-            return Com(item.PerformClick, dialogo =>
+            return Com(Item("barButtonItem60").PerformClick, dialogo =>
             {
                 Preencher(dialogo, ("cmbTipoDocumento", tipo), ("txtDocumento", documento), ("txtNome", "CONSUMIDOR"), ("txtDescricaoItem", "REFEICAO"), ("txtValorTotal", valor));
                 Campo<SimpleButton>(dialogo, "btnEmitir").PerformClick();
@@ -84,7 +90,7 @@ namespace DorsaTra.WeldeVan.Tests
         {
             // Sem produto SOLICITA VALOR e com CNPJ sem cliente, a mensagem do código e nada enviado.
             Assert.Contains("SOLICITA VALOR", Assert.Single(Avulso(TipoDocumentoEmpresaNfe.Cpf, "123.456.789-09", 50)));
-            new Produto { Codigo = "99", Nome = "DIVERSOS", IdGrupo = 1, IdGrupoFiscal = Fiscal().Id, Unidade = "UN", ClassificacaoFiscal = "21069090", SolicitaValor = true }.Gravar();
+            Produto("99", 0, true);
             Assert.Equal("CLIENTE NÃO CADASTRADO", Assert.Single(Avulso(TipoDocumentoEmpresaNfe.Cnpj, "11.444.777/0001-61", 80)).Trim());
             Assert.Empty(Linhas("NotaFiscal").Rows);
 
@@ -105,6 +111,52 @@ namespace DorsaTra.WeldeVan.Tests
                 Assert.True(File.Exists(Path.Combine(pasta, "xml", Cnpj, modelo, DateTime.Now.ToString("yyyyMM"), chave + "-procNFe.xml")), chave);
                 Assert.Contains("Chave: " + chave, Impresso(chave));
             }
+        }
+
+        // "Cupom Fiscal" da tela de contas (item Contas do menu) para contas recebidas: NFC-e com a empresa sem SAT, CF-e no
+        // SAT Bematech (dublê em $WELDEVAN_SAT, ativado e vinculado à empresa) depois; uma nota por conta, na lista das notas.
+        [Fact]
+        public void CupomFiscalDaContaEncerradaPorNfceOuSatUmaVez()
+        {
+            var mesa = new TipoConta { Codigo = 1, Nome = "MESA" };
+            mesa.Gravar();
+            Ambiente.configuracaoSistema.IdTipoContaPadrao = mesa.Id;
+            new Turno().AbrirEncerrarTurno(Ambiente.usuarioLogado);
+            Produto("1", 25.00M);
+            Produto("99", 0, true);
+            Item("barButtonItem14").PerformClick();
+            var tela = Application.OpenForms.OfType<frmLancamentoConta>().Single();
+            List<string> Cupom(string conta, bool receber = true)
+            {
+                Clicar(tela, "btnConta", TelasContaTests.Conta(conta));
+                Preencher(tela, ("txtCodigoProduto", "1"));
+                Com(() => TelasContaTests.Digitar(tela, "txtQuantidade", 2m));
+                if (receber)
+                    Clicar(tela, "btnReceber", recebimento => TelasContaTests.Digitar(recebimento, "txtDinheiro", 50m));
+                return Clicar(tela, "btnCupomFiscal");
+            }
+
+            Assert.Contains("CONTA ENCERRADA", Assert.Single(Cupom("30", false)));
+            Assert.Empty(Cupom("31"));
+            Assert.Contains("JÁ POSSUI CUPOM FISCAL", Assert.Single(Clicar(tela, "btnCupomFiscal")));
+
+            const string CnpjSH = "16716114000172";
+            string assinatura = Convert.ToBase64String(new RSACryptoServiceProvider(2048).SignData(Encoding.ASCII.GetBytes(CnpjSH + Cnpj), "SHA256"));
+            Directory.CreateDirectory("sat");
+            File.WriteAllText("sat/estado.txt", $"codigoAtivacao=123456789\ncnpj={Cnpj}\ncUF=35\nnserieSAT=900004019\nassociacaoCnpj={CnpjSH}{Cnpj}\nassociacaoSignAC={assinatura}\n");
+            Environment.SetEnvironmentVariable("WELDEVAN_SAT", Path.Combine(pasta, "sat"));
+            Directory.CreateDirectory("c:/dorsatra/temp");
+            Directory.CreateDirectory("C:/DorsaTra/Temp");
+            var empresa = new Empresa().Consulta(1);
+            (empresa.CnpjResponsavelTecnico, empresa.CodigoAtivacaoSat, empresa.CertificadoSat, empresa.TipoEquipamentoSat) = (CnpjSH, "123456789", assinatura, (long)ObdaLin.Ambiente.TipoEquipamentoSat.Bematech);
+            empresa.Gravar();
+            Startup.ConfigurarEmpresa(1);
+            Assert.Empty(Cupom("32"));
+
+            var notas = new NotaFiscal().ConsultarDataTable(new NotaFiscal_Filtro()).Rows.Cast<DataRow>().ToList();
+            Assert.Equal(new[] { "NFCe 2 50,00", "SAT 3 50,00" }, notas.Select(n => $"{n["TipoDocumento"]} {n["IdentificacaoRegistro"]} {n["Valor"]}"));
+            foreach (string chave in notas.Select(n => Convert.ToString(n["ChaveAcesso"]).Replace("CFe", "")))
+                Assert.Contains("Chave: " + chave, Impresso(chave));
         }
     }
 }

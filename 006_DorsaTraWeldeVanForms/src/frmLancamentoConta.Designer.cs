@@ -77,6 +77,7 @@ namespace DorsaTra.WeldeVan.Forms
             this.btnCancelarConta = new DevExpress.XtraEditors.SimpleButton();
             this.btnReimprimir = new DevExpress.XtraEditors.SimpleButton();
             this.btnReceber = new DevExpress.XtraEditors.SimpleButton();
+            this.btnCupomFiscal = new DevExpress.XtraEditors.SimpleButton();
             this.btnSair = new DevExpress.XtraEditors.SimpleButton();
             ((System.ComponentModel.ISupportInitialize)(this.grpConta)).BeginInit();
             this.grpConta.SuspendLayout();
@@ -493,10 +494,11 @@ namespace DorsaTra.WeldeVan.Forms
             this.panelControl1.Controls.Add(this.btnCancelarConta);
             this.panelControl1.Controls.Add(this.btnReimprimir);
             this.panelControl1.Controls.Add(this.btnReceber);
+            this.panelControl1.Controls.Add(this.btnCupomFiscal);
             this.panelControl1.Controls.Add(this.btnSair);
             this.panelControl1.Location = new System.Drawing.Point(650, 142);
             this.panelControl1.Name = "panelControl1";
-            this.panelControl1.Size = new System.Drawing.Size(138, 376);
+            this.panelControl1.Size = new System.Drawing.Size(138, 382);
             this.panelControl1.TabIndex = 4;
             // 
             // btnConta
@@ -598,12 +600,21 @@ namespace DorsaTra.WeldeVan.Forms
             this.btnReceber.Text = "Re&ceber";
             this.btnReceber.Click += new System.EventHandler(this.btnReceber_Click);
             // 
+            // btnCupomFiscal
+            // 
+            this.btnCupomFiscal.Location = new System.Drawing.Point(4, 323);
+            this.btnCupomFiscal.Name = "btnCupomFiscal";
+            this.btnCupomFiscal.Size = new System.Drawing.Size(130, 26);
+            this.btnCupomFiscal.TabIndex = 11;
+            this.btnCupomFiscal.Text = "C&upom Fiscal";
+            this.btnCupomFiscal.Click += new System.EventHandler(this.btnCupomFiscal_Click);
+            // 
             // btnSair
             // 
-            this.btnSair.Location = new System.Drawing.Point(4, 323);
+            this.btnSair.Location = new System.Drawing.Point(4, 352);
             this.btnSair.Name = "btnSair";
             this.btnSair.Size = new System.Drawing.Size(130, 26);
-            this.btnSair.TabIndex = 11;
+            this.btnSair.TabIndex = 12;
             this.btnSair.Text = "Sai&r";
             this.btnSair.Click += new System.EventHandler(this.btnSair_Click);
             // 
@@ -612,7 +623,7 @@ namespace DorsaTra.WeldeVan.Forms
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnSair;
-            this.ClientSize = new System.Drawing.Size(794, 524);
+            this.ClientSize = new System.Drawing.Size(794, 530);
             this.Controls.Add(this.grpConta);
             this.Controls.Add(this.grpLancamento);
             this.Controls.Add(this.gridControl1);
@@ -700,6 +711,7 @@ namespace DorsaTra.WeldeVan.Forms
         private DevExpress.XtraEditors.SimpleButton btnCancelarConta;
         private DevExpress.XtraEditors.SimpleButton btnReimprimir;
         private DevExpress.XtraEditors.SimpleButton btnReceber;
+        private DevExpress.XtraEditors.SimpleButton btnCupomFiscal;
         private DevExpress.XtraEditors.SimpleButton btnSair;
     }
 }

@@ -387,6 +387,59 @@ namespace DorsaTra.WeldeVan.Forms
             }
         }
 
+        /// <summary>
+        /// "Cupom Fiscal" of the received (Encerrada) bill, once: a CF-e through the SAT device when the company has a SAT
+        /// device type (Services.SAT.EmissorSAT), otherwise an NFC-e to an unidentified consumer (Conta.GetDocumentoFiscalNFCe
+        /// through NFCeService, XML copied to the storage folder). Either is recorded in NotaFiscal under the bill's Id and
+        /// printed by UniDANFE on the cashier printer.
+        /// </summary>
+        private void btnCupomFiscal_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Conta conta = ContaSelecionada();
+                if (conta.IdStatus != (long)Ambiente.StatusContaRestaurante.Encerrada)
+                    throw new TorlaLorError("O CUPOM FISCAL É EMITIDO SOMENTE PARA CONTA ENCERRADA");
+
+                NotaFiscal notaEmitida = new NotaFiscal().ConsultarPorIdentificacao(conta.Id.ToString());
+                if (notaEmitida.Id > 0 && notaEmitida.DataCancelamento == DateTime.MinValue)
+                    throw new TorlaLorError("CONTA JÁ POSSUI CUPOM FISCAL EMITIDO");
+
+                ShowLoading();
+                if (Ambiente.empresaLogado.TipoEquipamentoSat > 0)
+                {
+                    Services.SAT.EmissorSAT emissorSAT = new Services.SAT.EmissorSAT();
+                    ObdaLin.Sat.RetornoSAT retornoSAT = emissorSAT.EnviarCFeSAT(emissorSAT.GetDadosVenda("", "", conta.TotalDesconto, conta.TotalServico,
+                        ConversaoObjetos.ConverterParaLista<ContaItem>(new ContaItem().ConsultaPorConta(conta.Id)),
+                        ConversaoObjetos.ConverterParaLista<ContaRecebimento>(new ContaRecebimento().ConsultaPorConta(conta.Id)), false));
+                    if (!retornoSAT.EnviadoComSucesso)
+                        throw new TorlaLorError(retornoSAT.MensagemRetorno);
+
+                    new NotaFiscal().AtualizarNotaFiscalSATXML(retornoSAT, conta.Id.ToString());
+                    emissorSAT.ImprimirCupomSAT(retornoSAT);
+                }
+                else
+                {
+                    ZenlaNix.Nfe.NFCe.NFCeService serviceNfe = new ZenlaNix.Nfe.NFCe.NFCeService(Ambiente.ambienteProducao);
+                    serviceNfe.CargaCertificado(Ambiente.empresaLogado.CertificadoDigital, Ambiente.empresaLogado.SenhaCertificadoDigital);
+                    ZenlaNix.Nfe.NfeRetornoEnvio retornoNfe = serviceNfe.EnviarDocumento(conta.GetDocumentoFiscalNFCe(false,
+                        new ZenlaNix.Nfe.NfeEmitente { TipoDocumento = ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Cpf }));
+                    if (!retornoNfe.Autorizada)
+                        throw new TorlaLorError($"OCORREU UM ERRO NO ENVIO DA NOTA FISCAL, TENTE NOVAMENTE:\r\n\r\n{retornoNfe.Motivo}");
+
+                    new NotaFiscal().AtualizarNotaFiscalNFCeXML(retornoNfe, conta.Id.ToString());
+                    ZenlaNix.Nfe.Utilitarios.UtilitariosXml.CopiarXmlPastaBackup(retornoNfe.ChaveDeAcesso, retornoNfe.FileNameXml, Ambiente.configuracaoSistema.PastaArmazenamento);
+                    ObdaLin.Sat.UtilitariosSAT.ImprimirCupomUnidanfe(retornoNfe.ConteudoXml, Ambiente.configuracaoEstacao.ImpressoraCaixa, Ambiente.empresaLogado.Logotipo, "");
+                }
+                CloseLoading();
+            }
+            catch (Exception ex)
+            {
+                CloseLoading();
+                TorlaLorError.Show(ex);
+            }
+        }
+
         private void btnSair_Click(object sender, EventArgs e)
         {
             Close();
