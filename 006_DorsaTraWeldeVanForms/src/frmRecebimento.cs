@@ -325,7 +325,7 @@ namespace DorsaTra.WeldeVan.Forms
                 }
 
                 // Overpayment closes the account with the change handling chosen in
-                // frmSelecionaTroco. The default Devolver applies only if that dialog was skipped,
+                // frmSelecionaTroco. The default Dinheiro applies only if that dialog was skipped,
                 // and it can't be skipped when troco is negative.
                 if (troco < 0)
                 {
