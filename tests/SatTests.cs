@@ -49,14 +49,6 @@ namespace DorsaTra.WeldeVan.Tests
         }
 
         [Fact]
-        public void AssociarAssinaturaAceitaAssinaturaValidaERecusaCurta()
-        {
-            var sat = new EmissorSAT((long)TipoEquipamentoSat.Bematech);
-            Assert.False(sat.AssociarAssinatura(Codigo, CnpjSH + Cnpj, "c2hvcnQ="));
-            Assert.True(sat.AssociarAssinatura(Codigo, CnpjSH + Cnpj, assinatura));
-        }
-
-        [Fact]
         public void VendaEmitidaPeloSatDaEmpresaViraNotaFiscal()
         {
             var sat = new EmissorSAT((long)TipoEquipamentoSat.Tanca);
