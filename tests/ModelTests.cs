@@ -29,7 +29,7 @@ namespace DorsaTra.WeldeVan.Tests
             new TipoConta { Codigo = 1, Nome = "MESA", TaxaServico = 10, TipoTaxa = "P" }.Gravar();
         }
 
-        static Produto Produto(string codigo, decimal preco)
+        internal static Produto Produto(string codigo, decimal preco)
         {
             var produto = new Produto { Codigo = codigo, Nome = "PRODUTO " + codigo, Preco = preco, IdGrupo = 1 };
             produto.Gravar();

@@ -125,13 +125,6 @@ namespace DorsaTra.WeldeVan.Tests
             return texto;
         }
 
-        static Produto Produto(string codigo, decimal preco)
-        {
-            var produto = new Produto { Codigo = codigo, Nome = "PRODUTO " + codigo, Preco = preco, IdGrupo = 1 };
-            produto.Gravar();
-            return produto;
-        }
-
         static Conta Conta(string codigo, params (Produto produto, decimal quantidade)[] itens)
         {
             var conta = new Conta { IdTipoConta = 1, Codigo = codigo };
@@ -145,7 +138,7 @@ namespace DorsaTra.WeldeVan.Tests
         // Contas do turno aberto, com itens do garçom 1: 1 (60,00 + 10% de serviço), 2 (11,00) e 3 (27,50).
         static Conta[] Lancar()
         {
-            Produto prato = Produto("10", 25.00M), suco = Produto("20", 10.00M);
+            Produto prato = ModelTests.Produto("10", 25.00M), suco = ModelTests.Produto("20", 10.00M);
             return new[] { Conta("1", (prato, 2), (suco, 1)), Conta("2", (suco, 1)), Conta("3", (prato, 1)) };
         }
 
