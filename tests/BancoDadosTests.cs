@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -11,35 +10,10 @@ using Xunit;
 
 namespace DorsaTra.WeldeVan.Tests
 {
-    // FuncoesCadastro/DbHelper e o frmBackupBancoDados no dublê do SQL Server (127.0.0.1,14330), pela conexão do INI que
-    // o frmConfigDb e o frmSetarConfig gravam (ConfiguracaoBancoTests.ConfigurarBanco).
+    // FuncoesCadastro/DbHelper (pela Localizacao de 007) e o frmBackupBancoDados no dublê do SQL Server (127.0.0.1,14330),
+    // pela conexão do INI que o frmConfigDb e o frmSetarConfig gravam (ConfiguracaoBancoTests.ConfigurarBanco).
     public class BancoDadosTests
     {
-        // Um cadastro como os modelos de 007, sobre a tabela Localizacao (Id, Nome).
-        class Local : FuncoesCadastro
-        {
-            public long Id;
-            public string Nome;
-
-            public Local(DbHelper helper, string nome)
-            {
-                SetTabelaNome("Localizacao");
-                Helper = helper;
-                Nome = nome;
-            }
-
-            public override void Gravar()
-            {
-                bool propria = !Helper.ExisteTransacaoAtiva();
-                if (propria) Helper.IniciarTransacao();
-                var colunas = new List<string> { "Nome" };
-                var valores = new List<object> { Nome };
-                if (Id > 0) Helper.AlterarNovo(colunas, valores, varTabela, Id.ToString());
-                else Id = Helper.InserirNovo(colunas, valores, varTabela);
-                if (propria) Helper.FinalizarTransacao();
-            }
-        }
-
         static string Nome(DataTable t) => (string)t.Rows[0]["Nome"];
 
         [Fact]
@@ -48,7 +22,7 @@ namespace DorsaTra.WeldeVan.Tests
             ConfiguracaoBancoTests.ConfigurarBanco("Teste" + Guid.NewGuid().ToString("N"));
             var helper = new DbHelper();
             helper.IniciarTransacao();
-            var locais = new[] { "Salao", "Varanda", "Terraco" }.Select(n => new Local(helper, n)).ToList();
+            var locais = new[] { "Salao", "Varanda", "Terraco" }.Select(n => new Model.Localizacao(helper) { Nome = n }).ToList();
             locais.ForEach(l => l.Gravar());
             locais[1].Nome = "Area externa";
             locais[1].Gravar();
@@ -67,7 +41,7 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal(2, cadastro.GetProximoRegistro("Id", null));
 
             helper.IniciarTransacao();
-            new Local(helper, "Cozinha").Gravar();
+            new Model.Localizacao(helper) { Nome = "Cozinha" }.Gravar();
             helper.CancelarTransacao();
             helper.Dispose();
             var nomes = cadastro.PesquisaDataTable(null, "Id").Rows.Cast<DataRow>().Select(r => (string)r["Nome"]);
@@ -99,7 +73,7 @@ namespace DorsaTra.WeldeVan.Tests
             ConfiguracaoBancoTests.ConfigurarBanco("DORSATRA");
             string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "backup", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(pasta);
-            var local = new Local(new DbHelper(), "Antes do backup " + Guid.NewGuid());
+            var local = new Model.Localizacao(new DbHelper()) { Nome = "Antes do backup " + Guid.NewGuid() };
             local.Gravar();
             var form = new frmBackupBancoDados();
             form.Show();
