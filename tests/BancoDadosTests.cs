@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DorsaTra.TorlaLor;
 using DorsaTra.ZenreLin;
 using Xunit;
 
@@ -48,24 +46,6 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal(new[] { "Salao", "Terraco" }, nomes);
         }
 
-        // Clica o botão e fecha o frmMensagem que o handler abre; devolve a mensagem.
-        static string Clicar(Form form, string botao)
-        {
-            string texto = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var aberto = Application.OpenForms.OfType<frmMensagem>().FirstOrDefault();
-                if (aberto == null || !aberto.Visible) return;
-                timer.Stop();
-                texto = (string)aberto.Controls.OfType<MemoEdit>().Single().EditValue;
-                aberto.Controls.OfType<SimpleButton>().Single(b => b.Visible).PerformClick();
-            };
-            timer.Start();
-            form.Controls.Find(botao, true).OfType<SimpleButton>().Single().PerformClick();
-            return texto;
-        }
-
         [Fact]
         public void BackupGravaArquivoERestauracaoTrazOsDadosDeVolta()
         {
@@ -79,13 +59,13 @@ namespace DorsaTra.WeldeVan.Tests
             form.Show();
 
             ((BaseEdit)form.Controls.Find("txtPastaBackup", true)[0]).EditValue = pasta;
-            Assert.StartsWith("BACKUP FINALIZADO COM SUCESSO", Clicar(form, "simpleButton1"));
+            Assert.StartsWith("BACKUP FINALIZADO COM SUCESSO", Assert.Single(Telas.Clicar(form, "simpleButton1")));
             string arquivo = Directory.GetFiles(pasta, "DORSATRA-*.bak").Single();
 
             local.Excluir(local.Id);
             Assert.Null(local.ConsultaColunaTabela(local.Id.ToString(), "Nome"));
             ((BaseEdit)form.Controls.Find("txtArquivoRestore", true)[0]).EditValue = arquivo;
-            Assert.StartsWith("RESTAURAÇÃO FINALIZADA COM SUCESSO", Clicar(form, "simpleButton3"));
+            Assert.StartsWith("RESTAURAÇÃO FINALIZADA COM SUCESSO", Assert.Single(Telas.Clicar(form, "simpleButton3")));
 
             Assert.Equal(local.Nome, local.ConsultaColunaTabela(local.Id.ToString(), "Nome"));
             form.Close();

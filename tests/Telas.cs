@@ -60,7 +60,7 @@ namespace DorsaTra.WeldeVan.Tests
             }
         }
 
-        protected static List<string> Clicar(Form tela, string botao, params Action<Form>[] respostas) =>
+        internal static List<string> Clicar(Form tela, string botao, params Action<Form>[] respostas) =>
             Com(() => Campo<SimpleButton>(tela, botao).PerformClick(), respostas);
 
         // O botão de um ButtonEdit (ButtonClick).
