@@ -9,6 +9,7 @@ using System.Threading;
 using DorsaTra.SydeLix;
 using DorsaTra.WeldeVan.Model;
 using DorsaTra.ZenreLin;
+using WeldeVan.Dubles;
 using Xunit;
 
 namespace DorsaTra.WeldeVan.Tests
@@ -72,7 +73,7 @@ namespace DorsaTra.WeldeVan.Tests
                 var item = lancar();
                 item.Gravar();
                 pedido = item.IdPedido;
-                string texto = File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("WELDEVAN_IMPRESSORAS") ?? Path.Combine(Path.GetTempPath(), "WeldeVan-Impressoras"), impressora + ".txt"));
+                string texto = File.ReadAllText(SaidaImpressora.Arquivo(impressora));
                 Assert.Contains($"PEDIDO {pedido}\nCONTA: 3\n2 x X-SALADA", texto.Replace("\r", ""));
             }
             finally

@@ -6,6 +6,7 @@ using System.Threading;
 using DorsaTra.SydeLix;
 using DorsaTra.WeldeVan.Model;
 using DorsaTra.ZenreLin;
+using WeldeVan.Dubles;
 using Xunit;
 
 namespace DorsaTra.WeldeVan.Tests
@@ -109,7 +110,7 @@ namespace DorsaTra.WeldeVan.Tests
         {
             new Turno().AbrirEncerrarTurno(usuario);
             var conta = Conta("7", (Produto("10", 25.00M), 2), (Produto("20", 10.00M), 1));
-            string arquivo = Path.Combine(Environment.GetEnvironmentVariable("WELDEVAN_IMPRESSORAS") ?? Path.Combine(Path.GetTempPath(), "WeldeVan-Impressoras"), impressora + ".txt");
+            string arquivo = SaidaImpressora.Arquivo(impressora);
 
             conta.ImprimirConta(conta.Id, true);
             string texto = File.ReadAllText(arquivo);

@@ -12,6 +12,7 @@ using DorsaTra.SydeLix;
 using DorsaTra.WeldeVan.Forms;
 using DorsaTra.WeldeVan.Model;
 using DorsaTra.ZenreLin;
+using WeldeVan.Dubles;
 using Xunit;
 
 namespace DorsaTra.WeldeVan.Tests
@@ -44,8 +45,7 @@ namespace DorsaTra.WeldeVan.Tests
             tela = Application.OpenForms.OfType<frmLancamentoConta>().Single();
         }
 
-        string Impresso() => File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("WELDEVAN_IMPRESSORAS")
-            ?? Path.Combine(Path.GetTempPath(), "WeldeVan-Impressoras"), impressora + ".txt"));
+        string Impresso() => File.ReadAllText(SaidaImpressora.Arquivo(impressora));
 
         static void Enter(Form f, string campo) => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
             .Invoke(Campo<Control>(f, campo), new object[] { new KeyEventArgs(Keys.Enter) });

@@ -14,6 +14,7 @@ using DevExpress.XtraEditors;
 using DorsaTra.SydeLix;
 using DorsaTra.WeldeVan.Forms;
 using DorsaTra.WeldeVan.Model;
+using WeldeVan.Dubles;
 using Xunit;
 using static ZenlaNix.Nfe.Ambiente;
 
@@ -80,7 +81,7 @@ namespace DorsaTra.WeldeVan.Tests
 
         string Impresso(string chave)
         {
-            string arquivo = Path.Combine(Environment.GetEnvironmentVariable("WELDEVAN_IMPRESSORAS") ?? Path.Combine(Path.GetTempPath(), "WeldeVan-Impressoras"), impressora + ".txt");
+            string arquivo = SaidaImpressora.Arquivo(impressora);
             for (int i = 0; i < 60 && !(File.Exists(arquivo) && File.ReadAllText(arquivo).Contains(chave)); i++) Thread.Sleep(250);
             return File.ReadAllText(arquivo);
         }

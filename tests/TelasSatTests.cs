@@ -10,6 +10,7 @@ using DorsaTra.ObdaLin.Model;
 using DorsaTra.ObdaLin.Sat;
 using DorsaTra.WeldeVan.Forms;
 using DorsaTra.WeldeVan.Model;
+using WeldeVan.Dubles;
 using Xunit;
 
 namespace DorsaTra.WeldeVan.Tests
@@ -114,7 +115,7 @@ namespace DorsaTra.WeldeVan.Tests
                 Assert.Empty(Com(item.PerformClick, escolher));
             }
 
-            string saida = Path.Combine(Environment.GetEnvironmentVariable("WELDEVAN_IMPRESSORAS") ?? Path.Combine(Path.GetTempPath(), "WeldeVan-Impressoras"), impressora + ".txt");
+            string saida = SaidaImpressora.Arquivo(impressora);
             int Vezes(string texto) => (File.Exists(saida) ? File.ReadAllText(saida) : "").Split(new[] { texto }, StringSplitOptions.None).Length - 1;
             for (int i = 0; i < 60 && Vezes("Chave: " + chave) < 3; i++) Thread.Sleep(500);
             Assert.Equal((3, 1, 3), (Vezes("Chave: " + chave), Vezes("UniDANFE (visualização)"), Vezes("Total: 3,06")));

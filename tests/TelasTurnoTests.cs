@@ -12,6 +12,7 @@ using DorsaTra.SydeLix;
 using DorsaTra.WeldeVan.Forms;
 using DorsaTra.WeldeVan.Model;
 using NfeRetornoEnvio = ZenlaNix.Nfe.NfeRetornoEnvio;
+using WeldeVan.Dubles;
 using Xunit;
 
 namespace DorsaTra.WeldeVan.Tests
@@ -119,8 +120,7 @@ namespace DorsaTra.WeldeVan.Tests
 
         string Impresso()
         {
-            string pasta = Environment.GetEnvironmentVariable("WELDEVAN_IMPRESSORAS") ?? Path.Combine(Path.GetTempPath(), "WeldeVan-Impressoras");
-            string arquivo = Path.Combine(pasta, impressora + ".txt"), texto = File.ReadAllText(arquivo);
+            string arquivo = SaidaImpressora.Arquivo(impressora), texto = File.ReadAllText(arquivo);
             File.Delete(arquivo);
             return texto;
         }
