@@ -9,7 +9,8 @@ using Xunit;
 
 namespace DorsaTra.WeldeVan.Tests
 {
-    // Login na API do caixa e pedido de impressão com o token, contra um HttpListener do próprio teste.
+    // Recusas da API do caixa (login recusado, pedido inexistente), contra um HttpListener do próprio teste; o login e o
+    // pedido aceitos, contra o dublê da API, estão em CaixaApiTests.
     public class ServiceApiTests
     {
         static string Servir(Func<HttpListenerRequest, string, (int, string)> responder, out HttpListener listener, StringBuilder log)
@@ -38,27 +39,6 @@ namespace DorsaTra.WeldeVan.Tests
                 }
             }) { IsBackground = true }.Start();
             return prefixo;
-        }
-
-        [Fact]
-        public void LoginEnviaCredenciaisEImprimePedidoComToken()
-        {
-            var log = new StringBuilder();
-            var url = Servir((req, corpo) =>
-                req.Url.AbsolutePath == "/usuarios/login"
-                    ? (200, "{\"autenticado\":true,\"usuario\":{\"id\":7,\"nome\":\"ANA\"},\"token\":\"tk123\"}")
-                    : (200, "{}"), out var listener, log);
-            try
-            {
-                var api = new ServiceApi(7, "segredo", url);
-                new Pedido(api).ImprimirPedido(42);
-                var linhas = log.ToString();
-                Assert.Contains("POST /usuarios/login", linhas);
-                Assert.Contains("\"idUsuario\":7", linhas);
-                Assert.Contains("\"senha\":\"segredo\"", linhas);
-                Assert.Contains("POST /pedidos/42/imprimir Bearer tk123", linhas);
-            }
-            finally { listener.Stop(); }
         }
 
         [Fact]
