@@ -13,7 +13,7 @@ namespace DorsaTra.WeldeVan.Tests
     // pedido aceitos, contra o dublê da API, estão em CaixaApiTests.
     public class ServiceApiTests
     {
-        static string Servir(Func<HttpListenerRequest, string, (int, string)> responder, out HttpListener listener, StringBuilder log)
+        static string Servir(Func<HttpListenerRequest, string, (int, string)> responder, out HttpListener listener)
         {
             var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
             int porta = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
@@ -29,7 +29,6 @@ namespace DorsaTra.WeldeVan.Tests
                     HttpListenerContext ctx;
                     try { ctx = lis.GetContext(); } catch { return; }
                     string corpo = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                    lock (log) log.AppendLine($"{ctx.Request.HttpMethod} {ctx.Request.Url.AbsolutePath} {ctx.Request.Headers["Authorization"]} {corpo}");
                     var (status, resposta) = responder(ctx.Request, corpo);
                     var bytes = Encoding.UTF8.GetBytes(resposta);
                     ctx.Response.StatusCode = status;
@@ -44,13 +43,12 @@ namespace DorsaTra.WeldeVan.Tests
         [Fact]
         public void LoginRecusadoLevantaMensagemDoServidorEPedidoInexistenteFalha()
         {
-            var log = new StringBuilder();
             var url = Servir((req, corpo) =>
                 corpo.Contains("errada")
                     ? (401, "{\"autenticado\":false,\"mensagem\":\"SENHA INVALIDA\"}")
                     : req.Url.AbsolutePath == "/usuarios/login"
                         ? (200, "{\"autenticado\":true,\"token\":\"t\"}")
-                        : (404, "{}"), out var listener, log);
+                        : (404, "{}"), out var listener);
             try
             {
                 var erro = Assert.Throws<Exception>(() => new ServiceApi(1, "errada", url));
