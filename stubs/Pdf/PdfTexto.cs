@@ -1,6 +1,6 @@
-// Gravador de PDF de texto simples, comum aos dublês que "renderizam" documentos (DanfeSharp, Crystal Reports) e ao
-// conversor de DANFE do ZenlaNix.Util (FSist, que sem rede gera o PDF aqui): cada linha de texto vira uma linha da
-// página (Helvetica 10, A4, 60 linhas por página). pdftotext lê o texto de volta.
+// Gravador de PDF de texto simples, comum aos dublês que "renderizam" documentos (DanfeSharp, Crystal Reports, o DANFSe
+// da SEFAZ de mentira do Unimake) e ao conversor de DANFE do ZenlaNix.Util (FSist, que sem rede gera o PDF aqui): cada
+// linha de texto vira uma linha da página (Helvetica 10, A4, 60 linhas por página). pdftotext lê o texto de volta.
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -12,6 +12,25 @@ namespace WeldeVan.Dubles
         private const int LinhasPorPagina = 60;
 
         internal static void Gravar(string arquivo, IList<string> linhas)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(arquivo)));
+            File.WriteAllBytes(arquivo, Bytes(linhas));
+        }
+
+        /// <summary>Quebra as linhas mais longas que <paramref name="largura"/> caracteres em várias.</summary>
+        internal static List<string> Quebrar(IEnumerable<string> linhas, int largura)
+        {
+            var quebradas = new List<string>();
+            foreach (string linha in linhas)
+                for (string resto = linha; ; resto = resto.Substring(largura))
+                {
+                    quebradas.Add(resto.Length > largura ? resto.Substring(0, largura) : resto);
+                    if (resto.Length <= largura) break;
+                }
+            return quebradas;
+        }
+
+        internal static byte[] Bytes(IList<string> linhas)
         {
             var paginas = new List<List<string>>();
             for (int i = 0; i < linhas.Count || paginas.Count == 0; i += LinhasPorPagina)
@@ -54,10 +73,7 @@ namespace WeldeVan.Dubles
                     xref.Append(posicao.ToString("0000000000")).Append(" 00000 n \n");
                 xref.Append("trailer\n<< /Size " + (objetos.Count + 1) + " /Root 1 0 R >>\nstartxref\n" + inicioXref + "\n%%EOF\n");
                 Escrever(saida, xref.ToString());
-
-                string pasta = Path.GetDirectoryName(Path.GetFullPath(arquivo));
-                Directory.CreateDirectory(pasta);
-                File.WriteAllBytes(arquivo, saida.ToArray());
+                return saida.ToArray();
             }
         }
 

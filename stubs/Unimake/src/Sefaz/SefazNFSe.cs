@@ -9,6 +9,7 @@ using System.Text;
 using System.Xml;
 using Unimake.Business.DFe.Utility;
 using Unimake.Business.DFe.Xml.NFSe.NACIONAL;
+using WeldeVan.Dubles;
 
 namespace Unimake.Business.DFe.Servicos
 {
@@ -117,7 +118,7 @@ namespace Unimake.Business.DFe.Servicos
             };
             if (Armazem.Existe("nfse", chave + "-101101.xml"))
                 linhas.Add("SITUACAO: CANCELADA");
-            return "{\"Base64Pdf\":\"" + Convert.ToBase64String(Pdf.Texto(linhas)) + "\"}";
+            return "{\"Base64Pdf\":\"" + Convert.ToBase64String(PdfTexto.Bytes(PdfTexto.Quebrar(linhas, 90))) + "\"}";
         }
 
         /// <summary>Resposta de erro no formato lido por NFSNeService: temp com ambiente, aplicativo, hora e o erro.</summary>
