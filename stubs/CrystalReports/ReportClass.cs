@@ -20,7 +20,7 @@ namespace CrystalDecisions.Shared
 
 namespace CrystalDecisions.CrystalReports.Engine
 {
-    public class ReportDocument
+    public class ReportClass
     {
         private DataTable dados;
         private readonly List<KeyValuePair<string, object>> parametros = new List<KeyValuePair<string, object>>();
@@ -52,9 +52,5 @@ namespace CrystalDecisions.CrystalReports.Engine
             // Linhas de até 95 caracteres (a largura da página A4).
             PdfTexto.Gravar(arquivo, PdfTexto.Quebrar(linhas, 95));
         }
-    }
-
-    public class ReportClass : ReportDocument
-    {
     }
 }
