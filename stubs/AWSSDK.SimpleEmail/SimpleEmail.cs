@@ -51,7 +51,7 @@ namespace Amazon.SimpleEmail
                 smtp.Disconnect(true);
             }
 
-            return Task.FromResult(new SendRawEmailResponse { MessageId = mensagem.MessageId });
+            return Task.FromResult(new SendRawEmailResponse());
         }
 
         public void Dispose() { }
@@ -72,6 +72,5 @@ namespace Amazon.SimpleEmail.Model
 
     public class SendRawEmailResponse
     {
-        public string MessageId { get; set; }
     }
 }
