@@ -16,8 +16,22 @@ using XmlNFe = Unimake.Business.DFe.Xml.NFe.NFe;
 
 namespace Unimake.Business.DFe.Servicos.NFe
 {
+    /// <summary>O que todo serviço da NF-e faz depois de Executar(): lê a resposta da SEFAZ em Result.</summary>
+    public abstract class ServicoNFe<TResult> : ServicoBase where TResult : new()
+    {
+        protected ServicoNFe(Configuracao configuracao) : base(configuracao) { }
+
+        public TResult Result { get; private set; }
+
+        public override void Executar()
+        {
+            base.Executar();
+            Result = XMLUtility.Deserializar<TResult>(RetornoWSXML);
+        }
+    }
+
     /// <summary>Autorização de NF-e/NFC-e (lote síncrono). Notas sem Id ganham aqui cNF, cDV e a chave; NFC-e ganha o QR Code.</summary>
-    public class Autorizacao : ServicoBase
+    public class Autorizacao : ServicoNFe<RetEnviNFe>
     {
         readonly EnviNFe enviNFe;
 
@@ -41,19 +55,11 @@ namespace Unimake.Business.DFe.Servicos.NFe
                 enviNFe.NFe[i].Signature = Filho((XmlElement)notas[i], "Signature");
         }
 
-        public RetEnviNFe Result { get; private set; }
-
         /// <summary>Resposta da consulta a recibo (envio assíncrono); este dublê responde o lote na hora e não a usa.</summary>
         public RetConsReciNFe RetConsReciNFe { get; set; }
 
         /// <summary>Consultas de situação cujos protocolos também valem para montar o nfeProc (nota já autorizada antes).</summary>
         public List<RetConsSitNFe> RetConsSitNFes { get; } = new List<RetConsSitNFe>();
-
-        public override void Executar()
-        {
-            base.Executar();
-            Result = XMLUtility.Deserializar<RetEnviNFe>(RetornoWSXML);
-        }
 
         /// <summary>A primeira nota do lote com o seu protocolo; null enquanto não há protocolo de uso para ela.</summary>
         public NfeProc NfeProcResult => Processo(enviNFe.NFe[0]);
@@ -100,7 +106,7 @@ namespace Unimake.Business.DFe.Servicos.NFe
     }
 
     /// <summary>Registro de eventos da NF-e (cancelamento, carta de correção, manifestação). O Id de cada evento é montado aqui.</summary>
-    public class RecepcaoEvento : ServicoBase
+    public class RecepcaoEvento : ServicoNFe<RetEnvEvento>
     {
         readonly EnvEvento envEvento;
 
@@ -119,14 +125,6 @@ namespace Unimake.Business.DFe.Servicos.NFe
             XmlNodeList eventos = ConteudoXMLAssinado.GetElementsByTagName("evento", Ns.NFe);
             for (int i = 0; i < eventos.Count; i++)
                 envEvento.Evento[i].Signature = Filho((XmlElement)eventos[i], "Signature");
-        }
-
-        public RetEnvEvento Result { get; private set; }
-
-        public override void Executar()
-        {
-            base.Executar();
-            Result = XMLUtility.Deserializar<RetEnvEvento>(RetornoWSXML);
         }
 
         /// <summary>Cada evento registrado (135, 136 ou 155) junto com a sua resposta, na ordem do lote.</summary>
@@ -155,7 +153,7 @@ namespace Unimake.Business.DFe.Servicos.NFe
     }
 
     /// <summary>Inutilização de uma faixa de números; o Id (ID + cUF, ano, CNPJ, modelo, série, faixa) é montado aqui.</summary>
-    public class Inutilizacao : ServicoBase
+    public class Inutilizacao : ServicoNFe<RetInutNFe>
     {
         readonly InutNFe inutNFe;
 
@@ -172,14 +170,6 @@ namespace Unimake.Business.DFe.Servicos.NFe
             inutNFe.Signature = Filho(ConteudoXMLAssinado.DocumentElement, "Signature");
         }
 
-        public RetInutNFe Result { get; private set; }
-
-        public override void Executar()
-        {
-            base.Executar();
-            Result = XMLUtility.Deserializar<RetInutNFe>(RetornoWSXML);
-        }
-
         /// <summary>O pedido assinado com a resposta; o arquivo só é gravado quando a inutilização foi homologada (102).</summary>
         public ProcInutNFe ProcInutNFeResult => new ProcInutNFe { Versao = inutNFe.Versao, InutNFe = inutNFe, RetInutNFe = Result };
 
@@ -190,69 +180,37 @@ namespace Unimake.Business.DFe.Servicos.NFe
         }
     }
 
-    public class StatusServico : ServicoBase
+    public class StatusServico : ServicoNFe<RetConsStatServ>
     {
         public StatusServico(ConsStatServ consStatServ, Configuracao configuracao) : base(configuracao)
         {
             ConteudoXMLAssinado = XMLUtility.Serializar(consStatServ);
         }
-
-        public RetConsStatServ Result { get; private set; }
-
-        public override void Executar()
-        {
-            base.Executar();
-            Result = XMLUtility.Deserializar<RetConsStatServ>(RetornoWSXML);
-        }
     }
 
     /// <summary>Situação de uma NF-e pela chave: protocolo de uso e eventos registrados.</summary>
-    public class ConsultaProtocolo : ServicoBase
+    public class ConsultaProtocolo : ServicoNFe<RetConsSitNFe>
     {
         public ConsultaProtocolo(ConsSitNFe consSitNFe, Configuracao configuracao) : base(configuracao)
         {
             ConteudoXMLAssinado = XMLUtility.Serializar(consSitNFe);
         }
-
-        public RetConsSitNFe Result { get; private set; }
-
-        public override void Executar()
-        {
-            base.Executar();
-            Result = XMLUtility.Deserializar<RetConsSitNFe>(RetornoWSXML);
-        }
     }
 
-    public class ConsultaCadastro : ServicoBase
+    public class ConsultaCadastro : ServicoNFe<RetConsCad>
     {
         public ConsultaCadastro(ConsCad consCad, Configuracao configuracao) : base(configuracao)
         {
             ConteudoXMLAssinado = XMLUtility.Serializar(consCad);
         }
-
-        public RetConsCad Result { get; private set; }
-
-        public override void Executar()
-        {
-            base.Executar();
-            Result = XMLUtility.Deserializar<RetConsCad>(RetornoWSXML);
-        }
     }
 
     /// <summary>Distribuição de DF-e do Ambiente Nacional: os documentos que envolvem o CNPJ, por NSU ou por chave.</summary>
-    public class DistribuicaoDFe : ServicoBase
+    public class DistribuicaoDFe : ServicoNFe<RetDistDFeInt>
     {
         public DistribuicaoDFe(DistDFeInt distDFeInt, Configuracao configuracao) : base(configuracao)
         {
             ConteudoXMLAssinado = XMLUtility.Serializar(distDFeInt);
-        }
-
-        public RetDistDFeInt Result { get; private set; }
-
-        public override void Executar()
-        {
-            base.Executar();
-            Result = XMLUtility.Deserializar<RetDistDFeInt>(RetornoWSXML);
         }
 
         /// <summary>
