@@ -8,7 +8,6 @@ set -e
 RAIZ="$(cd "$(dirname "$0")/.." && pwd)"
 export LANG=pt_BR.UTF-8 MONO_IOMAP=all
 PASTA="${WELDEVAN_PASTA:-$HOME/WeldeVan}"
-PORTA_SQL="${SQLSERVER_PORTA:-14330}"
 mkdir -p "$PASTA"
 cd "$RAIZ"
 
@@ -22,7 +21,7 @@ if [ ! -f "$PROGRAMA" ] || [ ! -f "$MARCA" ] || [ -n "$(find 0[0-9][0-9]_* stubs
   touch "$MARCA"
 fi
 
-# SQL Server (stubs/SqlServer) em 127.0.0.1,$PORTA_SQL; um banco novo nasce com o esquema 005_DorsaTraZenreLin/sql/WeldeVan.sql.
+# SQL Server (stubs/SqlServer) em 127.0.0.1,${SQLSERVER_PORTA:-14330}; um banco novo nasce com o esquema 005_DorsaTraZenreLin/sql/WeldeVan.sql.
 bash scripts/sqlserver.sh
 
 # Servidor de licenças (stubs/Licenca) em 127.0.0.1:6000. Auth.ValidarLicenca dá a licença por válida quando o pedido
@@ -38,33 +37,8 @@ fi
 (exec 3<>/dev/tcp/licencas.example/6000) 2>/dev/null \
   || { echo "o dublê do servidor de licenças não responde em licencas.example:6000" >&2; exit 1; }
 
-# UniDANFE (stubs/UniDanfe): Process.Start("c:\unimake\uninfe\unidanfe.exe") executa /unimake/uninfe/unidanfe.exe, e o
-# File.Exists que o código faz antes procura na pasta de trabalho o arquivo de nome literal "c:\unimake\uninfe\unidanfe.exe".
-UNIDANFE="$RAIZ/stubs/UniDanfe/bin/Debug/unidanfe.exe"
-mkdir -p /unimake/uninfe
-ln -sfn "$UNIDANFE" /unimake/uninfe/unidanfe.exe
-ln -sfn "$UNIDANFE" "$PASTA/c:\\unimake\\uninfe\\unidanfe.exe"
-
-# Pastas fixas do SAT: ExportaDadosVenda grava em C:\DorsaTra\Temp e TratarRetorno em c:\dorsatra\temp. No Mono a gravação
-# troca \ por / (MONO_IOMAP) mas não iguala maiúsculas e minúsculas, então as duas grafias existem como pastas.
-mkdir -p "$PASTA/C:/DorsaTra/Temp" "$PASTA/c:/dorsatra/temp" "$PASTA/c:/DorsaTra"
-
-# Pastas fixas da NF-e/NFC-e (NFeService/NFCeService): C:\Temp\UniNfe\Envio e Retorno. O FileStream do Mono grava em
-# C:/Temp/UniNfe/..., mas File.Exists e Directory.* tomam o nome literal (a cópia do XML autorizado para a pasta de
-# armazenamento confere File.Exists): o nome literal é ligado à pasta.
-for p in Envio Retorno; do
-  mkdir -p "$PASTA/C:/Temp/UniNfe/$p"
-  [ -L "$PASTA/C:\\Temp\\UniNfe\\$p" ] || ln -s "C:/Temp/UniNfe/$p" "$PASTA/C:\\Temp\\UniNfe\\$p"
-done
-
-# c:\DorsaTra\DorsaTra.ini, seção [WeldeVan] (o ProductName), como configdb e configconexao o gravam: ambiente Local,
-# servidor = o dublê, banco $WELDEVAN_BANCO (padrão WELDEVAN), usuário e senha vazios (o dublê aceita qualquer um).
-# Só quando ainda não existe: o que o configdb/configconexao gravarem depois fica.
-INI="$PASTA/c:/DorsaTra/DorsaTra.ini"
-if [ ! -f "$INI" ]; then
-  printf '[WeldeVan]\nServidorLocal=127.0.0.1,%s\nServidorRede=\nServidorExterno=\nDataBase=%s\nUsuario=\nSenha=\nSegurancaIntegrada=0\nUtilizarArquivoMFD=0\nArquivoMFD=\nAmbiente=Local\nBancoDeDados=Homologacao\n' \
-    "$PORTA_SQL" "${WELDEVAN_BANCO:-WELDEVAN}" > "$INI"
-fi
+# A pasta de trabalho: o UniDANFE, as pastas fixas c:\... do código e o INI apontando para o dublê do SQL Server.
+bash scripts/preparar-pasta.sh "$PASTA"
 
 # Tela Xvfb própria (a primeira livre a partir de :${WELDEVAN_TELA:-90}), encerrada com o programa.
 N=${WELDEVAN_TELA:-90}

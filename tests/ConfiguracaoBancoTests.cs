@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -20,17 +21,24 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal(DialogResult.OK, form.DialogResult);
         }
 
-        // As duas telas gravam o INI com o servidor do dublê do SQL Server e o banco dado; o DbHelper.SetarAmbiente o lê
-        // e monta a conexão que os testes do banco usam. Devolve o texto do INI.
+        // A pasta de trabalho preparada como o scripts/iniciar.sh a prepara (scripts/preparar-pasta.sh): pastas c:\... e INI.
+        internal static void PrepararPasta(string pasta)
+        {
+            var bash = Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../scripts/preparar-pasta.sh")}\" \"{pasta}\"") { UseShellExecute = false });
+            bash.WaitForExit();
+            Assert.Equal(0, bash.ExitCode);
+        }
+
+        // As duas telas gravam, na pasta preparada como a do iniciar.sh, o INI com o servidor do dublê do SQL Server e o
+        // banco dado; o DbHelper.SetarAmbiente o lê e monta a conexão que os testes do banco usam. Devolve o texto do INI.
         internal static string ConfigurarBanco(string banco)
         {
             string anterior = Environment.CurrentDirectory;
             string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pasta_ini");
-            Directory.CreateDirectory(pasta);
+            PrepararPasta(pasta);
             try
             {
                 Environment.CurrentDirectory = pasta;
-                if (File.Exists("c:/DorsaTra/DorsaTra.ini")) File.Delete("c:/DorsaTra/DorsaTra.ini");
                 Gravar(new frmConfigDb(), ("txtServidorLocal", "127.0.0.1,14330"), ("txtServidorRede", "servidor\\SQL"),
                     ("txtDataBase", banco), ("txtUsuario", "UsuarioSistema"), ("txtSenha", "s3nh@"), ("chkSegurancaIntegrada", false));
                 Gravar(new frmSetarConfig(), ("cmbAmbiente", "Local"), ("cmbBancoDeDados", "Homologacao"));
@@ -47,9 +55,9 @@ namespace DorsaTra.WeldeVan.Tests
         [Fact]
         public void TelasGravamOIniQueODbHelperLe()
         {
-            string ini = ConfigurarBanco("DORSATRA");
+            string ini = ConfigurarBanco("CONFIGDB");
 
-            Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=DORSATRA;User ID=UsuarioSistema; Password=s3nh@", AmbienteHelper.connectionString);
+            Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=CONFIGDB;User ID=UsuarioSistema; Password=s3nh@", AmbienteHelper.connectionString);
             Assert.Equal("Homologacao", AmbienteHelper.ambienteBancoDeDados);
             Assert.DoesNotContain("s3nh@", ini);
         }

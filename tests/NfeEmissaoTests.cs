@@ -14,9 +14,8 @@ using static ZenlaNix.Nfe.Ambiente;
 namespace DorsaTra.WeldeVan.Tests
 {
     // NFC-e e NF-e pelo NFCeService/NFeService de 001 com a SEFAZ do dublê do Unimake ($WELDEVAN_SEFAZ novo por teste) e um
-    // certificado A1 feito aqui pelo openssl. Pasta atual preparada como no iniciar.sh: C:/Temp/UniNfe/Envio e Retorno, onde
-    // o FileStream do Mono grava C:\Temp\UniNfe\..., e os nomes literais C:\Temp\UniNfe\Envio e Retorno ligados a elas, que
-    // File.Exists e Directory.* procuram.
+    // certificado A1 feito aqui pelo openssl. Pasta atual preparada como a do iniciar.sh (scripts/preparar-pasta.sh), com
+    // C:\Temp\UniNfe\Envio e Retorno.
     [Collection("PastaAtual")]
     public class NfeEmissaoTests : IDisposable
     {
@@ -26,11 +25,10 @@ namespace DorsaTra.WeldeVan.Tests
 
         public NfeEmissaoTests()
         {
-            Directory.CreateDirectory(pasta);
+            ConfiguracaoBancoTests.PrepararPasta(pasta);
             Environment.CurrentDirectory = pasta;
             Environment.SetEnvironmentVariable("WELDEVAN_SEFAZ", Path.Combine(pasta, "sefaz"));
-            string script = @"for p in Envio Retorno; do mkdir -p C:/Temp/UniNfe/$p; ln -s C:/Temp/UniNfe/$p C:\\Temp\\UniNfe\\$p; done
-                openssl req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=EMPRESA:" + Cnpj + @" -keyout a1.key -out a1.crt 2>/dev/null
+            string script = @"openssl req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=EMPRESA:" + Cnpj + @" -keyout a1.key -out a1.crt 2>/dev/null
                 openssl pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -in a1.crt -inkey a1.key -out a1.pfx -passout pass:" + Senha;
             var bash = Process.Start(new ProcessStartInfo("bash", "-ec '" + script + "'") { UseShellExecute = false });
             bash.WaitForExit();

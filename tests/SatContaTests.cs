@@ -30,16 +30,8 @@ namespace DorsaTra.WeldeVan.Tests
             File.WriteAllText(Path.Combine(pasta, "equipamento", "estado.txt"), $"codigoAtivacao={Codigo}\ncnpj={Cnpj}\ncUF=35\nnserieSAT=900004019\n" +
                 $"associacaoCnpj={CnpjSH}{Cnpj}\nassociacaoSignAC={assinatura}\n");
             Environment.SetEnvironmentVariable("WELDEVAN_SAT", Path.Combine(pasta, "equipamento"));
+            ConfiguracaoBancoTests.PrepararPasta(pasta);
             Environment.CurrentDirectory = pasta;
-            Directory.CreateDirectory("c:/dorsatra/temp");
-            Directory.CreateDirectory("C:/DorsaTra/Temp");
-            // Process.Start("c:\unimake\uninfe\unidanfe.exe") roda /unimake/uninfe/unidanfe.exe; o File.Exists antes dele
-            // procura o nome literal na pasta atual (como scripts/iniciar.sh os põe; File.Move não troca as barras).
-            string unidanfe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "unidanfe.exe");
-            Directory.CreateDirectory("/unimake/uninfe");
-            File.Copy(unidanfe, "/unimake/uninfe/unidanfe.exe", true);
-            File.Copy(unidanfe, "unidanfe.exe");
-            File.Move("unidanfe.exe", "c:\\unimake\\uninfe\\unidanfe.exe");
 
             AmbienteHelper.connectionString = $"Data Source=127.0.0.1,14330;Initial Catalog=satconta_{Guid.NewGuid():N};User ID=sa; Password=x";
             string estacao = UtilitariosSistema.GetTerminalName();

@@ -26,9 +26,8 @@ namespace DorsaTra.WeldeVan.Tests
             Directory.CreateDirectory(Path.Combine(pasta, "equipamento"));
             File.WriteAllText(Path.Combine(pasta, "equipamento", "estado.txt"), $"codigoAtivacao={Codigo}\ncnpj={Cnpj}\ncUF=35\nnserieSAT=900004019\n");
             Environment.SetEnvironmentVariable("WELDEVAN_SAT", Path.Combine(pasta, "equipamento"));
+            ConfiguracaoBancoTests.PrepararPasta(pasta);
             Environment.CurrentDirectory = pasta;
-            Directory.CreateDirectory("c:/dorsatra/temp");
-            Directory.CreateDirectory("C:/DorsaTra/Temp");
         }
 
         public void Dispose() => Environment.CurrentDirectory = anterior;

@@ -48,7 +48,6 @@ namespace DorsaTra.WeldeVan.Tests
             Directory.CreateDirectory(pasta);
             File.WriteAllText(Path.Combine(pasta, "estado.txt"), $"codigoAtivacao={codigo}\ncnpj={cnpj}\ncUF=35\n");
             Environment.SetEnvironmentVariable("WELDEVAN_SAT", pasta);
-            Directory.CreateDirectory("c:/dorsatra/temp");
             string assinatura = Convert.ToBase64String(new RSACryptoServiceProvider(2048).SignData(Encoding.ASCII.GetBytes(cnpjSH + cnpj), "SHA256"));
 
             var tela = Abrir(new frmEmpresa());

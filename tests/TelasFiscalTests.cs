@@ -34,15 +34,12 @@ namespace DorsaTra.WeldeVan.Tests
         {
             new ConfiguracaoEstacao { Estacao = UtilitariosSistema.GetTerminalName(), ImpressoraCaixa = impressora, TipoImpressao = (int)Ambiente.TipoImpressao.ESCPOS80mm }.Gravar();
             Com(menu.Show, login => Campo<SimpleButton>(login, "btnCancelar").PerformClick());
-            Directory.CreateDirectory(pasta);
+            ConfiguracaoBancoTests.PrepararPasta(pasta);
             Environment.CurrentDirectory = pasta;
             Environment.SetEnvironmentVariable("WELDEVAN_SEFAZ", Path.Combine(pasta, "sefaz"));
             var bash = Process.Start(new ProcessStartInfo("bash", "-e") { UseShellExecute = false, RedirectStandardInput = true });
-            bash.StandardInput.Write(@"for p in Envio Retorno; do mkdir -p C:/Temp/UniNfe/$p; ln -s C:/Temp/UniNfe/$p 'C:\Temp\UniNfe\'$p; done
-                openssl req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=EMPRESA:" + Cnpj + @" -keyout a1.key -out a1.crt 2>/dev/null
-                openssl pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -in a1.crt -inkey a1.key -out a1.pfx -passout pass:1234
-                mkdir -p /unimake/uninfe; rm -f /unimake/uninfe/unidanfe.exe
-                cp '" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "unidanfe.exe") + @"' /unimake/uninfe/; cp /unimake/uninfe/unidanfe.exe 'c:\unimake\uninfe\unidanfe.exe'");
+            bash.StandardInput.Write(@"openssl req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=EMPRESA:" + Cnpj + @" -keyout a1.key -out a1.crt 2>/dev/null
+                openssl pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -in a1.crt -inkey a1.key -out a1.pfx -passout pass:1234");
             bash.StandardInput.Close();
             bash.WaitForExit();
             Assert.Equal(0, bash.ExitCode);
@@ -146,8 +143,6 @@ namespace DorsaTra.WeldeVan.Tests
             Directory.CreateDirectory("sat");
             File.WriteAllText("sat/estado.txt", $"codigoAtivacao=123456789\ncnpj={Cnpj}\ncUF=35\nnserieSAT=900004019\nassociacaoCnpj={CnpjSH}{Cnpj}\nassociacaoSignAC={assinatura}\n");
             Environment.SetEnvironmentVariable("WELDEVAN_SAT", Path.Combine(pasta, "sat"));
-            Directory.CreateDirectory("c:/dorsatra/temp");
-            Directory.CreateDirectory("C:/DorsaTra/Temp");
             var empresa = new Empresa().Consulta(1);
             (empresa.CnpjResponsavelTecnico, empresa.CodigoAtivacaoSat, empresa.CertificadoSat, empresa.TipoEquipamentoSat) = (CnpjSH, "123456789", assinatura, (long)ObdaLin.Ambiente.TipoEquipamentoSat.Bematech);
             empresa.Gravar();

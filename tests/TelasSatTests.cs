@@ -30,17 +30,6 @@ namespace DorsaTra.WeldeVan.Tests
             File.WriteAllText(Path.Combine(pasta, "equipamento", "estado.txt"), $"codigoAtivacao=123456789\ncnpj={Cnpj}\ncUF=35\nnserieSAT=900004019\n" +
                 $"associacaoCnpj={CnpjSH}{Cnpj}\nassociacaoSignAC={assinatura}\n");
             Environment.SetEnvironmentVariable("WELDEVAN_SAT", Path.Combine(pasta, "equipamento"));
-            // Pasta de trabalho própria (a do INI não ganha um C:\DorsaTra, que o MONO_IOMAP confundiria com o c:\DorsaTra do INI),
-            // com as pastas fixas do SAT e o UniDANFE onde o código os procura, como scripts/iniciar.sh os põe.
-            Environment.CurrentDirectory = pasta;
-            Directory.CreateDirectory("c:/dorsatra/temp");
-            Directory.CreateDirectory("C:/DorsaTra/Temp");
-            string unidanfe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "unidanfe.exe");
-            Directory.CreateDirectory("/unimake/uninfe");
-            File.Copy(unidanfe, "/unimake/uninfe/unidanfe.exe", true);
-            File.Copy(unidanfe, "unidanfe.exe", true);
-            File.Delete("c:\\unimake\\uninfe\\unidanfe.exe");
-            File.Move("unidanfe.exe", "c:\\unimake\\uninfe\\unidanfe.exe");
 
             var empresa = new Empresa().Consulta(1);
             (empresa.Cnpj, empresa.InsEstadual, empresa.CnpjResponsavelTecnico) = ("11.222.333/0001-81", "111.111.111.111", CnpjSH);

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -60,11 +59,6 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal(new[] { "CONFIRMA O ENCERRAMENTO DO TURNO?" }, Clicar(turno, "btnAbrirEncerrar"));
             Assert.NotEqual(DBNull.Value, Grade(turno).Rows[0]["DataEncerramento"]);
 
-            // O UniDANFE (stubs/UniDanfe) onde o código o procura (ver o Program.cs dele e scripts/iniciar.sh).
-            string unidanfe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../stubs/UniDanfe/bin/Debug/unidanfe.exe"));
-            Directory.CreateDirectory("/unimake/uninfe");
-            foreach (string destino in new[] { "/unimake/uninfe/unidanfe.exe", @"c:\unimake\uninfe\unidanfe.exe" })
-                Process.Start(new ProcessStartInfo("ln", $"-sfn \"{unidanfe}\" \"{destino}\"") { UseShellExecute = false }).WaitForExit();
             var notas = Item<frmConsultaNotasFiscais>("barButtonItem51");
             Assert.Equal(new[] { $"NFCe 12 {chave} 66,00" }, Linhas(notas, "TipoDocumento", "Documento", "ChaveAcesso", "Valor"));
             Focar(notas, "ChaveAcesso", chave);
