@@ -1,12 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
 using DorsaTra.SydeLix;
+using DorsaTra.WeldeVan.Forms;
 using DorsaTra.WeldeVan.Model;
 using DorsaTra.ZenreLin;
 using WeldeVan.Dubles;
@@ -16,7 +22,7 @@ namespace DorsaTra.WeldeVan.Tests
 {
     // Aplicativo móvel ativo: login na API do caixa (008) e impressão do pedido do item lançado, contra o dublê
     // stubs/CaixaApi, iniciado pelo teste com o banco do teste.
-    public class CaixaApiTests
+    public class CaixaApiTests : Telas
     {
         static void Configurar(bool aplicativoMovel, string url, string senha)
         {
@@ -32,10 +38,10 @@ namespace DorsaTra.WeldeVan.Tests
             Startup.ConfigurarEmpresa(1);
         }
 
+        // Pela tela de contas (item "Contas" do frmMenuCaixa criado como o Program.Main "caixa" o cria, login cancelado).
         [Fact]
-        public void ItemSemPedidoPedeImpressaoNaApiDoCaixaSoComOAplicativoAtivo()
+        public void ItemLancadoPedeImpressaoNaApiDoCaixaSoComOAplicativoAtivo()
         {
-            AmbienteHelper.connectionString = $"Data Source=127.0.0.1,14330;Initial Catalog=caixaapi_{Guid.NewGuid():N};User ID=sa; Password=x";
             string estacao = UtilitariosSistema.GetTerminalName(), impressora = "pedidos-" + Guid.NewGuid().ToString("N");
             new ConfiguracaoEstacao { Estacao = estacao, ImprimirPedidoCaixa = true }.Gravar();
             Ambiente.configuracaoEstacao = new ConfiguracaoEstacao().ConsultaPorEstacao(estacao);
@@ -49,32 +55,41 @@ namespace DorsaTra.WeldeVan.Tests
             var log = new StringBuilder();
             duble.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("POST")) lock (log) log.AppendLine(e.Data); };
             duble.BeginOutputReadLine();
-            long pedido;
+            object pedido;
             try
             {
                 for (int i = 0; i < 60 && !duble.HasExited; i++, Thread.Sleep(500))
                     try { new TcpClient("127.0.0.1", porta).Close(); break; } catch (SocketException) { }
 
+                var menu = new frmMenuCaixa();
+                Com(menu.Show, login => Campo<SimpleButton>(login, "btnCancelar").PerformClick());
                 // Aplicativo desligado: nada vai à API.
                 Configurar(false, url, "certa");
                 new Turno().AbrirEncerrarTurno(Ambiente.usuarioLogado);
-                var conta = new Conta { IdTipoConta = 1, Codigo = "3" };
-                conta.Gravar();
-                var produto = new Produto { Codigo = "10", Nome = "X-SALADA", Preco = 20.00M, IdGrupo = 1 };
-                produto.Gravar();
-                Func<ContaItem> lancar = () => new ContaItem { IdConta = conta.Id, IdProduto = produto.Id, Preco = produto.Preco, Quantidade = 2 };
-                lancar().Gravar();
+                new TipoConta { Codigo = 1, Nome = "MESA" }.Gravar();
+                new Produto { Codigo = "10", Nome = "X-SALADA", Preco = 20.00M, IdGrupo = 1 }.Gravar();
+                ((BarButtonItem)typeof(frmMenuCaixa).GetField("barButtonItem14", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu)).PerformClick();
+                var tela = Application.OpenForms.OfType<frmLancamentoConta>().Single();
+                Clicar(tela, "btnConta", f => { TelasContaTests.Digitar(f, "txtIdTipoConta", 1); TelasContaTests.Digitar(f, "txtCodigoConta", "3"); });
+                Func<decimal, List<string>> lancar = quantidade =>
+                {
+                    Preencher(tela, ("txtCodigoProduto", "10"));
+                    return Com(() => TelasContaTests.Digitar(tela, "txtQuantidade", quantidade));
+                };
+                Assert.Empty(lancar(2));
 
-                // Senha errada: o login do Startup falha calado; o caixa vê a recusa do servidor ao lançar.
+                // Senha errada: o login do Startup falha calado; o caixa vê a recusa do servidor ao lançar. O item fica
+                // gravado, e o total da conta, na tela e no banco, acompanha os itens.
                 Configurar(true, url, "errada");
-                Assert.Equal("USUÁRIO OU SENHA INVÁLIDOS", Assert.Throws<Exception>(() => lancar().Gravar()).Message);
+                Assert.Contains("USUÁRIO OU SENHA INVÁLIDOS", Assert.Single(lancar(1)));
+                Assert.Equal(60.00M, Valor(tela, "lblTotal"));
+                Assert.Equal(60.00M, Linhas("RestauranteConta").Rows[0]["Total"]);
 
                 Configurar(true, url, "certa");
-                var item = lancar();
-                item.Gravar();
-                pedido = item.IdPedido;
+                Assert.Empty(lancar(2));
+                pedido = Linhas("RestauranteContaItem").Rows[2]["IdPedido"];
                 string texto = File.ReadAllText(SaidaImpressora.Arquivo(impressora));
-                Assert.Contains($"PEDIDO {pedido}\nCONTA: 3\n2 x X-SALADA", texto.Replace("\r", ""));
+                Assert.Contains($"PEDIDO {pedido}\nCONTA: MESA 3\n2 x X-SALADA", texto.Replace("\r", ""));
             }
             finally
             {

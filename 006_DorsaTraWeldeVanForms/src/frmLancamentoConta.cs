@@ -176,9 +176,16 @@ namespace DorsaTra.WeldeVan.Forms
                     item.Preco = frm.valor;
                 }
 
-                // ContaItem.Gravar leaves the bill's totals as they were.
-                item.Gravar();
-                conta.AtualizaTotais();
+                // ContaItem.Gravar leaves the bill's totals as they were, and may throw after saving the item (the
+                // order print through the cashier API): the totals follow the saved items either way.
+                try
+                {
+                    item.Gravar();
+                }
+                finally
+                {
+                    conta.AtualizaTotais();
+                }
 
                 txtCodigoProduto.EditValue = null;
                 txtQuantidade.EditValue = null;
