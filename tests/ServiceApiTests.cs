@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -9,11 +8,11 @@ using Xunit;
 
 namespace DorsaTra.WeldeVan.Tests
 {
-    // Recusas da API do caixa (login recusado, pedido inexistente), contra um HttpListener do próprio teste; o login e o
-    // pedido aceitos, contra o dublê da API, estão em CaixaApiTests.
+    // Pedido inexistente na API do caixa, contra um HttpListener do próprio teste; o login recusado e aceito e o pedido
+    // impresso, contra o dublê da API, estão em CaixaApiTests.
     public class ServiceApiTests
     {
-        static string Servir(Func<HttpListenerRequest, string, (int, string)> responder, out HttpListener listener)
+        static string Servir(Func<HttpListenerRequest, (int, string)> responder, out HttpListener listener)
         {
             var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
             int porta = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
@@ -28,8 +27,7 @@ namespace DorsaTra.WeldeVan.Tests
                 {
                     HttpListenerContext ctx;
                     try { ctx = lis.GetContext(); } catch { return; }
-                    string corpo = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                    var (status, resposta) = responder(ctx.Request, corpo);
+                    var (status, resposta) = responder(ctx.Request);
                     var bytes = Encoding.UTF8.GetBytes(resposta);
                     ctx.Response.StatusCode = status;
                     ctx.Response.ContentType = "application/json";
@@ -41,18 +39,12 @@ namespace DorsaTra.WeldeVan.Tests
         }
 
         [Fact]
-        public void LoginRecusadoLevantaMensagemDoServidorEPedidoInexistenteFalha()
+        public void ImpressaoDePedidoInexistenteFalha()
         {
-            var url = Servir((req, corpo) =>
-                corpo.Contains("errada")
-                    ? (401, "{\"autenticado\":false,\"mensagem\":\"SENHA INVALIDA\"}")
-                    : req.Url.AbsolutePath == "/usuarios/login"
-                        ? (200, "{\"autenticado\":true,\"token\":\"t\"}")
-                        : (404, "{}"), out var listener);
+            var url = Servir(req => req.Url.AbsolutePath == "/usuarios/login"
+                ? (200, "{\"autenticado\":true,\"token\":\"t\"}") : (404, "{}"), out var listener);
             try
             {
-                var erro = Assert.Throws<Exception>(() => new ServiceApi(1, "errada", url));
-                Assert.Equal("SENHA INVALIDA", erro.Message);
                 var api = new ServiceApi(1, "certa", url);
                 Assert.Equal("Pedido não cadastrado", Assert.Throws<Exception>(() => new Pedido(api).ImprimirPedido(9)).Message);
             }
