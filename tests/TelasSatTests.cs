@@ -30,6 +30,9 @@ namespace DorsaTra.WeldeVan.Tests
             File.WriteAllText(Path.Combine(pasta, "equipamento", "estado.txt"), $"codigoAtivacao=123456789\ncnpj={Cnpj}\ncUF=35\nnserieSAT=900004019\n" +
                 $"associacaoCnpj={CnpjSH}{Cnpj}\nassociacaoSignAC={assinatura}\n");
             Environment.SetEnvironmentVariable("WELDEVAN_SAT", Path.Combine(pasta, "equipamento"));
+            // Pasta de trabalho própria, sem retorno do SAT de outro teste, preparada como a do iniciar.sh.
+            ConfiguracaoBancoTests.PrepararPasta(pasta);
+            Environment.CurrentDirectory = pasta;
 
             var empresa = new Empresa().Consulta(1);
             (empresa.Cnpj, empresa.InsEstadual, empresa.CnpjResponsavelTecnico) = ("11.222.333/0001-81", "111.111.111.111", CnpjSH);
