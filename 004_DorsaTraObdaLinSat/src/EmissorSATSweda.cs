@@ -14,7 +14,7 @@ namespace DorsaTra.ObdaLin.Sat
 
         public string AssociarAssinatura(string codigoAtivacao, string cnpjs, string assinaturaCnpjs)
         {
-            // cnpjs must hold the company CNPJ followed by the software house CNPJ, 14 digits
+            // cnpjs must hold the software house CNPJ followed by the company CNPJ, 14 digits
             // each, so at least 28 characters.
             if (cnpjs.Length < 28)
                 throw new TorlaLorError("Informar o CNPJ da software house + CNPJ da empresa");

@@ -514,9 +514,9 @@ namespace DorsaTra.WeldeVan.Forms
 
                 ZenlaNix.Nfe.NfeRetornoEnvio retornoNfe;
 
-                // A Fisica recipient goes to the NFC-e service and any other type goes to the NF-e
+                // A Cpf recipient goes to the NFC-e service and any other type goes to the NF-e
                 // service. This test must stay aligned with the series choice in
-                // GetDadosVendaAvulsoNFCe, which picks model 55 for Juridica and 65 otherwise.
+                // GetDadosVendaAvulsoNFCe, which picks model 55 for Cnpj and 65 otherwise.
                 if (destinatarioDigitado.TipoDocumento == ZenlaNix.Nfe.Ambiente.TipoDocumentoEmpresaNfe.Cpf)
                 {
                     ZenlaNix.Nfe.NFCe.NFCeService serviceNfe = new ZenlaNix.Nfe.NFCe.NFCeService(Model.Ambiente.ambienteProducao);
