@@ -1,17 +1,18 @@
 /*
- * Dublê do equipamento SAT-CF-e (as DLLs dos fabricantes: sat_bematech.dll, sat_elgin.Dll, BEMASAT32.DLL, SATDLL.Dll,
- * SAT_TANCA.Dll e as dos demais modelos). Uma biblioteca nativa só, com as 15 funções que as classes BibliotecaSAT*
- * de 001/004 importam; cada nome de DLL é mapeado para ela pelo <dllmap> dos arquivos .dll.config desta pasta.
+ * Dublê do equipamento SAT-CF-e (as DLLs dos fabricantes que as classes BibliotecaSAT* de 004 importam: sat_bematech.dll,
+ * sat_elgin.Dll, SAT_TANCA.Dll, sat_sweda.dll, sat_epson.dll, sat_dimep.dll e sat_controlid.dll). Uma biblioteca nativa
+ * só, com as 7 funções que os emissores EmissorSAT* de 004 chamam; cada nome de DLL é mapeado para ela pelo <dllmap> do
+ * DorsaTra.ObdaLin.dll.config desta pasta.
  *
  * Entradas em char* (UTF-8 no Mono); cada função devolve char* para um buffer da própria thread, válido até a próxima
  * chamada dessa thread (o chamador copia com Marshal.PtrToStringAnsi e não libera).
  *
  * Estado do equipamento: pasta $WELDEVAN_SAT, ou <TMPDIR ou /tmp>/WeldeVan-SAT. Nela:
  *   estado.txt  linhas chave=valor. Ativação: codigoAtivacao, cnpj (14 dígitos), cUF (ex. 35) e nserieSAT (9 dígitos,
- *               padrão 900000001); escrito por AtivarSAT ou de antemão por quem prepara o ambiente. Opcionais do
+ *               padrão 900000001); escrito de antemão por quem prepara o ambiente (o equipamento chega ativado). Opcionais do
  *               contribuinte (o SAT real os recebe da SEFAZ): xNome, xFant, xLgr, nro, xCpl, xBairro, xMun, CEP,
  *               cRegTrib. O SAT mantém: nCFe (último número), associacaoCnpj/associacaoSignAC, ultimaChave,
- *               ultimaEmissao, ultimaCancelada, primeiraChave, bloqueado, rede (tipoLan, lanIP, ...).
+ *               ultimaEmissao, ultimaCancelada, primeiraChave.
  *   cfe/        os CF-e emitidos (CFe<chave>.xml) e cancelados (ADC<chave>.xml).
  *   log.txt     o log devolvido por ExtrairLogs.
  *   chave.pem, certificado.pem  par de chaves e certificado do SAT, gerados no primeiro uso, que assinam os CF-e.
@@ -240,21 +241,11 @@ static void registrar_log(const char *funcao, int sessao, const char *resposta)
 static int ativado(void) { return *est("codigoAtivacao") && strlen(est("cnpj")) == 14; }
 static int codigo_ok(const char *cod) { return ativado() && cod && !strcmp(cod, est("codigoAtivacao")); }
 
-/* respostas das últimas sessões, para ConsultarNumeroSessao */
-#define MAX_SESSOES 32
-static int ses_num[MAX_SESSOES];
-static char *ses_resp[MAX_SESSOES];
-static int ses_pos;
-
 static __thread Buf resposta;
 
-/* guarda a resposta, registra no log e devolve o buffer da thread */
+/* registra a resposta no log e a devolve no buffer da thread */
 static char *responder(const char *funcao, int sessao, Buf *r)
 {
-    free(ses_resp[ses_pos]);
-    ses_num[ses_pos] = sessao;
-    ses_resp[ses_pos] = strdup(r->p);
-    ses_pos = (ses_pos + 1) % MAX_SESSOES;
     registrar_log(funcao, sessao, r->p);
     resposta.n = 0;
     bs(&resposta, r->p);
@@ -857,7 +848,6 @@ EXPORTA char *EnviarDadosVenda(int sessao, const char *cod, const char *dados)
     Emitido e;
     abrir();
     if (!codigo_ok(cod)) bf(&r, "%06d|%s|0000|%s||", sessao, ativado() ? "06001" : "06002", ativado() ? "Código de ativação inválido" : "SAT ainda não ativado");
-    else if (!strcmp(est("bloqueado"), "1")) bf(&r, "%06d|06006|0000|SAT bloqueado pelo contribuinte||", sessao);
     else if (!gerar_cfe(dados ? dados : "", 0, &cfe, &e, codigo, msg)) bf(&r, "%06d|%s|%s|%s||", sessao, codigo, !strcmp(codigo, "06010") ? "1999" : "0000", msg);
     else {
         salvar_cfe("CFe", e.chave, cfe.p);
@@ -900,7 +890,6 @@ EXPORTA char *CancelarUltimaVenda(int sessao, const char *cod, const char *chave
     abrir();
     so_digitos(ch, chave, 44);
     if (!codigo_ok(cod)) { bf(&r, "%06d|07001|0000|Código de ativação inválido||", sessao); goto fim; }
-    if (!strcmp(est("bloqueado"), "1")) { bf(&r, "%06d|07003|0000|SAT bloqueado pelo contribuinte||", sessao); goto fim; }
     if (strcmp(ch, est("ultimaChave")) || !strcmp(est("ultimaCancelada"), "1") || time(NULL) - atoll(est("ultimaEmissao")) > 30 * 60) {
         bf(&r, "%06d|07002|0000|Cupom inválido||", sessao);
         goto fim;
@@ -1030,14 +1019,10 @@ EXPORTA char *ConsultarStatusOperacional(int sessao, const char *codAtivacao)
         carregar_chaves();
         data_asn1(emi, X509_get0_notBefore(cert_sat));
         data_asn1(ven, X509_get0_notAfter(cert_sat));
-        const char *bloq = est("bloqueado");
-        bf(&r, "%06d|10000|Resposta com Sucesso.|||%09ld|%s|%s|%s|%s|%s|%s|%s|CONECTADO|ALTO|2 GB|%lld KB|%s%s|01.00.00|00.07|", sessao,
-           atol(est("nserieSAT")), *est("tipoLan") ? est("tipoLan") : "DHCP", *est("lanIP") ? est("lanIP") : "127.000.000.001",
-           "00:00:00:00:00:00", *est("lanMask") ? est("lanMask") : "255.000.000.000", *est("lanGW") ? est("lanGW") : "000.000.000.000",
-           *est("lanDNS1") ? est("lanDNS1") : "000.000.000.000", *est("lanDNS2") ? est("lanDNS2") : "000.000.000.000",
+        bf(&r, "%06d|10000|Resposta com Sucesso.|||%09ld|DHCP|127.000.000.001|00:00:00:00:00:00|255.000.000.000|000.000.000.000|"
+           "000.000.000.000|000.000.000.000|CONECTADO|ALTO|2 GB|%lld KB|%s%s|01.00.00|00.07|", sessao, atol(est("nserieSAT")),
            (bytes_cfe() + 1023) / 1024, d, h);
-        bf(&r, "%s|%s|%s|%s%s|%s%s|%s|%s|%s", est("ultimaChave"), est("primeiraChave"), est("ultimaChave"), du, hu, du, hu, emi, ven,
-           !strcmp(bloq, "1") ? "2" : "0");
+        bf(&r, "%s|%s|%s|%s%s|%s%s|%s|%s|0", est("ultimaChave"), est("primeiraChave"), est("ultimaChave"), du, hu, du, hu, emi, ven);
     }
     return responder("ConsultarStatusOperacional", sessao, &r);
 }
@@ -1054,7 +1039,7 @@ EXPORTA char *AssociarAssinatura(int sessao, const char *cod, const char *cnpj, 
     for (size_t i = 0; b64 && i < n; i++)
         if (!isalnum((unsigned char)sign[i]) && sign[i] != '+' && sign[i] != '/' && !(sign[i] == '=' && i >= 342)) b64 = 0;
     if (!codigo_ok(cod)) bf(&r, "%06d|13001|0000|Código de ativação inválido||", sessao);
-    else if (!cnpj || strlen(cnpjs) != 28 || strlen(cnpj) != 28 || (strcmp(cnpjs + 14, est("cnpj")) && strncmp(cnpjs, est("cnpj"), 14)))
+    else if (!cnpj || strlen(cnpjs) != 28 || strlen(cnpj) != 28 || strcmp(cnpjs + 14, est("cnpj")))
         bf(&r, "%06d|13004|0000|CNPJ da Software House + CNPJ do emitente difere do informado||", sessao);
     else if (!b64) bf(&r, "%06d|13003|0000|Assinatura fora do padrão informado||", sessao);
     else {
@@ -1083,115 +1068,4 @@ EXPORTA char *ExtrairLogs(int sessao, const char *cod_ativacao)
     }
     free(log.p);
     return responder("ExtrairLogs", sessao, &r);
-}
-
-EXPORTA char *AtivarSAT(int sessao, int tipoCert, const char *cod_Ativacao, const char *cnpj, int uf)
-{
-    Buf r = {0};
-    char c[32];
-    abrir();
-    so_digitos(c, cnpj, 20);
-    (void)tipoCert;
-    if (ativado()) bf(&r, "%06d|04003|SAT já ativado|||", sessao);
-    else if (!cod_Ativacao || strlen(cod_Ativacao) < 8 || strlen(cod_Ativacao) > 32 || strlen(c) != 14 || !dv_cpf_cnpj(c) || uf <= 0 || uf > 99)
-        bf(&r, "%06d|04099|Erro desconhecido: dados de ativação inválidos|||", sessao);
-    else {
-        est_set("codigoAtivacao", cod_Ativacao);
-        est_set("cnpj", c);
-        est_setl("cUF", uf);
-        salvar();
-        bf(&r, "%06d|04000|Ativado corretamente|||", sessao);
-    }
-    return responder("AtivarSAT", sessao, &r);
-}
-
-EXPORTA char *ConsultarNumeroSessao(int sessao, const char *cod, int sessao_a_ser_consultada)
-{
-    Buf r = {0};
-    abrir();
-    int achou = -1;
-    for (int i = 0; i < MAX_SESSOES; i++)
-        if (ses_resp[i] && ses_num[i] == sessao_a_ser_consultada) achou = i;
-    if (!codigo_ok(cod)) bf(&r, "%06d|11001|Código de ativação inválido||", sessao);
-    else if (achou < 0) bf(&r, "%06d|11003|Sessão não existe||", sessao);
-    else bs(&r, ses_resp[achou]);
-    return responder("ConsultarNumeroSessao", sessao, &r);
-}
-
-EXPORTA char *ComunicarCertificadoICPBRASIL(int sessao, const char *cod, const char *csr)
-{
-    Buf r = {0};
-    abrir();
-    if (!codigo_ok(cod)) bf(&r, "%06d|05001|Código de ativação inválido||", sessao);
-    else if (!csr || !*csr) bf(&r, "%06d|05002|Certificado inválido||", sessao);
-    else {
-        char *c = malloc(strlen(csr) + 1);
-        sem_espacos(c, csr);
-        est_set("certificadoICP", c);
-        free(c);
-        salvar();
-        bf(&r, "%06d|05000|Certificado transmitido com sucesso||", sessao);
-    }
-    return responder("ComunicarCertificadoICPBRASIL", sessao, &r);
-}
-
-EXPORTA char *ConfigurarInterfaceDeRede(int sessao, const char *cod, const char *xmlConfig)
-{
-    static const char *campos[] = {"tipoLan", "lanIP", "lanMask", "lanGW", "lanDNS1", "lanDNS2", NULL};
-    Buf r = {0};
-    abrir();
-    xmlDoc *d = xmlConfig ? xmlReadMemory(xmlConfig, (int)strlen(xmlConfig), NULL, "UTF-8", XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING) : NULL;
-    xmlNode *cfg = d ? xmlDocGetRootElement(d) : NULL;
-    if (!codigo_ok(cod)) bf(&r, "%06d|12001|Código de ativação inválido||", sessao);
-    else if (!cfg || !txt(cfg, "tipoLan")) bf(&r, "%06d|12003|Erro de validação do XML de configuração||", sessao);
-    else {
-        for (int i = 0; campos[i]; i++)
-            if (txt(cfg, campos[i])) est_set(campos[i], txt(cfg, campos[i]));
-        salvar();
-        bf(&r, "%06d|12000|Rede Configurada com Sucesso||", sessao);
-    }
-    if (d) xmlFreeDoc(d);
-    liberar_textos();
-    return responder("ConfigurarInterfaceDeRede", sessao, &r);
-}
-
-static char *bloqueio(int sessao, const char *cod, int bloquear)
-{
-    Buf r = {0};
-    int base = bloquear ? 16 : 17;
-    abrir();
-    if (!codigo_ok(cod)) bf(&r, "%06d|%02d001|Código de ativação inválido||", sessao, base);
-    else if ((strcmp(est("bloqueado"), "1") == 0) == bloquear) bf(&r, "%06d|%02d003|SAT já %s||", sessao, base, bloquear ? "bloqueado" : "desbloqueado");
-    else {
-        est_set("bloqueado", bloquear ? "1" : "0");
-        salvar();
-        bf(&r, "%06d|%02d000|Equipamento SAT %s com sucesso.||", sessao, base, bloquear ? "bloqueado" : "desbloqueado");
-    }
-    return responder(bloquear ? "BloquearSAT" : "DesbloquearSAT", sessao, &r);
-}
-EXPORTA char *BloquearSAT(int sessao, const char *cod_ativacao) { return bloqueio(sessao, cod_ativacao, 1); }
-EXPORTA char *DesbloquearSAT(int sessao, const char *cod_ativacao) { return bloqueio(sessao, cod_ativacao, 0); }
-
-EXPORTA char *TrocarCodigoDeAtivacao(int sessao, const char *cod_ativacao, int opcao, const char *nova_senha, const char *conf_senha)
-{
-    Buf r = {0};
-    abrir();
-    if (opcao != 1 || !codigo_ok(cod_ativacao)) bf(&r, "%06d|18001|Código de ativação inválido||", sessao);
-    else if (!nova_senha || !conf_senha || strcmp(nova_senha, conf_senha) || strlen(nova_senha) < 8 || strlen(nova_senha) > 32)
-        bf(&r, "%06d|18002|Código de ativação novo e confirmação não conferem||", sessao);
-    else {
-        est_set("codigoAtivacao", nova_senha);
-        salvar();
-        bf(&r, "%06d|18000|Código de ativação alterado com sucesso||", sessao);
-    }
-    return responder("TrocarCodigoDeAtivacao", sessao, &r);
-}
-
-EXPORTA char *AtualizarSoftwareSAT(int sessao, const char *cod_ativacao)
-{
-    Buf r = {0};
-    abrir();
-    if (!codigo_ok(cod_ativacao)) bf(&r, "%06d|14001|Código de ativação inválido||", sessao);
-    else bf(&r, "%06d|14000|Software atualizado com sucesso||", sessao);
-    return responder("AtualizarSoftwareSAT", sessao, &r);
 }
