@@ -102,11 +102,15 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ImageComboBoxItemCollection : ComboBoxItemCollection
     {
-        /// <summary>One item per member of the enum: its name as text and the member itself as value.</summary>
+        /// <summary>One item per member of the enum: its [Description] (its name, without one) as text and the member itself as value.</summary>
         public void AddEnum(Type tipoEnum)
         {
             foreach (var valor in Enum.GetValues(tipoEnum))
-                Add(new ImageComboBoxItem(Enum.GetName(tipoEnum, valor), valor));
+            {
+                string nome = Enum.GetName(tipoEnum, valor);
+                var descricao = (DescriptionAttribute)Attribute.GetCustomAttribute(tipoEnum.GetField(nome), typeof(DescriptionAttribute));
+                Add(new ImageComboBoxItem(descricao?.Description ?? nome, valor));
+            }
         }
 
         /// <summary>The item whose Value equals the given value (numbers compared by value, enums by their number too).</summary>
