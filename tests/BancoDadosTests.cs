@@ -14,21 +14,18 @@ namespace DorsaTra.WeldeVan.Tests
     {
         static string Nome(DataTable t) => (string)t.Rows[0]["Nome"];
 
+        // A inclusão, a alteração e a exclusão pela tela estão em TelasCadastroTests; aqui, o que as telas não fazem.
         [Fact]
-        public void CadastroInsereAlteraNavegaExcluiEDesfazTransacao()
+        public void CadastroNavegaAchaOIdLivreEDesfazTransacao()
         {
             ConfiguracaoBancoTests.ConfigurarBanco("Teste" + Guid.NewGuid().ToString("N"));
             var helper = new DbHelper();
             helper.IniciarTransacao();
-            var locais = new[] { "Salao", "Varanda", "Terraco" }.Select(n => new Model.Localizacao(helper) { Nome = n }).ToList();
+            var locais = new[] { "Salao", "Area externa", "Terraco" }.Select(n => new Model.Localizacao(helper) { Nome = n }).ToList();
             locais.ForEach(l => l.Gravar());
-            locais[1].Nome = "Area externa";
-            locais[1].Gravar();
             helper.FinalizarTransacao();
 
             var cadastro = locais[0];
-            Assert.Equal(new long[] { 1, 2, 3 }, locais.Select(l => l.Id));
-            Assert.Equal("Area externa", cadastro.ConsultaColunaTabela("2", "Nome"));
             // por Nome: Area externa (2), Salao (1), Terraco (3)
             Assert.Equal("Area externa", Nome(cadastro.Navegar(AmbienteHelper.TipoNavegacao.Primeiro, "Nome", null, 0)));
             Assert.Equal("Terraco", Nome(cadastro.Navegar(AmbienteHelper.TipoNavegacao.Proximo, "Nome", "Salao", 1)));

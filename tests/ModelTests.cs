@@ -146,8 +146,11 @@ namespace DorsaTra.WeldeVan.Tests
         [Fact]
         public void ItemDeFormaDePagamentoRecontaOsItensNaMesmaTransacao()
         {
-            new FormaPagamentoItem { Nome = "ELO DÉBITO", IdFormaPagamento = 2 }.Gravar();
-            Assert.Equal(3, new FormaPagamento().Consulta(2).QuantidadeItens);
+            var forma = new FormaPagamento { Nome = "VOUCHER", Tipo = "Vale" };
+            forma.Gravar();
+            new FormaPagamentoItem { Nome = "ALELO", IdFormaPagamento = forma.Id }.Gravar();
+            new FormaPagamentoItem { Nome = "TICKET", IdFormaPagamento = forma.Id }.Gravar();
+            Assert.Equal(2, new FormaPagamento().Consulta(forma.Id).QuantidadeItens);
         }
     }
 }

@@ -103,9 +103,10 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal(new object[] { 7L, 50.00M, nfce.ProtocoloAutorizacao, "F", "12345678909" }, new object[] { nota.Documento, nota.Valor, nota.ProtocoloAutorizacao, nota.TipoDocumentoEmpresa, nota.DocumentoEmpresa });
             Assert.Contains("qrcode?p=" + nfce.ChaveDeAcesso, nota.QrCode);
             Assert.Equal(7, new SerieNotaFiscal().ConsultorPorModelo(65).UltimaNotaFiscal);
-            // Como o caixa faz em seguida: a cópia do XML autorizado acha o arquivo pelo nome C:\Temp\UniNfe\Retorno\...
+            // Como o caixa faz em seguida: a cópia do XML autorizado acha o arquivo pelo nome C:\Temp\UniNfe\Retorno\... e o
+            // põe na pasta do CNPJ, do modelo e do ano/mês da chave.
             ZenlaNix.Nfe.Utilitarios.UtilitariosXml.CopiarXmlPastaBackup(nfce.ChaveDeAcesso, nfce.FileNameXml, Path.Combine(pasta, "Xml"));
-            Assert.True(File.Exists(Path.Combine(pasta, "Xml", Cnpj, "nfce", DateTime.Now.ToString("yyyyMM"), nfce.ChaveDeAcesso + "-procNFe.xml")));
+            Assert.True(File.Exists(Path.Combine(pasta, "Xml", Cnpj, "nfce", "20" + nfce.ChaveDeAcesso.Substring(2, 4), nfce.ChaveDeAcesso + "-procNFe.xml")));
 
             NfeRetornoEnvio nfe = Nfe().EnviarDocumento(Documento(8, Empresa(), 80, Produto(102, 80)));
             Assert.True(nfe.Autorizada, nfe.Motivo);

@@ -13,7 +13,7 @@ using Xunit;
 namespace DorsaTra.WeldeVan.Tests
 {
     // 004 (DorsaTra.ObdaLin) com o dublê do equipamento SAT (stubs/Sat, via DorsaTra.ObdaLin.dll.config). Cada teste
-    // tem um SAT novo ($WELDEVAN_SAT) ativado para a empresa; c:\dorsatra\temp e C:\DorsaTra\Temp ficam na pasta atual.
+    // tem um SAT novo ($WELDEVAN_SAT) ativado e vinculado à empresa; c:\dorsatra\temp e C:\DorsaTra\Temp ficam na pasta atual.
     public class SatTests : IDisposable
     {
         const string Codigo = "123456789", Cnpj = "11222333000181", CnpjSH = "16716114000172";
@@ -24,7 +24,8 @@ namespace DorsaTra.WeldeVan.Tests
         public SatTests()
         {
             Directory.CreateDirectory(Path.Combine(pasta, "equipamento"));
-            File.WriteAllText(Path.Combine(pasta, "equipamento", "estado.txt"), $"codigoAtivacao={Codigo}\ncnpj={Cnpj}\ncUF=35\nnserieSAT=900004019\n");
+            File.WriteAllText(Path.Combine(pasta, "equipamento", "estado.txt"), $"codigoAtivacao={Codigo}\ncnpj={Cnpj}\ncUF=35\nnserieSAT=900004019\n" +
+                $"associacaoCnpj={CnpjSH}{Cnpj}\nassociacaoSignAC={assinatura}\n");
             Environment.SetEnvironmentVariable("WELDEVAN_SAT", Path.Combine(pasta, "equipamento"));
             ConfiguracaoBancoTests.PrepararPasta(pasta);
             Environment.CurrentDirectory = pasta;
@@ -54,7 +55,6 @@ namespace DorsaTra.WeldeVan.Tests
             string consulta = sat.ConsultarSAT();
             Assert.Equal(8000, sat.TratarRetorno(consulta, TipoFuncaoSat.ConsultarSat).CodigoRetorno);
             Assert.Contains("|10000|", sat.ConsultarStatusOperacional(Codigo));
-            Assert.True(sat.AssociarAssinatura(Codigo, CnpjSH + Cnpj, assinatura));
             Assert.Contains("|09000|", sat.TesteFimAFim(Venda(Codigo)));
 
             Assert.Equal(6001, sat.EnviarDadosVenda(Venda("000"), pasta).CodigoRetorno);

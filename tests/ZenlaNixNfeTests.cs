@@ -45,20 +45,6 @@ namespace DorsaTra.WeldeVan.Tests
         }
 
         [Fact]
-        public void XmlAutorizadoVaiParaCnpjTipoEAnoMes()
-        {
-            string pasta = Path.Combine(Path.GetTempPath(), "zenlanix-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(pasta);
-            string origem = Path.Combine(pasta, "NFCe-retorno.xml");
-            File.WriteAllText(origem, "<nfeProc/>");
-
-            ZenlaNix.Nfe.Utilitarios.UtilitariosXml.CopiarXmlPastaBackup("35240312345678000195650010000001231123456780", origem, Path.Combine(pasta, "Xml"));
-
-            Assert.True(File.Exists(Path.Combine(pasta, "Xml", "12345678000195", "nfce", "202403", "NFCe-retorno.xml")));
-            Directory.Delete(pasta, true);
-        }
-
-        [Fact]
         public void ConfiguracaoNfeGravaEAlteraPeloIdSemIdentidade()
         {
             ConfiguracaoBancoTests.ConfigurarBanco("Teste" + Guid.NewGuid().ToString("N"));
