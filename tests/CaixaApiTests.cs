@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -71,22 +70,17 @@ namespace DorsaTra.WeldeVan.Tests
                 ((BarButtonItem)typeof(frmMenuCaixa).GetField("barButtonItem14", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu)).PerformClick();
                 var tela = Application.OpenForms.OfType<frmLancamentoConta>().Single();
                 Clicar(tela, "btnConta", f => { TelasContaTests.Digitar(f, "txtIdTipoConta", 1); TelasContaTests.Digitar(f, "txtCodigoConta", "3"); });
-                Func<decimal, List<string>> lancar = quantidade =>
-                {
-                    Preencher(tela, ("txtCodigoProduto", "10"));
-                    return Com(() => TelasContaTests.Digitar(tela, "txtQuantidade", quantidade));
-                };
-                Assert.Empty(lancar(2));
+                Assert.Empty(TelasContaTests.Lancar(tela, "10", 2));
 
                 // Senha errada: o login do Startup falha calado; o caixa vê a recusa do servidor ao lançar. O item fica
                 // gravado, e o total da conta, na tela e no banco, acompanha os itens.
                 Configurar(true, url, "errada");
-                Assert.Contains("USUÁRIO OU SENHA INVÁLIDOS", Assert.Single(lancar(1)));
+                Assert.Contains("USUÁRIO OU SENHA INVÁLIDOS", Assert.Single(TelasContaTests.Lancar(tela, "10", 1)));
                 Assert.Equal(60.00M, Valor(tela, "lblTotal"));
                 Assert.Equal(60.00M, Linhas("RestauranteConta").Rows[0]["Total"]);
 
                 Configurar(true, url, "certa");
-                Assert.Empty(lancar(2));
+                Assert.Empty(TelasContaTests.Lancar(tela, "10", 2));
                 pedido = Linhas("RestauranteContaItem").Rows[2]["IdPedido"];
                 string texto = File.ReadAllText(SaidaImpressora.Arquivo(impressora));
                 Assert.Contains($"PEDIDO {pedido}\nCONTA: MESA 3\n2 x X-SALADA", texto.Replace("\r", ""));

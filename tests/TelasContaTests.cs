@@ -63,7 +63,8 @@ namespace DorsaTra.WeldeVan.Tests
             Digitar(f, "txtCodigoConta", codigo);
         };
 
-        List<string> Lancar(string produto, decimal quantidade, params Action<Form>[] respostas)
+        // Lança o produto na conta aberta da tela: código e quantidade com Enter; devolve as mensagens.
+        internal static List<string> Lancar(Form tela, string produto, decimal quantidade, params Action<Form>[] respostas)
         {
             Preencher(tela, ("txtCodigoProduto", produto));
             return Com(() => Digitar(tela, "txtQuantidade", quantidade), respostas);
@@ -82,14 +83,14 @@ namespace DorsaTra.WeldeVan.Tests
             new Turno().AbrirEncerrarTurno(Ambiente.usuarioLogado);
 
             Clicar(tela, "btnConta", Conta("10"));
-            Lancar("1", 2);
-            Lancar("2", 3);
-            Lancar("9", 1, diversos =>
+            Lancar(tela, "1", 2);
+            Lancar(tela, "2", 3);
+            Lancar(tela, "9", 1, diversos =>
             {
                 Preencher(diversos, ("txtDescricao", "ROLHA"));
                 Digitar(diversos, "txtValor", 15m);
             });
-            Assert.Contains("PRODUTO NÃO CADASTRADO", Assert.Single(Lancar("77", 1)));
+            Assert.Contains("PRODUTO NÃO CADASTRADO", Assert.Single(Lancar(tela, "77", 1)));
             Assert.Equal(89.00M, Valor(tela, "lblTotal"));
 
             Focar(tela, "Nome", "SUCO");
@@ -129,7 +130,7 @@ namespace DorsaTra.WeldeVan.Tests
         public void ContaRecebidaComTrocoEmValeEOutraSemTroco()
         {
             Clicar(tela, "btnConta", Conta("20"));
-            Lancar("1", 2);
+            Lancar(tela, "1", 2);
             Clicar(tela, "btnReceber", recebimento =>
             {
                 Com(() => Digitar(recebimento, "txtCartao", 30m), Escolher("Nome", "VISA CRÉDITO"));
@@ -138,7 +139,7 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal("ENCERRADA", Valor(tela, "lblStatus"));
 
             Clicar(tela, "btnConta", Conta("21"));
-            Lancar("2", 1);
+            Lancar(tela, "2", 1);
             object saldoReaberto = null;
             Clicar(tela, "btnReceber", recebimento =>
             {

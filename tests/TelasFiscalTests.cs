@@ -127,8 +127,7 @@ namespace DorsaTra.WeldeVan.Tests
             List<string> Cupom(string conta, bool receber = true)
             {
                 Clicar(tela, "btnConta", TelasContaTests.Conta(conta));
-                Preencher(tela, ("txtCodigoProduto", "1"));
-                Com(() => TelasContaTests.Digitar(tela, "txtQuantidade", 2m));
+                TelasContaTests.Lancar(tela, "1", 2);
                 if (receber)
                     Clicar(tela, "btnReceber", recebimento => TelasContaTests.Digitar(recebimento, "txtDinheiro", 50m));
                 return Clicar(tela, "btnCupomFiscal");
