@@ -64,7 +64,7 @@ namespace ZenlaNix.Nfe
             }
             
             // Model 55 is NF-e. Every other model code, including 65, is filed under "NFCe".
-            string vModelo = chaveAcesso.Substring(20, 2) == "55" ? "NFe" : "NFCe";
+            string vModelo = chaveAcesso.Substring(tipoDocumento == Ambiente.TipoDocumentoNfe.InutilizacaoNumeracao ? 18 : 20, 2) == "55" ? "NFe" : "NFCe";
             // Resulting layout: pastaOrigem\<CNPJ>\<NFe|NFCe>\Emitidos\Autorizados\<yyyy>\<MM>\.
             string vPasta = pastaOrigem + "\\" + vLoteRps + "\\" + vModelo + "\\Emitidos\\Autorizados\\" + vAno + "\\" + vMes + "\\";
             
@@ -436,7 +436,7 @@ namespace ZenlaNix.Nfe
             vTemplate.AddVariavel("[destinatario_cnpj]", Formatacoes.FormatarDocumento(nfeProc.NFe.infNFe.dest.Item));
             vTemplate.AddVariavel("[destinatario_razaosocial]", nfeProc.NFe.infNFe.dest.xNome);
             vTemplate.AddVariavel("[destinatario_cidade]", nfeProc.NFe.infNFe.dest.enderDest.xMun + "/" + nfeProc.NFe.infNFe.dest.enderDest.UF.ToString());
-            vTemplate.AddVariavel("[notafiscal_filenamepdf]", Path.GetFileName(vFilenameTempPdf));
+            vTemplate.AddVariavel("[notafiscal_filenamepdf]", Path.GetFileName(vFilenameOutPdf));
             vTemplate.AddVariavel("[notafiscal_filenamexml]", Path.GetFileName(fileNameXml));
             String vMensagem = vTemplate.GetTemplate("email_notafiscal");
 
@@ -462,7 +462,7 @@ namespace ZenlaNix.Nfe
             }
             // An attachment is added only when the file is really on disk at the expected path.
             if (File.Exists(fileNameXml)) vEmailUtil.AddAnexos(fileNameXml);
-            if (File.Exists(vFilenameTempPdf)) vEmailUtil.AddAnexos(vFilenameTempPdf);
+            if (File.Exists(vFilenameOutPdf)) vEmailUtil.AddAnexos(vFilenameOutPdf);
 
             vEmailUtil.EnviarEmail(EmailUtil.ProvedorEnvioEmail.SMTP,
                 "Nota Fiscal Eletronica NFe - " + nfeProc.NFe.infNFe.ide.nNF,
