@@ -30,11 +30,7 @@ namespace ZenlaNix.Nfe.MDFeServices.NFSe.Abrasf.Models.NFSe
         [XmlElement(ElementName = "Endereco", Namespace = "http://www.abrasf.org.br/nfse.xsd")]
         public Endereco Endereco { get; set; }
 
-        /// <summary>
-        /// Contato is mapped as plain text; any child elements inside it are not read into this
-        /// property.
-        /// </summary>
         [XmlElement(ElementName = "Contato", Namespace = "http://www.abrasf.org.br/nfse.xsd")]
-        public string Contato { get; set; }
+        public Contato Contato { get; set; }
     }
 }
