@@ -322,9 +322,9 @@ namespace ZenlaNix.Nfe.NFSNe
                     else
                     {
                         retornoEnvio.Autorizada = false;
-                        // This branch reads erro.Erro, which the check above found to be null.
-                        retornoEnvio.Motivo = "Nota fiscal não foi cancelada (" + erro.Erro.Codigo + ")";
-                        retornoEnvio.Codigo = erro.Erro.Codigo;
+                        // There is no Erro element here, so no return code is available.
+                        retornoEnvio.Motivo = "Nota fiscal não foi cancelada";
+                        retornoEnvio.Codigo = "";
                     }
                 }
 
