@@ -125,7 +125,7 @@ namespace ZenlaNix.Nfe.NFSe.Abrasf
             infDeclaracaoPrestacaoServico.Tomador.Contato.Telefone = data.Destinatario.Telefone;
             infDeclaracaoPrestacaoServico.Tomador.Contato.Email = data.Destinatario.Email;
             infDeclaracaoPrestacaoServico.RegimeEspecialTributacao = 6; // Me ou EPP Simples Nacional
-            infDeclaracaoPrestacaoServico.OptanteSimplesNacional = data.Emitente.RegimeTributario == Ambiente.RegimeTributarioNfe.RegimeNormal ? 0 : 1; // 1 = sim, 0 = não
+            infDeclaracaoPrestacaoServico.OptanteSimplesNacional = data.Emitente.RegimeTributario == Ambiente.RegimeTributarioNfe.RegimeNormal ? 2 : 1; // 1 = sim, 2 = não
             infDeclaracaoPrestacaoServico.IncentivoFiscal = data.IncentivoFiscal ? 1 : 2; // 1 = sim, 2 = não
 
             // Sanitiza todo o objeto antes da serialização
