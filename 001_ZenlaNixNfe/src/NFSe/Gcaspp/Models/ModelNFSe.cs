@@ -58,11 +58,11 @@ namespace ZenlaNix.Nfe.NFSe.Gcaspp.Models
         [XmlElement(ElementName="CodigoPais")]
         public int CodigoPais;
         /// <summary>
-        /// Cep is parsed as an int, so a leading zero is lost and a formatted value such as one
-        /// containing a hyphen makes deserialization fail.
+        /// Cep is kept as text, so a leading zero or a formatted value such as one containing a
+        /// hyphen is read as written.
         /// </summary>
         [XmlElement(ElementName="Cep")]
-        public int Cep;
+        public string Cep;
     }
 
     [XmlRoot(ElementName="Contato")]
