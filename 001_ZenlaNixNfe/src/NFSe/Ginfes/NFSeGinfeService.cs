@@ -57,9 +57,9 @@ namespace ZenlaNix.Nfe.NFSe.Ginfes
             rps.DataEmissao = data.DataEmissao;
             rps.NaturezaOperacao = 1;
             rps.RegimeEspecialTributacao = 1;
-            // Only the normal tax regime maps to 0; every other regime counts as Simples Nacional,
+            // Only the normal tax regime maps to 2; every other regime counts as Simples Nacional,
             // 1.
-            rps.OptanteSimplesNacional = data.Emitente.RegimeTributario == Ambiente.RegimeTributarioNfe.RegimeNormal ? 0 : 1;
+            rps.OptanteSimplesNacional = data.Emitente.RegimeTributario == Ambiente.RegimeTributarioNfe.RegimeNormal ? 2 : 1;
             rps.IncentivadorCultural = 2;
             rps.Status = 1;
             //  Rps.Servico
@@ -71,15 +71,15 @@ namespace ZenlaNix.Nfe.NFSe.Ginfes
             serv.ValorDeducoes = 0;
             serv.ValorInss = data.RetencaoInss;
             serv.ValorIr = data.RetencaoIrrf;
-            // When ISS is withheld this writes 1, not the summed ISS amount.
-            serv.ValorIss = data.IssRetido ? 1 : data.Produtos.Sum(s => s.ValorIss);
-            serv.IssRetido = data.IssRetido ? 1 : 0;
-            serv.ValorIssRetido = data.IssRetido ? 1 : data.Produtos.Sum(s => s.ValorIss);
+            // The summed ISS amount is written whether or not ISS is withheld.
+            serv.ValorIss = data.Produtos.Sum(s => s.ValorIss);
+            serv.IssRetido = data.IssRetido ? 1 : 2;
+            serv.ValorIssRetido = data.IssRetido ? data.Produtos.Sum(s => s.ValorIss) : 0;
             serv.BaseCalculo = data.Produtos.Sum(s => s.BaseIss);
             serv.Aliquota = nfeProduto.AliquotaIss;
             // Net value, e.g. services 1000, withheld ISS 50, CSLL 10, other withholdings 0 gives
-            // 940; COFINS, INSS and IR are not subtracted here.
-            serv.ValorLiquidoNfse = serv.ValorServicos - serv.ValorIssRetido - serv.ValorCsll - serv.OutrasRetencoes;
+            // 940; COFINS, INSS and IR are subtracted as well.
+            serv.ValorLiquidoNfse = serv.ValorServicos - serv.ValorIssRetido - serv.ValorCofins - serv.ValorCsll - serv.ValorInss - serv.ValorIr - serv.OutrasRetencoes;
 
             rps.Servico.ItemListaServico = nfeProduto.CodigoServico;
             rps.Servico.CodigoTributacaoMunicipio = data.Emitente.Endereco.CodigoCidadeIbge.GetDBString();
