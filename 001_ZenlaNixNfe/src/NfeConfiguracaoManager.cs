@@ -337,7 +337,7 @@ select top 1 * from (
                 NfeConfiguracaoManager objcad = Consultar();
                 if (objcad.Id > 0)
                 {
-                    Helper.AlterarSemIdentity(campos, valores, _tabelName, Id.ToString());
+                    Helper.AlterarSemIdentity(campos, valores, _tabelName, objcad.Id.ToString());
                 }
                 else
                 {
