@@ -333,7 +333,7 @@ from Nfe_Empresa
                 if (!string.IsNullOrEmpty(cnpj))
                 {
                     NfeEmpresaManager_Filtro filtro = new NfeEmpresaManager_Filtro();
-                    filtro.Cnpj = cnpj;
+                    filtro.Cnpj = UtilitariosConversao.GetSomenteNumero(cnpj, 14);
                     System.Data.DataTable dtTabela = ConsultarDataTable(filtro);
                     if (dtTabela.Rows.Count > 0)
                         objetoRetorno = UtilitariosConversao.ConverterParaLista<NfeEmpresaManager>(dtTabela)[0];
