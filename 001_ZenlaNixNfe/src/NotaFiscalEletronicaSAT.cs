@@ -61,6 +61,7 @@ namespace ZenlaNix.Nfe
         public string GerarDados_EnviarVenda(NfeDocumentoFiscal objDocumentoFiscal)
         {
             string dados = string.Empty;
+            XmlTextWriter xml = null;
 
             try
             {
@@ -75,7 +76,7 @@ namespace ZenlaNix.Nfe
                 // again overwrites the earlier file.
                 string arquivo = _diretorioTemp + @"\" + objDocumentoFiscal.ChaveAcesso + "-sat.xml";
 
-                XmlTextWriter xml = new XmlTextWriter(arquivo, null);
+                xml = new XmlTextWriter(arquivo, null);
                 xml.WriteStartDocument();
                 xml.Formatting = Formatting.Indented;
                 xml.WriteStartElement("CFe");
@@ -157,7 +158,7 @@ namespace ZenlaNix.Nfe
                         xml.WriteElementString("vItem12741", Formatacoes.FormataValorNFe(valorTributos, 2, true));
                     xml.WriteStartElement("ICMS");
                     // Only the listed CST/CSOSN codes are accepted. Any other code throws, which
-                    // aborts the whole coupon while the XML writer is still open.
+                    // aborts the whole coupon.
                     switch (produto.CstIcm)
                     {
                         case 0:
@@ -273,7 +274,7 @@ namespace ZenlaNix.Nfe
                             // units at 0.50 give 2.00. The base and per-unit fields are written as
                             // fixed zeros.
                             valorPisProduto = UtilitariosConversao.ArredondarValor(produto.Quantidade * objDocumentoFiscal.Emitente.AliquotaPis);
-                            xml.WriteStartElement("PISAliq");
+                            xml.WriteStartElement("PISQtde");
                             xml.WriteElementString("CST", UtilitariosConversao.GetSomenteNumero(produto.CstPis, 2));
                             xml.WriteElementString("qBCProd", "0.00");
                             xml.WriteElementString("vAliqProd", "0.00");
@@ -357,7 +358,7 @@ namespace ZenlaNix.Nfe
                             break;
                         case 3:
                             valorCofinsProduto = UtilitariosConversao.ArredondarValor(produto.Quantidade * objDocumentoFiscal.Emitente.AliquotaCofins);
-                            xml.WriteStartElement("COFINSAliq");
+                            xml.WriteStartElement("COFINSQtde");
                             xml.WriteElementString("CST", UtilitariosConversao.GetSomenteNumero(produto.CstCofins, 2));
                             xml.WriteElementString("qBCProd", "0.00");
                             xml.WriteElementString("vAliqProd", "0.00");
@@ -483,6 +484,8 @@ namespace ZenlaNix.Nfe
             }
             catch (Exception)
             {
+                if (xml != null)
+                    xml.Close();
                 throw;
             }
 
@@ -587,7 +590,7 @@ namespace ZenlaNix.Nfe
                 {
                     tempo = DateTime.Now - inicioTimeOut;
 
-                    arquivos = directory.EnumerateFiles();
+                    arquivos = directory.EnumerateFiles().Where(w => w.Extension == ".err" || w.Extension == ".xml");
                 }
 
                 // If the loop ended by timeout, the folder is empty and retorno stays empty.
@@ -672,7 +675,7 @@ namespace ZenlaNix.Nfe
                 {
                     tempo = DateTime.Now - inicioTimeOut;
 
-                    arquivos = directory.EnumerateFiles();
+                    arquivos = directory.EnumerateFiles().Where(w => w.Extension == ".err" || w.Extension == ".xml");
                 }
 
                 if (arquivos.Count() > 0)
@@ -752,7 +755,7 @@ namespace ZenlaNix.Nfe
                 {
                     tempo = DateTime.Now - inicioTimeOut;
 
-                    arquivos = directory.EnumerateFiles();
+                    arquivos = directory.EnumerateFiles().Where(w => w.Extension == ".err" || w.Extension == ".xml");
                 }
 
                 if (arquivos.Count() > 0)
@@ -833,7 +836,7 @@ namespace ZenlaNix.Nfe
                 {
                     tempo = DateTime.Now - inicioTimeOut;
 
-                    arquivos = directory.EnumerateFiles();
+                    arquivos = directory.EnumerateFiles().Where(w => w.Extension == ".err" || w.Extension == ".xml");
                 }
 
                 if (arquivos.Count() > 0)
@@ -917,7 +920,7 @@ namespace ZenlaNix.Nfe
                 {
                     tempo = DateTime.Now - inicioTimeOut;
 
-                    arquivos = directory.EnumerateFiles();
+                    arquivos = directory.EnumerateFiles().Where(w => w.Extension == ".err" || w.Extension == ".xml");
                 }
 
                 if (arquivos.Count() > 0)
