@@ -176,6 +176,7 @@ namespace DorsaTra.ObdaLin.Sat
         {
             // The reply is written before any parsing and replaces the previous file, so the last
             // reply stays on disk even when parsing below throws.
+            Directory.CreateDirectory("c:\\dorsatra\\temp");
             StreamWriter objWriter = new StreamWriter("c:\\dorsatra\\temp\\retornoSat.txt");
             objWriter.Write(retornoSat);
             objWriter.Close();

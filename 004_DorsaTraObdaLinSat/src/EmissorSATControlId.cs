@@ -135,7 +135,8 @@ namespace DorsaTra.ObdaLin.Sat
         public RetornoSAT TratarRetorno(string retornoSat, Ambiente.TipoFuncaoSat tipoFuncao)
         {
             // Every reply is written to this fixed path before parsing, replacing the previous
-            // one. If the folder is missing, StreamWriter throws DirectoryNotFoundException.
+            // one. A missing folder is created first.
+            Directory.CreateDirectory(@"c:\dorsatra\temp");
             var writer = new StreamWriter(@"c:\dorsatra\temp\retornoSat.txt");
             writer.Write(retornoSat);
             writer.Close();

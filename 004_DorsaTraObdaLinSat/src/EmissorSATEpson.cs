@@ -147,7 +147,8 @@ namespace DorsaTra.ObdaLin.Sat
         public RetornoSAT TratarRetorno(string retornoSat, Ambiente.TipoFuncaoSat tipoFuncao)
         {
             // The raw reply overwrites the same file on every call, so only the last reply is
-            // kept; the folder must exist or this throws.
+            // kept; a missing folder is created first.
+            Directory.CreateDirectory(@"c:\dorsatra\temp");
             StreamWriter arq = new StreamWriter(@"c:\dorsatra\temp\retornoSat.txt");
 
             arq.Write(retornoSat);

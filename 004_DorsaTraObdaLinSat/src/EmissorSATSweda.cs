@@ -122,8 +122,9 @@ namespace DorsaTra.ObdaLin.Sat
         public RetornoSAT TratarRetorno(string retornoSat, Ambiente.TipoFuncaoSat tipoFuncao)
         {
 
-            // Each call overwrites this file with the latest raw reply. The folder must already
-            // exist, or StreamWriter throws before the reply is parsed.
+            // Each call overwrites this file with the latest raw reply. A missing folder is
+            // created first.
+            Directory.CreateDirectory(@"c:\dorsatra\temp");
             StreamWriter sw = new StreamWriter(@"c:\dorsatra\temp\retornoSat.txt");
             sw.Write(retornoSat);
             sw.Close();

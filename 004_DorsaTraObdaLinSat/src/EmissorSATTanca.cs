@@ -171,6 +171,7 @@ namespace DorsaTra.ObdaLin.Sat
         {
             // Writes the raw reply first and replaces the previous file, so it can still be read
             // when the parsing below fails.
+            System.IO.Directory.CreateDirectory("c:\\dorsatra\\temp");
             System.IO.StreamWriter objWriter = new System.IO.StreamWriter("c:\\dorsatra\\temp\\retornoSat.txt");
             objWriter.Write(retornoSat);
             objWriter.Close();

@@ -123,8 +123,8 @@ namespace ZenlaNix.Nfe.Sat.Emissor
         /// </summary>
         public RetornoSAT TratarRetorno(string retornoSat, TipoFuncaoSat tipoFuncao)
         {
-            // Every raw reply overwrites one fixed file; a missing folder makes this throw before
-            // any parsing.
+            // Every raw reply overwrites one fixed file; the folder is created when it is missing.
+            Directory.CreateDirectory("c:\\dorsatra\\temp");
             System.IO.StreamWriter file = new System.IO.StreamWriter("c:\\dorsatra\\temp\\retornoSat.txt");
             file.Write(retornoSat);
             file.Close();

@@ -118,8 +118,9 @@ namespace ZenlaNix.Nfe.Sat.Emissor
         /// </summary>
         public RetornoSAT TratarRetorno(string retornoSat, VariaveisSAT.TipoFuncaoSat tipoFuncao)
         {
-            // Every call overwrites this file with the latest raw reply. The folder must already
-            // exist.
+            // Every call overwrites this file with the latest raw reply. A missing folder is
+            // created first.
+            System.IO.Directory.CreateDirectory(@"c:\dorsatra\temp");
             using (var stream = new System.IO.StreamWriter(@"c:\dorsatra\temp\retornoSat.txt"))
             {
                 stream.Write(retornoSat);

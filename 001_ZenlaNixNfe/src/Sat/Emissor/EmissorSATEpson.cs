@@ -108,8 +108,9 @@ namespace ZenlaNix.Nfe.Sat.Emissor
         /// </summary>
         public RetornoSAT TratarRetorno(string retornoSat, VariaveisSAT.TipoFuncaoSat tipoFuncao)
         {
-            // The raw reply is dumped to a fixed path and overwritten each call. The directory
-            // must exist or the call throws.
+            // The raw reply is dumped to a fixed path and overwritten each call. A missing
+            // directory is created first.
+            System.IO.Directory.CreateDirectory(@"c:\dorsatra\temp");
             using (var stream = new System.IO.StreamWriter(@"c:\dorsatra\temp\retornoSat.txt"))
             {
                 stream.Write(retornoSat);

@@ -108,6 +108,7 @@ namespace ZenlaNix.Nfe.Sat.Emissor
         /// </summary>
         public RetornoSAT TratarRetorno(string retornoSat, VariaveisSAT.TipoFuncaoSat tipoFuncao)
         {
+            System.IO.Directory.CreateDirectory(@"c:\dorsatra\temp");
             using (var stream = new System.IO.StreamWriter(@"c:\dorsatra\temp\retornoSat.txt"))
             {
                 stream.Write(retornoSat);

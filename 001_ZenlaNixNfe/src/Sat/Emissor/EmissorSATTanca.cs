@@ -134,8 +134,9 @@ namespace ZenlaNix.Nfe.Sat.Emissor
         /// </summary>
         public RetornoSAT TratarRetorno(string retornoSat, TipoFuncaoSat tipoFuncao)
         {
-            // The raw reply goes to a fixed file and replaces the previous one. The folder must
-            // exist or the constructor throws.
+            // The raw reply goes to a fixed file and replaces the previous one. A missing folder
+            // is created first.
+            Directory.CreateDirectory(@"c:\dorsatra\temp");
             StreamWriter s = new StreamWriter(@"c:\dorsatra\temp\retornoSat.txt");
             s.Write(retornoSat);
             s.Close();
