@@ -230,9 +230,9 @@ namespace ZenlaNix.Nfe.Sat
             nf.DocumentoEmpresa = doc;
             nf.TipoDocumento = "CFe";
             nf.TipoDocumentoEmpresa = tipo;
-            // Takes six characters starting at offset 37 of the Id as read. An Id shorter than 43
-            // characters throws.
-            nf.IdentificacaoRegistro = nf.ChaveAcesso.Substring(37, 6);
+            // Takes six characters starting at offset 37 of the key digits, ignoring any prefix of
+            // the Id. A key with fewer than 43 digits throws.
+            nf.IdentificacaoRegistro = UtilitariosConversao.GetSomenteNumero(nf.ChaveAcesso).Substring(37, 6);
 
             return nf;
         }
@@ -290,7 +290,7 @@ namespace ZenlaNix.Nfe.Sat
             nf.DocumentoEmpresa = doc;
             nf.TipoDocumento = "CFe";
             nf.TipoDocumentoEmpresa = tipo;
-            nf.IdentificacaoRegistro = nf.ChaveAcesso.Substring(37, 6);
+            nf.IdentificacaoRegistro = UtilitariosConversao.GetSomenteNumero(nf.ChaveAcesso).Substring(37, 6);
 
             return nf;
         }
@@ -367,13 +367,13 @@ namespace ZenlaNix.Nfe.Sat
         }
 
         /// <summary>
-        /// Decodes base64 and reads the bytes as ASCII, so any byte above 127 becomes '?'. Invalid
+        /// Decodes base64 and reads the bytes as UTF-8, so accented characters are kept. Invalid
         /// base64 throws FormatException.
         /// </summary>
         public static String Base64ToString(String base64)
         {
             byte[] byteBase64;
-            ASCIIEncoding ascEncoding = new ASCIIEncoding();
+            UTF8Encoding ascEncoding = new UTF8Encoding();
 
             byteBase64 = Convert.FromBase64String(base64);
             base64 = ascEncoding.GetString(byteBase64);
@@ -416,7 +416,8 @@ namespace ZenlaNix.Nfe.Sat
 
         /// <summary>
         /// NFC-e key with model "65". A literal "1" sits between the number and the code, so with
-        /// the 6-digit number and code the total length is again 43 digits plus the check digit.
+        /// the 3-digit series, 9-digit number and 8-digit code the total length is again 43 digits
+        /// plus the check digit.
         /// </summary>
         public static String GerarChaveAcessoNFCe(
             DateTime dataEmissao,
@@ -430,10 +431,10 @@ namespace ZenlaNix.Nfe.Sat
                             dataEmissao.ToString("yyMM") +
                             UtilitariosConversao.GetSomenteNumero(cnpjEmitente, 14) +
                             "65" +
-                            UtilitariosConversao.GetSomenteNumero(serie, 9) +
-                            UtilitariosConversao.GetSomenteNumero(numeroNf, 6) +
+                            UtilitariosConversao.GetSomenteNumero(serie, 3) +
+                            UtilitariosConversao.GetSomenteNumero(numeroNf, 9) +
                             "1" +
-                            UtilitariosConversao.GetSomenteNumero(codigoAletatorio, 6);
+                            UtilitariosConversao.GetSomenteNumero(codigoAletatorio, 8);
 
             int digVerificador = UtilitariosConversao.DigitoModulo11(chave);
 
@@ -715,7 +716,7 @@ namespace ZenlaNix.Nfe.Sat
                             // For CST 3 the value is quantity × rate with no division by 100.
                             // qBCProd and vAliqProd are sent as fixed "0.00".
                             valorPis = UtilitariosConversao.ArredondarValor((itemNota.Quantidade * documentoFiscal.Emitente.AliquotaPis));
-                            xml.WriteStartElement("PISAliq");
+                            xml.WriteStartElement("PISQtde");
                             xml.WriteElementString("CST", UtilitariosConversao.GetSomenteNumero(itemNota.CstPis, 2));
                             xml.WriteElementString("qBCProd", "0.00");
                             xml.WriteElementString("vAliqProd", "0.00");
@@ -804,7 +805,7 @@ namespace ZenlaNix.Nfe.Sat
                             break;
                         case 3:
                             valerCofins = UtilitariosConversao.ArredondarValor((itemNota.Quantidade * documentoFiscal.Emitente.AliquotaCofins));
-                            xml.WriteStartElement("COFINSAliq");
+                            xml.WriteStartElement("COFINSQtde");
                             xml.WriteElementString("CST", UtilitariosConversao.GetSomenteNumero(itemNota.CstCofins, 2));
                             xml.WriteElementString("qBCProd", "0.00");
                             xml.WriteElementString("vAliqProd", "0.00");
