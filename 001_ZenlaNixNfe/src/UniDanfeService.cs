@@ -135,9 +135,9 @@ namespace ZenlaNix.Nfe
             else
             {
 
-                // This compares the raw Cnpj string, not its digits-only form, so a formatting
-                // difference files the document under NaoTomador.
-                if (objDocumento.DocumentoTomadorCte == objEmpresa.Cnpj)
+                // This compares against the digits-only, 14-wide form of the Cnpj, so punctuation
+                // in the stored Cnpj does not affect the match.
+                if (objDocumento.DocumentoTomadorCte == objEmpresa.Cnpj.GetSomenteNumero(14))
                     pastaArmazenamentoXml = objConfiguracao.PastaDados + @"\" + objEmpresa.Cnpj.GetSomenteNumero(14) + @"\CTe\Tomador\" + ano + @"\" + mes + @"\" + objDocumento.ChaveAcesso + ".xml";
                 else
                     pastaArmazenamentoXml = objConfiguracao.PastaDados + @"\" + objEmpresa.Cnpj.GetSomenteNumero(14) + @"\CTe\NaoTomador\" + ano + @"\" + mes + @"\" + objDocumento.ChaveAcesso + ".xml";
