@@ -451,7 +451,7 @@ namespace ZenlaNix.Nfe.UniNfe.Service
                 Versao = "4.00",
                 InfInut = new InutNFeInfInut
                 {
-                    Ano = ano.GetSomenteNumero(4),
+                    Ano = (ano % 100).GetSomenteNumero(2),
                     CNPJ = _cnpj,
                     CUF = _uf,
                     Mod = modelo,
@@ -602,7 +602,7 @@ namespace ZenlaNix.Nfe.UniNfe.Service
                 // the distribution file.
                 autorizacao.RetConsReciNFe = null;
                 autorizacao.RetConsSitNFes.Add(consultaProtocolo.Result);
-                autorizacao.GravarXmlDistribuicao(@"d:\testenfe");
+                autorizacao.GravarXmlDistribuicao(_pastaEmpresa);
             }
                 
         }
