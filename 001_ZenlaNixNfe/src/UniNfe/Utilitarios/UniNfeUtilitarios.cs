@@ -398,7 +398,7 @@ namespace ZenlaNix.Nfe.UniNfe.Utilitarios
 
             // The comparison is exact string equality. A code with different padding, such as
             // "060", does not match.
-            return cst == "10" || cst == "60" || cst == "70" || cst == "500" || cst == "202" || cst == "202" || cst == "203";
+            return cst == "10" || cst == "60" || cst == "70" || cst == "500" || cst == "201" || cst == "202" || cst == "203";
         }
 
         /// <summary>
@@ -547,9 +547,9 @@ namespace ZenlaNix.Nfe.UniNfe.Utilitarios
             if (imposto.ICMS.ICMSSN201 != null)
                 return UtilitariosConversao.GetDBDouble(imposto.ICMS.ICMSSN201.PCredSN);
 
-            // For ICMSSN900 the value returned is the group's VBC field.
+            // For ICMSSN900 the value returned is the group's PICMS field.
             if (imposto.ICMS.ICMSSN900 != null)
-                return UtilitariosConversao.GetDBDouble(imposto.ICMS.ICMSSN900.VBC);
+                return UtilitariosConversao.GetDBDouble(imposto.ICMS.ICMSSN900.PICMS);
 
             return 0;
         }
