@@ -101,7 +101,7 @@ namespace DorsaTra.TorlaLor
                     btn03.Focus();
                     break;
             }
-            btn01.Focus();
+            btn03.Focus();
             // The designer label starts at "30 seg"; tick n, at n seconds, shows 30 - n, so the
             // label reads 1 at 29 seconds.
             this.tempo = 29;
