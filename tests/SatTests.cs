@@ -76,6 +76,13 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal(chave.Substring(37, 6), nota.IdentificacaoRegistro);
             Assert.Equal(long.Parse(chave.Substring(31, 6)), nota.Documento);
             Assert.Equal("12345678909", nota.DocumentoEmpresa);
+
+            // CST 03: PIS e COFINS pela quantidade vendida vezes o valor por unidade (1 x 0,65 e 1 x 3,00).
+            var venda = Venda(Codigo);
+            venda.Produtos[1].CstPis = venda.Produtos[1].CstCofins = "03";
+            cfe.LoadXml(sat.EnviarDadosVenda(venda, pasta).DadosXmlAssinado);
+            Assert.Equal("0.65", cfe.SelectSingleNode("//det[@nItem='2']/imposto/PIS/PISQtde/vPIS").InnerText);
+            Assert.Equal("3.00", cfe.SelectSingleNode("//det[@nItem='2']/imposto/COFINS/COFINSQtde/vCOFINS").InnerText);
         }
     }
 }

@@ -106,7 +106,7 @@ namespace DorsaTra.ObdaLin.Sat
                 if (!string.IsNullOrEmpty(logotipo)) xmSwitch = xmSwitch + "L=\"" + logotipo.Replace("\"", "") + "\" ";
                 // The v and m switches are only added together with a printer name. This method
                 // passes v=0 m=1; the preview method passes v=1 m=0.
-                if (!string.IsNullOrEmpty(impressora)) xmSwitch = xmSwitch + "i=\"" + impressora.Replace("\"", "") + "\" v=0 m=1";
+                if (!string.IsNullOrEmpty(impressora)) xmSwitch = xmSwitch + "i=\"" + impressora.Replace("\"", "") + "\" v=0 m=1 ";
                 if (!string.IsNullOrEmpty(formatoUnidanfe)) xmSwitch = xmSwitch + "c=\"" + formatoUnidanfe.Replace("\"", "") + "\" ";             
                 // Process.Start does not wait for the tool. Printing errors inside the tool are
                 // not reported back to this method.
@@ -130,7 +130,7 @@ namespace DorsaTra.ObdaLin.Sat
 
             string xmSwitch = "a=\"" + fileName + "\" ";
             if (!string.IsNullOrEmpty(logotipo)) xmSwitch = xmSwitch + "L=\"" + logotipo.Replace("\"", "") + "\" ";
-            if (!string.IsNullOrEmpty(impressora)) xmSwitch = xmSwitch + "i=\"" + impressora.Replace("\"", "") + "\" v=1 m=0";
+            if (!string.IsNullOrEmpty(impressora)) xmSwitch = xmSwitch + "i=\"" + impressora.Replace("\"", "") + "\" v=1 m=0 ";
             if (!string.IsNullOrEmpty(formatoUnidanfe)) xmSwitch = xmSwitch + "c=\"" + formatoUnidanfe.Replace("\"", "") + "\" ";
             Process.Start("c:\\unimake\\uninfe\\unidanfe.exe", xmSwitch);
         }
@@ -259,13 +259,13 @@ namespace DorsaTra.ObdaLin.Sat
         }
 
         /// <summary>
-        /// Decodes as ASCII, so any byte above 127 comes back as '?'. Invalid base64 throws
+        /// Decodes as UTF-8, so accented characters are kept. Invalid base64 throws
         /// FormatException.
         /// </summary>
         public static string Base64ToString(string base64)
         {
             byte[] b;
-            ASCIIEncoding enc = new ASCIIEncoding();
+            UTF8Encoding enc = new UTF8Encoding();
             b = Convert.FromBase64String(base64);
             base64 = enc.GetString(b);
 
@@ -316,9 +316,9 @@ namespace DorsaTra.ObdaLin.Sat
                 dataEmissao.ToString("yyMM") +
                 ConversaoObjetos.GetSomenteNumero(cnpjEmitente, 14) +
                 "65" +
-                ConversaoObjetos.GetSomenteNumero(serie, 9) +
-                ConversaoObjetos.GetSomenteNumero(numeroNf, 6) +
-                "1" + ConversaoObjetos.GetSomenteNumero(codigoAletatorio, 6);
+                ConversaoObjetos.GetSomenteNumero(serie, 3) +
+                ConversaoObjetos.GetSomenteNumero(numeroNf, 9) +
+                "1" + ConversaoObjetos.GetSomenteNumero(codigoAletatorio, 8);
 
             int digito = ConversaoObjetos.DigitoModulo11(chaveTemp);
 
@@ -584,10 +584,10 @@ namespace DorsaTra.ObdaLin.Sat
                         case 3:
                             rPis = (item.Quantidade * documentoFiscal.Emitente.AliquotaPis).Arredondar();
 
-                            writer.WriteStartElement("PISAliq");
+                            writer.WriteStartElement("PISQtde");
                             writer.WriteElementString("CST", item.CstPis.GetSomenteNumero(2)); //Operação Tributável (Base de Cálculo = Quantidade Vendida x Alíquota
-                            writer.WriteElementString("qBCProd", "0.00");//Quantidade Vendida
-                            writer.WriteElementString("vAliqProd", "0.00");//Alíquota do PIS (em reais)                           
+                            writer.WriteElementString("qBCProd", item.Quantidade.FormataValorNFe(4, true));//Quantidade Vendida
+                            writer.WriteElementString("vAliqProd", documentoFiscal.Emitente.AliquotaPis.FormataValorNFe(4, true));//Alíquota do PIS (em reais)                           
                             writer.WriteElementString("vPIS", rPis.FormataValorNFe(2, true));
                             writer.WriteEndElement();
                             break;
@@ -660,10 +660,10 @@ namespace DorsaTra.ObdaLin.Sat
                         case 3:
                             rCofins = (item.Quantidade * documentoFiscal.Emitente.AliquotaCofins).Arredondar();
 
-                            writer.WriteStartElement("COFINSAliq");
+                            writer.WriteStartElement("COFINSQtde");
                             writer.WriteElementString("CST", item.CstCofins.GetSomenteNumero(2)); //Operação Tributável (Base de Cálculo = Quantidade Vendida x Alíquota
-                            writer.WriteElementString("qBCProd", "0.00");//Quantidade Vendida
-                            writer.WriteElementString("vAliqProd", "0.00");//Alíquota do COFINS (em reais)
+                            writer.WriteElementString("qBCProd", item.Quantidade.FormataValorNFe(4, true));//Quantidade Vendida
+                            writer.WriteElementString("vAliqProd", documentoFiscal.Emitente.AliquotaCofins.FormataValorNFe(4, true));//Alíquota do COFINS (em reais)
                             writer.WriteElementString("vCOFINS", rCofins.FormataValorNFe(2, true));
                             writer.WriteEndElement();
                             break;

@@ -33,9 +33,8 @@ namespace WeldeVan.Dubles
                     case "": if (arquivo == null) arquivo = valor; break;
                     case "a": arquivo = valor; break;
                     case "i": impressora = valor; break;
-                    // o 004 cola o formato logo depois de m ("m=1c=..."): vale o primeiro caractere
-                    case "v": visualizar = valor.Substring(0, Math.Min(1, valor.Length)); break;
-                    case "m": imprimir = valor.Substring(0, Math.Min(1, valor.Length)); break;
+                    case "v": visualizar = valor; break;
+                    case "m": imprimir = valor; break;
                     case "p": copias = valor; break;
                 }
             }
