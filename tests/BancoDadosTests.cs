@@ -32,6 +32,8 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal("Salao", Nome(cadastro.Navegar(AmbienteHelper.TipoNavegacao.Anterior, "Nome", "Terraco", 3)));
             Assert.Equal("Terraco", Nome(cadastro.Navegar(AmbienteHelper.TipoNavegacao.Ultimo, "Nome", null, 0)));
 
+            // sem buraco, o seguinte ao último; com buraco, o primeiro livre
+            Assert.Equal(4, cadastro.GetProximoRegistro("Id", null));
             cadastro.Excluir(2);
             Assert.Equal(2, cadastro.GetProximoRegistro("Id", null));
 

@@ -747,8 +747,8 @@ declare @final bigint
 
 select @inicial = 1, @final = max({1}) from {0} {2}
 
-while (@inicial <= isnull(@final,1)) begin
-	if (not exists(select {1} from {0} where {1} = @inicial)) 
+while (@inicial <= isnull(@final,0) + 1) begin
+	if (not exists(select {1} from (select {1} from {0} {2}) as t where {1} = @inicial)) 
 		begin
 			insert into @retorno values(@inicial)
 		end

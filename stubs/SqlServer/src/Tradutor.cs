@@ -178,8 +178,8 @@ namespace DorsaTra.Stubs.SqlServer
         // O lote de DbHelper.GetProximaSequencia, comparado token a token (¶ marca as partes variáveis).
         static readonly Regex LoteSequencia = Modelo(
             "declare @retorno table (codigo bigint) declare @inicial bigint declare @final bigint " +
-            "select @inicial = 1, @final = max(¶col) from ¶tab ¶filtro while (@inicial <= isnull(@final,1)) begin " +
-            "if (not exists(select ¶col from ¶tab where ¶col = @inicial)) begin insert into @retorno values(@inicial) end " +
+            "select @inicial = 1, @final = max(¶col) from ¶tab ¶filtro while (@inicial <= isnull(@final,0) + 1) begin " +
+            "if (not exists(select ¶col from (select ¶col from ¶tab ¶filtro) as t where ¶col = @inicial)) begin insert into @retorno values(@inicial) end " +
             "set @inicial = @inicial + 1 end select top 1 codigo from @retorno");
 
         static string Canonico(string sql) => string.Join(" ", Tokenizar(sql).Select(x => x.V));
@@ -192,7 +192,10 @@ namespace DorsaTra.Stubs.SqlServer
                 int i = re.IndexOf("XX" + nome);
                 re = re.Substring(0, i) + $"(?<{nome}>\\S+)" + re.Substring(i + 2 + nome.Length).Replace("XX" + nome, $"\\k<{nome}>");
             }
-            re = re.Replace("\\ XXfiltro", "(?<filtro>(?:\\ where\\ .*?)?)");
+            // o filtro vem duas vezes: a segunda repete a primeira
+            const string filtro = "\\ XXfiltro";
+            int f = re.IndexOf(filtro);
+            re = re.Substring(0, f) + "(?<filtro>(?:\\ where\\ .*?)?)" + re.Substring(f + filtro.Length).Replace(filtro, "\\k<filtro>");
             return new Regex("^" + re + "$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         }
 
@@ -202,13 +205,13 @@ namespace DorsaTra.Stubs.SqlServer
             var m = LoteSequencia.Match(Canonico(sql));
             if (m.Success)
             {
-                // DbHelper.GetProximaSequencia: o primeiro número de 1 até max(coluna) que não existe na tabela.
+                // DbHelper.GetProximaSequencia: o primeiro número de 1 até max(coluna) + 1 que não existe entre as linhas do filtro.
                 string col = m.Groups["col"].Value, tab = m.Groups["tab"].Value;
                 string filtro = m.Groups["filtro"].Value.Trim();
                 if (filtro.Length > 0) filtro = Texto(TraduzirExpressao(Tokenizar(filtro)));
                 var inst = new Instrucao { Cmd = TdsConst.CmdSelect, Original = sql };
-                inst.Sql.Add($"WITH RECURSIVE seq(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM seq WHERE n < (SELECT ifnull(max({col}), 1) FROM {tab} {filtro})) " +
-                             $"SELECT n AS codigo FROM seq WHERE NOT EXISTS (SELECT {col} FROM {tab} WHERE {col} = seq.n) LIMIT 1");
+                inst.Sql.Add($"WITH RECURSIVE seq(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM seq WHERE n < (SELECT ifnull(max({col}), 0) + 1 FROM {tab} {filtro})) " +
+                             $"SELECT n AS codigo FROM seq WHERE NOT EXISTS (SELECT {col} FROM (SELECT {col} FROM {tab} {filtro}) AS t WHERE {col} = seq.n) LIMIT 1");
                 return new List<Instrucao> { inst };
             }
             return Separar(Tokenizar(sql)).Select(Traduzir).ToList();
