@@ -472,15 +472,16 @@ namespace DorsaTra.ZenreLin
                 }
                 if (sentido == AmbienteHelper.TipoNavegacao.Primeiro)
                 {
-                    varComando.CommandText = "select top 1 * from " + varTabela + " order by " + nomeColuna + " asc";
+                    varComando.CommandText = "select top 1 * from " + varTabela + filtroTemporarioExtra + " order by " + nomeColuna + " asc";
                     if (nomeColuna != "Id")
                         varComando.CommandText += ", id asc";
                 }
                 if (sentido == AmbienteHelper.TipoNavegacao.Anterior)
                 {
                     varComando.CommandText = "select top 1 * from " + varTabela + " where ";
-                    varComando.CommandText += string.Format("({0} = @valorcoluna and id < @id)", nomeColuna);
-                    varComando.CommandText += string.Format("or ({0} < @valorcoluna and id <> @id)", nomeColuna);
+                    varComando.CommandText += string.Format("(({0} = @valorcoluna and id < @id)", nomeColuna);
+                    varComando.CommandText += string.Format("or ({0} < @valorcoluna and id <> @id))", nomeColuna);
+                    varComando.CommandText += filtroTemporarioExtra + " ";
                     varComando.CommandText += string.Format("order by {0} desc", nomeColuna);
                     if (nomeColuna != "Id")
                         varComando.CommandText += ", id desc";
@@ -488,8 +489,8 @@ namespace DorsaTra.ZenreLin
                 if (sentido == AmbienteHelper.TipoNavegacao.Proximo)
                 {
                     varComando.CommandText = "select top 1 * from " + varTabela + " where ";
-                    varComando.CommandText += string.Format("({0} = @valorcoluna and id > @id)", nomeColuna);
-                    varComando.CommandText += string.Format("or ({0} > @valorcoluna and id <> @id)", nomeColuna);
+                    varComando.CommandText += string.Format("(({0} = @valorcoluna and id > @id)", nomeColuna);
+                    varComando.CommandText += string.Format("or ({0} > @valorcoluna and id <> @id))", nomeColuna);
                     if (!string.IsNullOrEmpty(filtroExtra))
                         varComando.CommandText = varComando.CommandText + " and " + filtroExtra + " ";
                     varComando.CommandText += string.Format("order by {0} asc", nomeColuna);
@@ -498,7 +499,7 @@ namespace DorsaTra.ZenreLin
                 }
                 if (sentido == AmbienteHelper.TipoNavegacao.Ultimo)
                 {
-                    varComando.CommandText = "select top 1 * from " + varTabela + " order by " + nomeColuna + " desc";
+                    varComando.CommandText = "select top 1 * from " + varTabela + filtroTemporarioExtra + " order by " + nomeColuna + " desc";
                     if (nomeColuna != "Id")
                         varComando.CommandText += ", id desc";
                 }
