@@ -88,6 +88,7 @@ BACKUP DATABASE @bancodedados TO  DISK = @arquivodestino
                 commandLocal.CommandText = @"
 USE master
 
+BEGIN TRY
 ALTER DATABASE DORSATRA
 SET SINGLE_USER
 WITH ROLLBACK IMMEDIATE
@@ -104,6 +105,17 @@ exec sp_change_users_login @Action='update_one',
 
 ALTER DATABASE DORSATRA
 SET MULTI_USER
+END TRY
+BEGIN CATCH
+DECLARE @mensagemerro NVARCHAR(4000)
+SET @mensagemerro = ERROR_MESSAGE()
+USE master
+ALTER DATABASE DORSATRA
+SET READ_WRITE
+ALTER DATABASE DORSATRA
+SET MULTI_USER
+RAISERROR('%s', 16, 1, @mensagemerro)
+END CATCH
 ";
                 commandLocal.Parameters.AddWithValue("@arquivoorigem", txtArquivoRestore.Text);
                 object retorno = helperLocal.ExecutarComandoObject(commandLocal);

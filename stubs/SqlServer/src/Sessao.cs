@@ -264,6 +264,19 @@ namespace DorsaTra.Stubs.SqlServer
             switch (inst.Tipo)
             {
                 case Instrucao.Tipos.Nada: return null;
+                case Instrucao.Tipos.Tentativa:
+                    try
+                    {
+                        foreach (var i in inst.Tentar) Executar(i, parametros);
+                    }
+                    catch (ErroSql e)
+                    {
+                        // o RAISERROR do CATCH devolve a mensagem do erro capturado (ERROR_MESSAGE())
+                        foreach (var i in inst.Capturar)
+                            if (i.Tipo == Instrucao.Tipos.Erro) throw new ErroSql(50000, e.Message);
+                            else Executar(i, parametros);
+                    }
+                    return null;
                 case Instrucao.Tipos.Use:
                     {
                         string banco = Valor(inst.Banco, parametros);

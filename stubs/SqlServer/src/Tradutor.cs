@@ -1,7 +1,7 @@
 // Dublê do SQL Server (stubs/SqlServer): reescreve em SQL do SQLite só o T-SQL que o WeldeVan envia
 // (top, isnull, convert, + entre textos, @@IDENTITY, UPDATE ... FROM, o lote DECLARE/WHILE de
-// DbHelper.GetProximaSequencia, BACKUP/RESTORE/ALTER DATABASE, DBCC CHECKIDENT, IDENTITY_INSERT,
-// INFORMATION_SCHEMA.Columns, CREATE/ALTER TABLE) e separa o lote em instruções.
+// DbHelper.GetProximaSequencia, BACKUP/RESTORE/ALTER DATABASE, o TRY/CATCH da restauração, DBCC CHECKIDENT,
+// IDENTITY_INSERT, INFORMATION_SCHEMA.Columns, CREATE/ALTER TABLE) e separa o lote em instruções.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,13 +26,14 @@ namespace DorsaTra.Stubs.SqlServer
     /// <summary>Uma instrução já traduzida, pronta para o executor.</summary>
     class Instrucao
     {
-        public enum Tipos { Sqlite, Nada, Use, Backup, Restore, CheckIdent }
+        public enum Tipos { Sqlite, Nada, Use, Backup, Restore, CheckIdent, Tentativa, Erro }
         public Tipos Tipo = Tipos.Sqlite;
         public List<string> Sql = new List<string>();
         public ushort Cmd;                 // curCmd do DONE (select/insert/update/delete)
         public Token Banco, Arquivo;       // USE, BACKUP, RESTORE (nome ou parâmetro)
         public string Tabela;              // DBCC CHECKIDENT
         public long Valor;
+        public List<Instrucao> Tentar, Capturar;   // BEGIN TRY ... END TRY BEGIN CATCH ... END CATCH
         public string Original;
     }
 
@@ -124,7 +125,7 @@ namespace DorsaTra.Stubs.SqlServer
         }
 
         static readonly string[] Inicios = { "SELECT", "INSERT", "UPDATE", "DELETE", "DBCC", "SET", "DECLARE", "USE", "ALTER", "BACKUP",
-            "RESTORE", "EXEC", "EXECUTE", "CREATE", "DROP", "IF", "WHILE", "PRINT", "TRUNCATE" };
+            "RESTORE", "EXEC", "EXECUTE", "CREATE", "DROP", "IF", "WHILE", "PRINT", "TRUNCATE", "RAISERROR" };
 
         /// <summary>Separa um lote T-SQL em instruções (por ';' ou pela palavra que abre a próxima instrução).</summary>
         public static List<List<Token>> Separar(List<Token> toks)
@@ -214,7 +215,25 @@ namespace DorsaTra.Stubs.SqlServer
                              $"SELECT n AS codigo FROM seq WHERE NOT EXISTS (SELECT {col} FROM (SELECT {col} FROM {tab} {filtro}) AS t WHERE {col} = seq.n) LIMIT 1");
                 return new List<Instrucao> { inst };
             }
-            return Separar(Tokenizar(sql)).Select(Traduzir).ToList();
+            var toks = Tokenizar(sql);
+            // frmBackupBancoDados: BEGIN TRY ... END TRY BEGIN CATCH ... END CATCH no fim do lote.
+            int bt = Par(toks, "BEGIN", "TRY"), et = Par(toks, "END", "TRY"), bc = Par(toks, "BEGIN", "CATCH"), ec = Par(toks, "END", "CATCH");
+            if (bt < 0 || et < bt || bc < et || ec < bc) return Separar(toks).Select(Traduzir).ToList();
+            var lote = Separar(toks.GetRange(0, bt)).Select(Traduzir).ToList();
+            lote.Add(new Instrucao
+            {
+                Tipo = Instrucao.Tipos.Tentativa,
+                Tentar = Separar(toks.GetRange(bt + 2, et - bt - 2)).Select(Traduzir).ToList(),
+                Capturar = Separar(toks.GetRange(bc + 2, ec - bc - 2)).Select(Traduzir).ToList()
+            });
+            return lote;
+        }
+
+        static int Par(List<Token> t, string a, string b)
+        {
+            for (int i = 0; i + 1 < t.Count; i++)
+                if (t[i].E(a) && t[i + 1].E(b)) return i;
+            return -1;
         }
 
         // ---------------------------------------------------------------- instrução
@@ -244,6 +263,9 @@ namespace DorsaTra.Stubs.SqlServer
                 throw new ErroSql(2812, $"Could not find stored procedure '{P(1).V}'.");
             }
             if (p0.E("SET") && (P(1).E("IDENTITY_INSERT") || P(1).E("NOCOUNT"))) { inst.Tipo = Instrucao.Tipos.Nada; return inst; }
+            // No CATCH: a variável só guarda o ERROR_MESSAGE(), que o RAISERROR devolve (a sessão relança o erro capturado).
+            if (p0.E("DECLARE") || (p0.E("SET") && P(1).T == TipoToken.Parametro && P(3).E("ERROR_MESSAGE"))) { inst.Tipo = Instrucao.Tipos.Nada; return inst; }
+            if (p0.E("RAISERROR")) { inst.Tipo = Instrucao.Tipos.Erro; return inst; }
             if (p0.E("DBCC"))
             {
                 // DBCC CHECKIDENT (tabela, RESEED, n)
