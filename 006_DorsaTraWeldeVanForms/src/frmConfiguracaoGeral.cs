@@ -45,7 +45,7 @@ namespace DorsaTra.WeldeVan.Forms
             {
                 // Only the first row is used, since the configuration is kept as a single record.
                 var list = ConversaoObjetos.ConverterParaLista<ConfiguracaoSistema>(new ConfiguracaoSistema().PesquisaDataTable());
-                ConfiguracaoSistema c = list.FirstOrDefault();
+                ConfiguracaoSistema c = list.FirstOrDefault() ?? new ConfiguracaoSistema();
 
                 txtImpressoraCaixa.EditValue = c.ImpressoraCaixa;
                 txtImpressoraAlimentos.EditValue = c.ImpressoraAlimentos;
