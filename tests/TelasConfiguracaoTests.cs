@@ -141,6 +141,10 @@ namespace DorsaTra.WeldeVan.Tests
             Disparar(tela, "campos_Enter", tipo, EventArgs.Empty);
             Assert.Equal(7L, Valor(tela, "txtIdTipoConta").GetDBInt64());
             Assert.Equal("MESA", Valor(tela, "lblTipoConta"));
+            // o código antes do Enter no tipo não devolve uma conta sem tipo
+            Preencher(tela, ("txtCodigoConta", "10"));
+            Assert.Equal(new[] { "TIPO DE CONTA NÃO CADASTRADA" }, Disparar(tela, "campos_KeyDown", Campo<Control>(tela, "txtCodigoConta"), new KeyEventArgs(Keys.Enter)));
+            Assert.NotEqual(DialogResult.OK, tela.DialogResult);
             Disparar(tela, "campos_KeyDown", tipo, new KeyEventArgs(Keys.Enter));
             Assert.Equal(mesa.Id, tela.idTipoConta);
         }

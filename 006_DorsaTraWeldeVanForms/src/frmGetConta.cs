@@ -83,6 +83,13 @@ namespace DorsaTra.WeldeVan.Forms
                     }
                     else if ((sender as Control) == txtCodigoConta)
                     {
+                        if (this.idTipoConta == 0)
+                        {
+                            XtraMessageBox.Show("TIPO DE CONTA NÃO CADASTRADA", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            txtIdTipoConta.Focus();
+                            return;
+                        }
+
                         var codigoConta = txtCodigoConta.EditValue.GetDBString().RemoveEspacos();
 
                         // Writing the stripped value back shows the operator exactly what will be
