@@ -67,11 +67,12 @@ namespace DorsaTra.WeldeVan.Tests
         BarItem Item(string nome) => (BarItem)typeof(frmMenuCaixa).GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu);
 
         // "Emitir SAT (Avulso)": o diálogo preenchido e emitido; devolve as mensagens (a pergunta de impressão é respondida com Sim).
-        List<string> Avulso(TipoDocumentoEmpresaNfe tipo, string documento, decimal valor)
+        List<string> Avulso(TipoDocumentoEmpresaNfe tipo, string documento, decimal valor, Ambiente.TipoFormaPagamento forma = Ambiente.TipoFormaPagamento.Dinheiro)
         {
             return Com(Item("barButtonItem60").PerformClick, dialogo =>
             {
-                Preencher(dialogo, ("cmbTipoDocumento", tipo), ("txtDocumento", documento), ("txtNome", "CONSUMIDOR"), ("txtDescricaoItem", "REFEICAO"), ("txtValorTotal", valor));
+                Preencher(dialogo, ("cmbTipoDocumento", tipo), ("txtDocumento", documento), ("txtNome", "CONSUMIDOR"), ("txtDescricaoItem", "REFEICAO"), ("txtValorTotal", valor),
+                    ("cmbFormaPagamento", forma));
                 Campo<SimpleButton>(dialogo, "btnEmitir").PerformClick();
             });
         }
@@ -92,7 +93,7 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal("CLIENTE NÃO CADASTRADO", Assert.Single(Avulso(TipoDocumentoEmpresaNfe.Cnpj, "11.444.777/0001-61", 80)).Trim());
             Assert.Empty(Linhas("NotaFiscal").Rows);
 
-            Assert.Equal(new[] { "DESEJA IMPRIMIR O DOCUMENTO?" }, Avulso(TipoDocumentoEmpresaNfe.Cpf, "123.456.789-09", 50));
+            Assert.Equal(new[] { "DESEJA IMPRIMIR O DOCUMENTO?" }, Avulso(TipoDocumentoEmpresaNfe.Cpf, "123.456.789-09", 50, Ambiente.TipoFormaPagamento.PixTransferencia));
             new Cliente { Codigo = "1", Nome = "CLIENTE", TipoDocumento = "J", Documento = "11444777000161", Endereco = "RUA B", Numero = "2", Bairro = "CENTRO",
                 Cidade = "SAO PAULO", Uf = "SP", Cep = "01002000", CodigoIbge = 3550308, TipoContribuinte = 1, InsEstadual = "222222222222" }.Gravar();
             Assert.Equal(new[] { "DESEJA IMPRIMIR O DOCUMENTO?" }, Avulso(TipoDocumentoEmpresaNfe.Cnpj, "11.444.777/0001-61", 80));
@@ -101,7 +102,8 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal(new[] { "NFCe 7 F 12345678909 50,00", "NFe 21 J 11444777000161 80,00" },
                 notas.Select(n => string.Join(" ", new[] { "TipoDocumento", "Documento", "TipoDocumentoEmpresa", "DocumentoEmpresa", "Valor" }.Select(c => Convert.ToString(n[c])))));
             Assert.Equal((7L, 21L), (new SerieNotaFiscal().ConsultorPorModelo(65).UltimaNotaFiscal, new SerieNotaFiscal().ConsultorPorModelo(55).UltimaNotaFiscal));
-            // A fatura da NF-e leva o número da nota (não "001").
+            // O pagamento vai pelo código NF-e da forma escolhida (PIX: 17); a fatura da NF-e leva o número da nota (não "001").
+            Assert.Contains("<tPag>17</tPag>", Convert.ToString(notas[0]["XmlNotaFiscal"]));
             Assert.Contains("<nFat>00000021</nFat>", Convert.ToString(notas[1]["XmlNotaFiscal"]));
             foreach (var (nota, modelo) in notas.Zip(new[] { "nfce", "nfe" }, (n, m) => (n, m)))
             {

@@ -10,8 +10,9 @@ namespace DorsaTra.WeldeVan.Forms
 {
     /// <summary>
     /// Data of a stand-alone receipt: the recipient (CPF for a person, CNPJ for a company, with its name), the one item's
-    /// description and value, and the payment method. The payment offered is the NF-e code (FormaPagamentoNfe), which
-    /// is what the caller casts IdFormaPagamento to. Emitir returns OK once description and value are filled in.
+    /// description and value, and the payment method. The payment offered is the FormaPagamento Id (TipoFormaPagamento),
+    /// which the caller consults for the document's payment code. Emitir returns OK once description and value are
+    /// filled in.
     /// </summary>
     public partial class frmCupomAvulso : frmBase
     {
@@ -28,8 +29,8 @@ namespace DorsaTra.WeldeVan.Forms
                 new ImageComboBoxItem("CPF", TipoDocumentoEmpresaNfe.Cpf, -1),
                 new ImageComboBoxItem("CNPJ", TipoDocumentoEmpresaNfe.Cnpj, -1) });
             cmbTipoDocumento.EditValue = TipoDocumentoEmpresaNfe.Cpf;
-            cmbFormaPagamento.Properties.Items.AddEnum(typeof(FormaPagamentoNfe));
-            cmbFormaPagamento.EditValue = FormaPagamentoNfe.Dinheiro;
+            cmbFormaPagamento.Properties.Items.AddEnum(typeof(Model.Ambiente.TipoFormaPagamento));
+            cmbFormaPagamento.EditValue = Model.Ambiente.TipoFormaPagamento.Dinheiro;
             UtilitariosDevExpress.FormataTextEditNumeric(txtValorTotal, 2);
         }
 

@@ -691,9 +691,10 @@ namespace DorsaTra.WeldeVan.Forms
             Model.FormaPagamento formaPagamento = new Model.FormaPagamento();
             Model.FormaPagamentoItem formaPagamentoItem = new Model.FormaPagamentoItem();
 
-            // The form's payment id is cast straight to the enum, so the ids offered by the dialog
+            // The stored payment method's NF-e code is cast to the enum, so the stored values
             // must match FormaPagamentoNfe values.
-            nfeDocumentoFiscal.FormaPagamento = (ZenlaNix.Nfe.Ambiente.FormaPagamentoNfe)idFormaPagamento;
+            Model.FormaPagamento formaPagamentoConsultado = formaPagamento.Consulta(idFormaPagamento);
+            nfeDocumentoFiscal.FormaPagamento = (ZenlaNix.Nfe.Ambiente.FormaPagamentoNfe)formaPagamentoConsultado.FormaPagamentoNFe;
 
             ZenlaNix.Nfe.NfeDuplicata recebimento = new ZenlaNix.Nfe.NfeDuplicata();
             // A single receipt covers the full total, with the document's payment method.
