@@ -85,7 +85,7 @@ left join grupoproduto as grp on grp.id = pro.idgrupo
 left join Usuario as usu on usu.id = ite.IdGarcom
 left join GrupoImpressao as grpi on grpi.Id = pro.IdGrupoImpressao
 left join restaurantepedido as ped on ped.id = ite.idpedido
-left join usuario as usuped on usuped.id = ite.idgarcom
+left join usuario as usuped on usuped.id = ped.idusuarioinc
 where 
     cta.idstatus <> 4
     and (ite.id = @id or @id = 0)
