@@ -69,7 +69,7 @@ namespace DorsaTra.WeldeVan.Model
             {
                 for (int largura = 0; largura <= larguraMilimetro; largura += 10)
                 {
-                    if (largura != larguraMilimetro) //Não flue para a próxima linha
+                    if (largura + 10 <= larguraMilimetro) //Não flue para a próxima linha
                         ImprimirEsquerdaSemAvanco(largura.ToString(), fonte7Bold, largura, ref offSetY, 10, false);
                     else
                         ImprimirEsquerda(largura.ToString(), fonte7Bold, largura, ref offSetY, 10, false);
