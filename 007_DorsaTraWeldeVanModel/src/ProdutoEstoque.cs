@@ -130,16 +130,15 @@ where
                 }
 
                 var cmd = Helper.GetCommand();
-                // All four totals are computed from saldo, so Disponivel, PedidoVenda and
-                // PedidoCompra here always equal Saldo.
+                // Each of the four totals is computed from its own column.
                 cmd.CommandText = @"
 select * from (
 select 
 	est.IdEmpresa, emp.Apelido as Empresa_Apelido,
     sum(est.saldo) as Saldo,
-    sum(est.saldo) as Disponivel,
-    sum(est.saldo) as PedidoVenda,
-    sum(est.saldo) as PedidoCompra
+    sum(est.disponivel) as Disponivel,
+    sum(est.pedidovenda) as PedidoVenda,
+    sum(est.pedidocompra) as PedidoCompra
 from ProdutoEstoque as est
 inner join Empresa as emp on emp.id = est.IdEmpresa
 left join localizacao as loc on loc.id = est.IdLocalizacao
@@ -195,9 +194,9 @@ select
 	emp.Apelido as Empresa_Apelido,
     loc.nome as Localizacao_Nome,
     sum(est.saldo) as Saldo,
-    sum(est.saldo) as Disponivel,
-    sum(est.saldo) as PedidoVenda,
-    sum(est.saldo) as PedidoCompra
+    sum(est.disponivel) as Disponivel,
+    sum(est.pedidovenda) as PedidoVenda,
+    sum(est.pedidocompra) as PedidoCompra
 from ProdutoEstoque as est
 inner join Empresa as emp on emp.id = est.IdEmpresa
 left join localizacao as loc on loc.id = est.IdLocalizacao
