@@ -22,27 +22,32 @@ namespace DorsaTra.SydeLix
             try
             {
                 string connectionString = string.Format("Provider=Microsoft.ACE.OLEDB.12.0;Data Source={0};Extended Properties=\"Excel 12.0;HDR=Yes;IMEX=0\"", FileName);
-                OleDbConnection Connection = new OleDbConnection(connectionString);
-                Connection.Open();
-
-                DataTable sheets =
-                    Connection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables,
-                    new object[] { null, null, null, "TABLE" });
-
-                foreach (DataRow dataRow in sheets.Rows)
+                using (OleDbConnection Connection = new OleDbConnection(connectionString))
                 {
-                    string worksheet = dataRow["TABLE_NAME"].ToString();
+                    Connection.Open();
 
-                    OleDbCommand Command = new OleDbCommand(@"SELECT * FROM [" + worksheet + "]", Connection);
-                    Command.CommandType = CommandType.Text;
+                    DataTable sheets =
+                        Connection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables,
+                        new object[] { null, null, null, "TABLE" });
 
-                    DataTable dt = new DataTable(worksheet);
+                    foreach (DataRow dataRow in sheets.Rows)
+                    {
+                        string worksheet = dataRow["TABLE_NAME"].ToString();
 
-                    retorno.Tables.Add(dt);
+                        using (OleDbCommand Command = new OleDbCommand(@"SELECT * FROM [" + worksheet + "]", Connection))
+                        {
+                            Command.CommandType = CommandType.Text;
 
-                    OleDbDataAdapter adapter = new OleDbDataAdapter(Command);
+                            DataTable dt = new DataTable(worksheet);
 
-                    adapter.Fill(dt);
+                            retorno.Tables.Add(dt);
+
+                            using (OleDbDataAdapter adapter = new OleDbDataAdapter(Command))
+                            {
+                                adapter.Fill(dt);
+                            }
+                        }
+                    }
                 }
 
                 return retorno;
