@@ -29,8 +29,8 @@ namespace DorsaTra.SydeLix.AutenticacaoSistema.Service
 
         public AutenticacaoContratoResponse AutenticarContrato(string email, string senha, string contratoId)
         {
-            // Only email and senha are placed in the request body.
-            var data = new { email, senha};
+            // Email, senha and contratoId are placed in the request body.
+            var data = new { email, senha, contratoId };
 
             var request = new RestRequest("authenticateContrato")
                 .AddJsonBody(data);
