@@ -48,7 +48,7 @@ namespace DorsaTra.SydeLix.Email
             {
                 foreach (string anx in lstAnexos)
                 {
-                    using (FileStream fileStream = File.Open(anx, FileMode.Open))
+                    using (FileStream fileStream = File.Open(anx, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         corpoEmail.Attachments.Add(anx, fileStream);
                     }
