@@ -50,7 +50,7 @@ namespace DorsaTra.SydeLix.Email
             {
                 foreach (string anx in lstAnexos)
                 {
-                    using (FileStream fileStream = File.Open(anx, FileMode.Open))
+                    using (FileStream fileStream = File.Open(anx, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         corpoEmail.Attachments.Add(anx, fileStream);
                     }
@@ -94,6 +94,8 @@ namespace DorsaTra.SydeLix.Email
         }
         private void SmtpClient_SendCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            ((MailMessage)((object[])e.UserState)[1]).Dispose(); //LIBERA A MENSAGEM E OS ANEXOS
+            ((SmtpClient)sender).Dispose();
         }
     }
     public class EmailSmtpConfig
