@@ -267,7 +267,26 @@ namespace DorsaTra.SydeLix
                 }
             }
 
-            return string.Format("{0:" + strFormato + "}", strNovoValor);
+            return AplicarMascara(strNovoValor, strFormato);
+        }
+
+        /// <summary>
+        /// Preenche as posicoes '0' ou '#' da mascara com os digitos, mantendo os demais caracteres.
+        /// </summary>
+        private static string AplicarMascara(string strDigitos, string strFormato)
+        {
+            string strRetorno = "";
+            int intPos = 0;
+            foreach (char chr in strFormato)
+            {
+                if (intPos >= strDigitos.Length)
+                    break;
+                if (chr == '0' || chr == '#')
+                    strRetorno += strDigitos[intPos++];
+                else
+                    strRetorno += chr;
+            }
+            return strRetorno + strDigitos.Substring(intPos);
         }
 
 
@@ -516,9 +535,9 @@ namespace DorsaTra.SydeLix
         {
             try
             {
-                // Weights alternate 2, 1 starting from the leftmost digit. A product over 9 is
+                // Weights alternate 2, 1 starting from the rightmost digit. A product over 9 is
                 // reduced by 9, which equals the sum of its digits.
-                int peso = 2;
+                int peso = strNumero.Length % 2 == 0 ? 1 : 2;
                 int soma = 0;
                 int nprod = 0;
                 foreach (char dig in strNumero.ToCharArray())
