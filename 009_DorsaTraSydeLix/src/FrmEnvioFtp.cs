@@ -71,9 +71,9 @@ namespace DorsaTra.SydeLix
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                throw;
+                MessageBox.Show(ex.Message);
             }
         }
 
