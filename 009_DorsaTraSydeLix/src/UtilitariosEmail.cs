@@ -47,7 +47,7 @@ namespace DorsaTra.SydeLix
             List<MailAddress> lstEmailCopiaOculta = new List<MailAddress>();
             lstEmailPara.Add(new MailAddress(emailPara, Formatacoes.FormataNomes(nomePara)));
 
-            return EnviarEmail("DorsaTra App", "no-reply@dorsatra.example", lstEmailPara, lstEmailCopia, lstEmailCopiaOculta, assunto, mensagem, false, null);
+            return EnviarEmail(nomeDe, emailDe, lstEmailPara, lstEmailCopia, lstEmailCopiaOculta, assunto, mensagem, false, null);
         }
         //USADO NO SAC -RETORNO INDICADA - USUARIOS - 
         public bool EnviarEmail(string nomeDe, string emailDe, List<MailAddress> lstEmailPara, List<MailAddress> lstEmailCopia, List<MailAddress> lstEmailCopiaOculta, string assunto, string mensagem, bool conteudoHtml, List<string> lstAnexos)
