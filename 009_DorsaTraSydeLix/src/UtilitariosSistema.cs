@@ -100,10 +100,10 @@ namespace DorsaTra.SydeLix
             bool result = NativeMethods.WTSQuerySessionInformation(NativeMethods.WTS_CURRENT_SERVER_HANDLE, NativeMethods.WTS_CURRENT_SESSION, NativeMethods.WTS_INFO_CLASS.WTSClientName, out buffer, out clientNameLength);
             if (result)
             {
-                // pBytesReturned counts bytes. UTF-16 uses two bytes per character, so 32 bytes
-                // gives 16 characters. The buffer is freed only on success, and on failure null is
+                // pBytesReturned counts bytes and includes the terminating null, so the string is
+                // read up to that null. The buffer is freed only on success, and on failure null is
                 // returned.
-                clientName = Marshal.PtrToStringUni(buffer, clientNameLength / 2);
+                clientName = Marshal.PtrToStringUni(buffer);
                 NativeMethods.WTSFreeMemory(buffer);
             }
             return clientName;
