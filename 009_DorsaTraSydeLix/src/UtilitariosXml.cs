@@ -27,10 +27,15 @@ namespace DorsaTra.SydeLix
                 XmlDocument doc = new XmlDocument();
                 lstNodes = new List<NodesXml>();
 
-                while (xReader.Read())
+                xReader.Read();
+                while (!xReader.EOF)
                 {
-                    if (xReader.NodeType == XmlNodeType.EndElement || xReader.NodeType == XmlNodeType.EndEntity)
+                    if (xReader.NodeType == XmlNodeType.EndElement || xReader.NodeType == XmlNodeType.EndEntity
+                        || xReader.NodeType == XmlNodeType.Whitespace)
+                    {
+                        xReader.Read();
                         continue;
+                    }
 
                     XmlNode node = doc.ReadNode(xReader);
                     LeNode(node);
@@ -131,7 +136,7 @@ namespace DorsaTra.SydeLix
                 path = path + "/";
 
             NodesXml node = lstNodes.Find(f => f.Path.ToLower() == path.ToLower()
-                                            && f.AtributoNome.ToLower() == atributoNome.ToLower());
+                                            && f.AtributoNome != null && f.AtributoNome.ToLower() == atributoNome.ToLower());
             if (node == null)
                 return string.Empty;
 
@@ -342,7 +347,7 @@ namespace DorsaTra.SydeLix
         /// <returns>String com o valor do conteudo</returns>
         public static string GetDadosNodeAtribute_String(XmlNode node, string atributeName)
         {
-            if (node == null)
+            if (node == null || node.Attributes == null || node.Attributes[atributeName] == null)
                 return string.Empty;
             else
                 return ConversaoObjetos.GetDBString(node.Attributes[atributeName].InnerText);
@@ -357,7 +362,7 @@ namespace DorsaTra.SydeLix
         /// <returns>Long com o valor do conteudo</returns>
         public static Int64 GetDadosNodeAtribute_Int64(XmlNode node, string atributeName)
         {
-            if (node == null)
+            if (node == null || node.Attributes == null || node.Attributes[atributeName] == null)
                 return 0;
             else
                 return ConversaoObjetos.GetDBInt64(node.Attributes[atributeName].InnerText);
@@ -372,7 +377,7 @@ namespace DorsaTra.SydeLix
         /// <returns>Int32 com o valor do conteudo</returns>
         public static Int32 GetDadosNodeAtribute_Int32(XmlNode node, string atributeName)
         {
-            if (node == null)
+            if (node == null || node.Attributes == null || node.Attributes[atributeName] == null)
                 return 0;
             else
                 return ConversaoObjetos.GetDBInt32(node.Attributes[atributeName].InnerText);
@@ -387,7 +392,7 @@ namespace DorsaTra.SydeLix
         /// <returns>DateTime com o valor do conteudo</returns>
         public static DateTime GetDadosNodeAtribute_DateTime(XmlNode node, string atributeName)
         {
-            if (node == null)
+            if (node == null || node.Attributes == null || node.Attributes[atributeName] == null)
                 return DateTime.MinValue;
             else
                 return ConversaoObjetos.GetDBDateTime(node.Attributes[atributeName].InnerText);
@@ -402,7 +407,7 @@ namespace DorsaTra.SydeLix
         /// <returns>Decimal com o valor do conteudo</returns>
         public static Decimal GetDadosNodeAtribute_Decimal(XmlNode node, string atributeName)
         {
-            if (node == null)
+            if (node == null || node.Attributes == null || node.Attributes[atributeName] == null)
                 return 0;
             else
                 return ConversaoObjetos.GetDBDecimal(node.Attributes[atributeName].InnerText);
