@@ -66,8 +66,10 @@ namespace DorsaTra.SydeLix
         }
         public static bool ValorVazio(this object objValor)
         {
-            // Dispatches on the runtime type name. A null objValor throws here, and any type not
+            // Dispatches on the runtime type name. A null objValor counts as empty, and any type not
             // listed below reports empty.
+            if (objValor == null)
+                return true;
             switch (objValor.GetType().Name.ToString())
             {
                 case ("String"):
@@ -122,10 +124,10 @@ namespace DorsaTra.SydeLix
             int[] multiplicador2 = new int[10] { 11, 10, 9, 8, 7, 6, 5, 4, 3, 2 };
 
             // A null argument throws here. After dots and dashes are removed, any character that
-            // is not a digit makes int.Parse throw.
+            // is not a digit returns false.
             strCPF = strCPF.Trim();
             strCPF = strCPF.Replace(".", "").Replace("-", "");
-            if (strCPF.Length != 11)
+            if (strCPF.Length != 11 || !Regex.IsMatch(strCPF, "^[0-9]+$"))
                 return false;
             bool igual = true;
 
@@ -194,7 +196,7 @@ namespace DorsaTra.SydeLix
             // "11222333000181" are accepted.
             strCNPJ = strCNPJ.Replace(".", "").Replace("-", "").Replace("/", "");
 
-            if (strCNPJ.Length != 14)
+            if (strCNPJ.Length != 14 || !Regex.IsMatch(strCNPJ, "^[0-9]+$"))
                 return false;
 
             bool igual = true;
