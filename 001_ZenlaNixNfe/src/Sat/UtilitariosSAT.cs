@@ -373,10 +373,10 @@ namespace ZenlaNix.Nfe.Sat
         public static String Base64ToString(String base64)
         {
             byte[] byteBase64;
-            UTF8Encoding ascEncoding = new UTF8Encoding();
+            UTF8Encoding utf8Encoding = new UTF8Encoding();
 
             byteBase64 = Convert.FromBase64String(base64);
-            base64 = ascEncoding.GetString(byteBase64);
+            base64 = utf8Encoding.GetString(byteBase64);
             return base64;
         }
 
