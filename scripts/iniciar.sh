@@ -12,16 +12,16 @@ mkdir -p "$PASTA"
 cd "$RAIZ"
 
 # Compilação: quando falta o executável ou um fonte mudou desde a última compilação feita aqui.
-PROGRAMA="$RAIZ/002_DorsaTraWeldeVan/bin/Debug/DorsaTra.WeldeVan.exe"
-MARCA="$RAIZ/002_DorsaTraWeldeVan/bin/Debug/.compilado"
-if [ ! -f "$PROGRAMA" ] || [ ! -f "$MARCA" ] || [ -n "$(find 0[0-9][0-9]_* stubs Directory.Build.props WeldeVan.sln -newer "$MARCA" \
+PROGRAMA="$RAIZ/DorsaTra.WeldeVan/bin/Debug/DorsaTra.WeldeVan.exe"
+MARCA="$RAIZ/DorsaTra.WeldeVan/bin/Debug/.compilado"
+if [ ! -f "$PROGRAMA" ] || [ ! -f "$MARCA" ] || [ -n "$(find DorsaTra.* ZenlaNix.* stubs Directory.Build.props WeldeVan.sln -newer "$MARCA" \
      -type f -not -path '*/bin/*' -not -path '*/obj/*' -print -quit)" ]; then
   bash scripts/construir-stubs.sh
   dotnet build WeldeVan.sln -c Debug -nologo -v q -clp:ErrorsOnly
   touch "$MARCA"
 fi
 
-# SQL Server (stubs/SqlServer) em 127.0.0.1,${SQLSERVER_PORTA:-14330}; um banco novo nasce com o esquema 005_DorsaTraZenreLin/sql/WeldeVan.sql.
+# SQL Server (stubs/SqlServer) em 127.0.0.1,${SQLSERVER_PORTA:-14330}; um banco novo nasce com o esquema DorsaTra.ZenreLin/sql/WeldeVan.sql.
 bash scripts/sqlserver.sh
 
 # Servidor de licenças (stubs/Licenca) em 127.0.0.1:6000. Auth.ValidarLicenca dá a licença por válida quando o pedido

@@ -449,7 +449,7 @@ CREATE TABLE Evento (
     Nome nvarchar(100) NULL
 );
 
--- Caixa de entrada de NF-e (001_ZenlaNixNfe).
+-- Caixa de entrada de NF-e (ZenlaNix.Nfe).
 CREATE TABLE Nfe_Configuracao (
     Id bigint NOT NULL PRIMARY KEY,
     PastaDados nvarchar(255) NULL,
