@@ -40,8 +40,7 @@ namespace ZenlaNix.Nfe.UniNfeComunicacao
         public NotaFiscalEletroniaNFE(bool ambienteProducao, string pastaSistemaUniNfe)
         {
 
-            // Production is set here regardless of the ambienteProducao argument.
-            _ambienteProducao = true;
+            _ambienteProducao = ambienteProducao;
 
             if (!Directory.Exists(_pastaEnvioTemp))
                 Directory.CreateDirectory(_pastaEnvioTemp);
