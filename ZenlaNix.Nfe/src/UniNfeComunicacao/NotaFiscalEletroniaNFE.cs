@@ -651,7 +651,7 @@ namespace ZenlaNix.Nfe.UniNfeComunicacao
                 }
 
 
-                if (prd.CstIpi == 1 || prd.CstIpi == 2 || prd.CstIpi == 3 || prd.CstIpi == 4 || prd.CstIpi == 51 || prd.CstIpi == 52 || prd.CstIpi == 53 || prd.CstIpi == 54 || prd.CstIpi == 55)
+                if (prd.CstIpi == 1 || prd.CstIpi == 2 || prd.CstIpi == 3 || prd.CstIpi == 4 || prd.CstIpi == 5 || prd.CstIpi == 51 || prd.CstIpi == 52 || prd.CstIpi == 53 || prd.CstIpi == 54 || prd.CstIpi == 55)
                 {
                     writer.WriteStartElement("IPINT");
                     writer.WriteElementString("CST", ZenlaNix.Util.UtilitariosConversao.GetSomenteNumero(prd.CstIpi, 2));
