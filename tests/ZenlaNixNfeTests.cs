@@ -17,12 +17,15 @@ namespace DorsaTra.WeldeVan.Tests
             // Exemplo do Manual de Orientação do Contribuinte: dígito 5.
             Assert.Equal(5, Formatacoes.CalculoDigitoModulo11Digito0("5206043300991100250655012000000780026730161"));
 
-            string chave = ZenlaNix.Nfe.Utilitarios.ChaveDeAcesso.GeraChaveDeAcesso(new DateTime(2024, 3, 15), "12.345.678/0001-95", 55, 1, 123, 12345678,
+            string chave = ZenlaNix.Nfe.Utilitarios.ChaveDeAcesso.GeraChaveDeAcesso(35, new DateTime(2024, 3, 15), "12.345.678/0001-95", 55, 1, 123, 12345678,
                 out long digito, Ambiente.AmbienteEnvio.Normal);
 
             // O tipo de emissão (enum) entra pelo número: "1".
             Assert.Equal("35240312345678000195550010000001231123456789", chave);
             Assert.Equal(9, digito);
+            // A UF do emitente abre a chave: Paraná (41).
+            Assert.Equal("41240312345678000195550010000001231123456786", ZenlaNix.Nfe.Utilitarios.ChaveDeAcesso.GeraChaveDeAcesso(41, new DateTime(2024, 3, 15), "12.345.678/0001-95", 55, 1, 123, 12345678,
+                out digito, Ambiente.AmbienteEnvio.Normal));
         }
 
         [Fact]

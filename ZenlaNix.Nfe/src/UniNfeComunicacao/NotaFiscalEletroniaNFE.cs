@@ -2068,7 +2068,7 @@ namespace ZenlaNix.Nfe.UniNfeComunicacao
         /// <summary>
         /// Gera a chave de acesso da nota fiscal eletronica
         /// </summary>
-        public static string GeraChaveDeAcesso(DateTime dataEmissao, string cnpj, long modeloNf, long serieNf, long notaFiscal, out long digitoVerificadorChaveAcesso, Ambiente.AmbienteEnvio ambiente)
+        public static string GeraChaveDeAcesso(long codigoUfIbge, DateTime dataEmissao, string cnpj, long modeloNf, long serieNf, long notaFiscal, out long digitoVerificadorChaveAcesso, Ambiente.AmbienteEnvio ambiente)
         {
             try
             {
@@ -2078,9 +2078,8 @@ namespace ZenlaNix.Nfe.UniNfeComunicacao
                 // them to 8 digits.
                 int codigoNumerico = rdm.Next(1, 99999999);
 
-                // The state code is fixed here. The emitente's own UF code does not feed into the
-                // key.
-                String cUF = "35"; //SAO PAULO
+                // The emitente's UF code, the same value written in cUF.
+                String cUF = UtilitariosConversao.GetSomenteNumero(codigoUfIbge, 2);
                 // Two-digit year of issue. For example, 2019 is formatted as "2019" and becomes
                 // "19".
                 string aa = dataEmissao.Year.ToString("0000").Substring(2, 2);

@@ -11,6 +11,7 @@ namespace ZenlaNix.Nfe.Utilitarios
         /// arguments.
         /// </summary>
         public static string GeraChaveDeAcesso(
+                           long codigoUfIbge,
                            DateTime dataEmissao,
                            string cnpj,
                            long modeloNf,
@@ -22,8 +23,8 @@ namespace ZenlaNix.Nfe.Utilitarios
             try
             {
 
-                // The UF code is fixed, not taken from any parameter.
-                string cUF = "35";
+                // The emitente's UF code (IBGE), two digits.
+                string cUF = codigoUfIbge.GetSomenteNumero(2);
 
                 string ano = dataEmissao.Year.GetSomenteNumero(4).Substring(2,2);
                 string mes = dataEmissao.Month.GetSomenteNumero(2);
