@@ -121,15 +121,21 @@ namespace DorsaTra.WeldeVan.Tests
         [Fact]
         public void XmlLevaTrocoStMvaSubstitutoCst41E50ETotaisDaNfce()
         {
-            NfeProduto st = Produto(10, 100), substituto = Produto(500, 20), mva = Produto(201, 20), tributado = Produto(0, 100);
+            NfeProduto st = Produto(10, 100), isento = Produto(41, 20), substituto = Produto(500, 20), mva = Produto(201, 20), tributado = Produto(0, 100);
+            isento.CstIpi = 3;
             (st.ValorBaseIcmSt, st.AliquotaIcmSt, st.ValorIcmSt, st.AliquotaIcmStFcp, st.ValorIcmStFcp, st.PercentualMva) = (140, 20, 10, 2, 1, 40);
             (substituto.ValorIcmsSubstituto, substituto.ValorIcmsStSubstituto, mva.AliquotaIcm, mva.PercentualMva) = (3, 5, 18, 40);
             (tributado.ValorBaseIcm, tributado.ValorIcm, tributado.ValorPis, tributado.ValorCofins) = (100, 18, 0.65M, 3);
 
             // Total 170 (160 dos itens + 10 de ST, 1 dele de FCP-ST), pago com 200.
-            NfeRetornoEnvio nfe = Nfe().EnviarDocumento(Documento(9, Empresa(), 200, st, Produto(41, 20), substituto, mva));
-            Assert.Equal(new[] { "9.00", "1.00", "30.00", "41", "3.00", "5.00", "40.00" }, new[] { "total/ICMSTot/vST", "total/ICMSTot/vFCPST", "pag/vTroco",
-                "det[2]//CST", "det[3]//vICMSSubstituto", "det[3]//vICMSSTRet", "det[4]//pMVAST" }.Select(c => Valor(nfe, c)));
+            NfeRetornoEnvio nfe = Nfe().EnviarDocumento(Documento(9, Empresa(), 200, st, isento, substituto, mva));
+            Assert.Equal(new[] { "9.00", "1.00", "30.00", "41", "03", "3.00", "5.00", "40.00" }, new[] { "total/ICMSTot/vST", "total/ICMSTot/vFCPST", "pag/vTroco",
+                "det[2]//CST", "det[2]//IPINT/CST", "det[3]//vICMSSubstituto", "det[3]//vICMSSTRet", "det[4]//pMVAST" }.Select(c => Valor(nfe, c)));
+
+            // Com a reforma ligada, um CST de IBS/CBS fora da tabela é recusado com o CST na mensagem.
+            NfeDocumentoFiscal reforma = Documento(11, Empresa(), 20, Produto(41, 20));
+            (reforma.EnviarDadosReformaTributaria, reforma.Produtos[0].CstIbsCbs) = (true, "999");
+            Assert.Contains("999", Assert.Throws<ZenlaNix.Util.ZenlaNixException>(() => Nfe().EnviarDocumento(reforma)).Message);
 
             NfeRetornoEnvio nfce = Nfce(Documento(10, Pessoa(), 140, tributado, Produto(50, 20), substituto));
             Assert.Equal(new[] { "100.00", "18.00", "0.65", "3.00", "50", "5.00" }, new[] { "total/ICMSTot/vBC", "total/ICMSTot/vICMS", "total/ICMSTot/vPIS",

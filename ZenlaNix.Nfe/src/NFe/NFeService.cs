@@ -1404,7 +1404,7 @@ namespace ZenlaNix.Nfe.NFe
             }
             else
             {
-                iPI.IPINT = new IPINT() { CST = UtilitariosConversao.GetDBString(item.CstIpi) };
+                iPI.IPINT = new IPINT() { CST = UtilitariosConversao.GetSomenteNumero(item.CstIpi, 2) };
             }
 
             return iPI;
@@ -1417,6 +1417,8 @@ namespace ZenlaNix.Nfe.NFe
 
             // reforma tributaria
             var classificacaoTributaria = grupoClassificacaoTributaria.Find(f => f.CST == UtilitariosConversao.GetSomenteNumero(item.CstIbsCbs, 3));
+            if (classificacaoTributaria == null)
+                throw new ZenlaNixException("CST " + UtilitariosConversao.GetSomenteNumero(item.CstIbsCbs, 3) + " do IBS/CBS não consta na tabela de classificação tributária.");
             var grupoTributacao = classificacaoTributaria.classificacoesTributarias.Find(f => f.cClassTrib == item.ClassificacaoTributariaIbsCbs);
 
             // Counted before the group is built. Every item that reaches this point makes
