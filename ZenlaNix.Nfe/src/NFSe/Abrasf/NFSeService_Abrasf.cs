@@ -124,7 +124,7 @@ namespace ZenlaNix.Nfe.NFSe.Abrasf
             infDeclaracaoPrestacaoServico.Tomador.Endereco.Cep = data.Destinatario.Endereco.Cep;
             infDeclaracaoPrestacaoServico.Tomador.Contato.Telefone = data.Destinatario.Telefone;
             infDeclaracaoPrestacaoServico.Tomador.Contato.Email = data.Destinatario.Email;
-            infDeclaracaoPrestacaoServico.RegimeEspecialTributacao = 6; // Me ou EPP Simples Nacional
+            infDeclaracaoPrestacaoServico.RegimeEspecialTributacao = (int)data.Emitente.RegimeTributarioNFSe;
             infDeclaracaoPrestacaoServico.OptanteSimplesNacional = data.Emitente.RegimeTributario == Ambiente.RegimeTributarioNfe.RegimeNormal ? 2 : 1; // 1 = sim, 2 = não
             infDeclaracaoPrestacaoServico.IncentivoFiscal = data.IncentivoFiscal ? 1 : 2; // 1 = sim, 2 = não
 

@@ -56,7 +56,7 @@ namespace ZenlaNix.Nfe.NFSe.Ginfes
             rps.IdentificacaoRps.Tipo = 0;
             rps.DataEmissao = data.DataEmissao;
             rps.NaturezaOperacao = 1;
-            rps.RegimeEspecialTributacao = 1;
+            rps.RegimeEspecialTributacao = (int)data.Emitente.RegimeTributarioNFSe;
             // Only the normal tax regime maps to 2; every other regime counts as Simples Nacional,
             // 1.
             rps.OptanteSimplesNacional = data.Emitente.RegimeTributario == Ambiente.RegimeTributarioNfe.RegimeNormal ? 2 : 1;
