@@ -36,11 +36,7 @@ namespace ZenlaNix.Nfe.BrasilApi.Models
         public int? codigo_porte { get; set; }
         public string razao_social { get; set; }
         public string nome_fantasia { get; set; }
-        /// <summary>
-        /// int limits the share capital to about 2.1 billion and takes whole numbers only. A larger
-        /// or fractional value fails deserialization.
-        /// </summary>
-        public int? capital_social { get; set; }
+        public decimal? capital_social { get; set; }
         public string ddd_telefone_1 { get; set; }
         public string ddd_telefone_2 { get; set; }
         public bool? opcao_pelo_mei { get; set; }
