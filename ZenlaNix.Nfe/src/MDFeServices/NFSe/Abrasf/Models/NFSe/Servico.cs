@@ -23,7 +23,7 @@ namespace ZenlaNix.Nfe.MDFeServices.NFSe.Abrasf.Models.NFSe
         public int ResponsavelRetencao { get; set; }
 
         [XmlElement(ElementName = "ItemListaServico", Namespace = "http://www.abrasf.org.br/nfse.xsd")]
-        public int ItemListaServico { get; set; }
+        public string ItemListaServico { get; set; }
 
         /// <summary>
         /// Kept as strings so codes with leading zeros or punctuation survive unchanged.
