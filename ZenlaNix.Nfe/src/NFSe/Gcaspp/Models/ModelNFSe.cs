@@ -179,14 +179,34 @@ namespace ZenlaNix.Nfe.NFSe.Gcaspp.Models
         public Contato Contato;
     }
 
+    [XmlRoot(ElementName="IdentificacaoRps")]
+    public class IdentificacaoRps {
+        [XmlElement(ElementName="Numero")]
+        public string Numero;
+        [XmlElement(ElementName="Serie")]
+        public string Serie;
+        [XmlElement(ElementName="Tipo")]
+        public string Tipo;
+    }
+
+    [XmlRoot(ElementName="Rps")]
+    public class Rps {
+        [XmlElement(ElementName="IdentificacaoRps")]
+        public IdentificacaoRps IdentificacaoRps;
+        [XmlElement(ElementName="DataEmissao")]
+        public string DataEmissao;
+        [XmlElement(ElementName="Status")]
+        public string Status;
+    }
+
     /// <summary>
-    /// Rps, Intermediario and ConstrucaoCivil are mapped as strings, so if these elements have
-    /// child elements in the file, reading them fails instead of producing nested objects.
+    /// Intermediario and ConstrucaoCivil are mapped as strings, so if these elements have child
+    /// elements in the file, reading them fails instead of producing nested objects.
     /// </summary>
     [XmlRoot(ElementName="InfDeclaracaoPrestacaoServico")]
     public class InfDeclaracaoPrestacaoServico {
         [XmlElement(ElementName="Rps")]
-        public string Rps;
+        public Rps Rps;
         [XmlElement(ElementName="Competencia")]
         public string Competencia;
         [XmlElement(ElementName="Servico")]
