@@ -24,11 +24,10 @@ namespace ZenlaNix.Nfe.NFSe.IssControl.Models
     public class ListaNfse
     {
         /// <summary>
-        /// Single CompNfse field, so only one invoice per list is kept when the response carries
-        /// several.
+        /// One entry per CompNfse element of the list.
         /// </summary>
         [XmlElement(ElementName = "CompNfse")]
-        public CompNfse CompNfse;
+        public CompNfse[] CompNfse;
 		[XmlElement(ElementName = "Pagina")]
 		public int Pagina;
 	}
