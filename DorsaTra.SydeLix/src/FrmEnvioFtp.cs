@@ -53,7 +53,7 @@ namespace DorsaTra.SydeLix
 
                     smtp.EnableSsl = true; // É preciso habilitar este recuro, pois o Gmail trabalha com SSL.
 
-                    NetworkCredential cred = new NetworkCredential("remetente@envio.example", "<SMTP_PASSWORD>");
+                    NetworkCredential cred = new NetworkCredential("remetente@envio.example", Utilitarios.RecuperaAppSetting("SenhaEmailEnvioArquivo"));
 
                     smtp.Credentials = cred;
 

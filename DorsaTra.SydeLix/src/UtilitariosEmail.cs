@@ -10,7 +10,7 @@ namespace DorsaTra.SydeLix
 {
     /// <summary>
     /// Every public overload here ends in EnviarEmail, which sends through a fixed SMTP host on
-    /// port 587 with fixed credentials.
+    /// port 587 as the no-reply account, with the password in the SenhaEmail app setting.
     /// </summary>
     public class UtilitariosEmail
     {
@@ -126,7 +126,7 @@ namespace DorsaTra.SydeLix
             message.BodyEncoding = System.Text.Encoding.GetEncoding("ISO-8859-1");
 
             SmtpClient client = new SmtpClient();
-            client.Credentials = new NetworkCredential("no-reply@dorsatra.example", "<SMTP_PASSWORD>");
+            client.Credentials = new NetworkCredential("no-reply@dorsatra.example", Utilitarios.RecuperaAppSetting("SenhaEmail"));
             client.Host = "dorsatra.example";
             client.Port = 587;
 
