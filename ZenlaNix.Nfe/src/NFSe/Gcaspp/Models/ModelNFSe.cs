@@ -179,26 +179,6 @@ namespace ZenlaNix.Nfe.NFSe.Gcaspp.Models
         public Contato Contato;
     }
 
-    [XmlRoot(ElementName="IdentificacaoRps")]
-    public class IdentificacaoRps {
-        [XmlElement(ElementName="Numero")]
-        public string Numero;
-        [XmlElement(ElementName="Serie")]
-        public string Serie;
-        [XmlElement(ElementName="Tipo")]
-        public string Tipo;
-    }
-
-    [XmlRoot(ElementName="Rps")]
-    public class Rps {
-        [XmlElement(ElementName="IdentificacaoRps")]
-        public IdentificacaoRps IdentificacaoRps;
-        [XmlElement(ElementName="DataEmissao")]
-        public string DataEmissao;
-        [XmlElement(ElementName="Status")]
-        public string Status;
-    }
-
     /// <summary>
     /// Intermediario and ConstrucaoCivil are mapped as strings, so if these elements have child
     /// elements in the file, reading them fails instead of producing nested objects.
@@ -206,7 +186,7 @@ namespace ZenlaNix.Nfe.NFSe.Gcaspp.Models
     [XmlRoot(ElementName="InfDeclaracaoPrestacaoServico")]
     public class InfDeclaracaoPrestacaoServico {
         [XmlElement(ElementName="Rps")]
-        public Rps Rps;
+        public ZenlaNix.Nfe.NFSe.Abrasf.Models.Request.DadosRps Rps;
         [XmlElement(ElementName="Competencia")]
         public string Competencia;
         [XmlElement(ElementName="Servico")]
