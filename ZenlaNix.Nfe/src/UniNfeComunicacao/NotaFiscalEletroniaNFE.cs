@@ -242,19 +242,18 @@ namespace ZenlaNix.Nfe.UniNfeComunicacao
             #endregion
 
             #region AUTORIZADO
-            // Parties authorised to download are written in a single autXML element, one CPF or
-            // CNPJ each.
+            // Each party authorised to download gets its own autXML element, with one CPF or CNPJ.
             if (documentoFiscal.EmpresasDownloadAutorizado != null && documentoFiscal.EmpresasDownloadAutorizado.Count > 0)
             {
-                writer.WriteStartElement("autXML");
                 foreach (NfeDestinatario autorizado in documentoFiscal.EmpresasDownloadAutorizado)
                 {
+                    writer.WriteStartElement("autXML");
                     if (autorizado.TipoDocumento == Ambiente.TipoDocumentoEmpresaNfe.Cpf)
                         writer.WriteElementString("CPF", ZenlaNix.Util.UtilitariosConversao.GetSomenteNumero(autorizado.Documento, 11));
                     else
                         writer.WriteElementString("CNPJ", ZenlaNix.Util.UtilitariosConversao.GetSomenteNumero(autorizado.Documento, 14));
+                    writer.WriteEndElement();
                 }
-                writer.WriteEndElement();
             }
             #endregion
 
@@ -313,18 +312,18 @@ namespace ZenlaNix.Nfe.UniNfeComunicacao
                     writer.WriteElementString("UFTerceiro", documentoFiscal.Emitente.Endereco.Uf);
                     writer.WriteElementString("cExportador", ZenlaNix.Util.UtilitariosConversao.RemoveCaracteresNFe(prd.CodigoExportador));
 
-                    // All additions go inside a single adi element. nSeqAdic counts from 1 in list
+                    // Each addition goes in its own adi element. nSeqAdic counts from 1 in list
                     // order, and cFabricante repeats the exporter code.
-                    writer.WriteStartElement("adi");
                     int qtdeAdicao = 0;
                     foreach (NfeProdutoImportacaoAdicao adic in prd.Adicoes)
                     {
                         qtdeAdicao++;
+                        writer.WriteStartElement("adi");
                         writer.WriteElementString("nAdicao", ZenlaNix.Util.UtilitariosConversao.GetSomenteNumero(adic.NumeroAdicao));
                         writer.WriteElementString("nSeqAdic", ZenlaNix.Util.UtilitariosConversao.GetSomenteNumero(qtdeAdicao));
                         writer.WriteElementString("cFabricante", ZenlaNix.Util.UtilitariosConversao.RemoveCaracteresNFe(prd.CodigoExportador));
+                        writer.WriteEndElement();
                     }
-                    writer.WriteEndElement();
                     writer.WriteEndElement();
                 }
 
@@ -890,7 +889,7 @@ namespace ZenlaNix.Nfe.UniNfeComunicacao
                 if (documentoFiscal.Transportadora.TipoDocumento == TipoDocumentoEmpresaNfe.Cnpj)
                     writer.WriteElementString("CNPJ", ZenlaNix.Util.UtilitariosConversao.GetSomenteNumero(documentoFiscal.Transportadora.Documento, 14));
                 else
-                    writer.WriteElementString("CPF", ZenlaNix.Util.UtilitariosConversao.GetSomenteNumero(documentoFiscal.Transportadora.Documento, 14));
+                    writer.WriteElementString("CPF", ZenlaNix.Util.UtilitariosConversao.GetSomenteNumero(documentoFiscal.Transportadora.Documento, 11));
 
                 writer.WriteElementString("xNome", ZenlaNix.Util.UtilitariosConversao.RemoveCaracteresNFe(documentoFiscal.Transportadora.Nome));
                 if (!string.IsNullOrEmpty(documentoFiscal.Transportadora.InsEstadual)) writer.WriteElementString("IE", ZenlaNix.Util.UtilitariosConversao.RemoveCaracteresNFe(documentoFiscal.Transportadora.InsEstadual));
@@ -960,9 +959,9 @@ namespace ZenlaNix.Nfe.UniNfeComunicacao
             else
                 writer.WriteElementString("tPag", ZenlaNix.Util.UtilitariosConversao.GetSomenteNumero(((int)documentoFiscal.FormaPagamento), 2));
 
-            // The paid value is zero only for "no payment". Otherwise it repeats the bill value,
-            // even when tPag was forced to 90 above.
-            if (documentoFiscal.FormaPagamento == FormaPagamentoNfe.SemPagamento)
+            // The paid value is zero for "no payment" and whenever tPag was forced to 90 above.
+            // Otherwise it repeats the bill value.
+            if (documentoFiscal.FormaPagamento == FormaPagamentoNfe.SemPagamento || documentoFiscal.FinalidadeEmissao == FinalidadeEmissaoNfe.Ajuste || documentoFiscal.FinalidadeEmissao == FinalidadeEmissaoNfe.Devolucao)
                 writer.WriteElementString("vPag", "0.00");
             else
                 writer.WriteElementString("vPag", ZenlaNix.Util.Formatacoes.FormataValorNFe(documentoFiscal.ValorFatura, 2));
@@ -1330,7 +1329,7 @@ namespace ZenlaNix.Nfe.UniNfeComunicacao
             // copy without overwrite, so a leftover file makes them throw.
             System.IO.File.Copy(fullFileName, Path.Combine(pastaUninfeDanfe, "envio", diretorio.Name), true);
 
-            bool retEnvio = ConsultarRetorno_EnvioNfe_Sincrono(documentoFiscal.Emitente.Cnpj, documentoFiscal.ChaveAcesso, out mensagemRetorno, out retornoEnvio);
+            bool retEnvio = ConsultarRetorno_EnvioNfe_Sincrono(UtilitariosConversao.GetSomenteNumero(documentoFiscal.Emitente.Cnpj, 14), documentoFiscal.ChaveAcesso, out mensagemRetorno, out retornoEnvio);
             UtilitariosDevExpress.SetWaitDescription("Movendo arquivos para pasta backup");
             // MoveArquivosRetorno also runs inside the synchronous query. Files already moved are
             // gone, and their failed copies are ignored there.
@@ -1851,9 +1850,9 @@ namespace ZenlaNix.Nfe.UniNfeComunicacao
                 }
             }
 
-            // Authorisation here is inferred from a protocol date being present, not from a status
-            // code, so a cancelled note with a protocol still reads as authorised.
-            if (retornoEnvio.DataAutorizacao != DateTime.MinValue)
+            // Authorised only with a protocol date and a current status of authorised use (100, or
+            // 150 out of time). A cancelled or denied note keeps its protocol but not that status.
+            if (retornoEnvio.DataAutorizacao != DateTime.MinValue && (retornoEnvio.CodigoSituacaoAtual == 100 || retornoEnvio.CodigoSituacaoAtual == 150))
             {
                 retornoEnvio.Autorizada = true;
                 mensagemRetorno = "Nota Fiscal Autorizada";
