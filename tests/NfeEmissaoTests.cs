@@ -111,6 +111,9 @@ namespace DorsaTra.WeldeVan.Tests
             NfeRetornoEnvio nfe = Nfe().EnviarDocumento(Documento(8, Empresa(), 80, Produto(102, 80)));
             Assert.True(nfe.Autorizada, nfe.Motivo);
             Assert.Equal("11444777000161", Valor(nfe, "dest/CNPJ"));
+            // O cadastro conhece o emitente da nota; sem certificado a consulta falha, e a falha não volta como não contribuinte.
+            Assert.Equal(TipoContribuinteNfe.ContribuinteIcms, Nfe().ConsultaContribuinte(Cnpj, "SP").TipoContribuinte);
+            Assert.Contains("Certificado", Assert.Throws<ZenlaNix.Util.ZenlaNixException>(() => new NFeService(false).ConsultaContribuinte(Cnpj, "SP")).Message);
 
             NfeRetornoEnvio errada = Nfe().CancelarDocumento(Cnpj, nfe.ProtocoloAutorizacao, nfe.ChaveDeAcesso.Substring(0, 25) + "999999999" + nfe.ChaveDeAcesso.Substring(34), "ERRO NA DIGITACAO DO VALOR");
             Assert.Equal(new object[] { false, "217" }, new object[] { errada.Autorizada, errada.Codigo });

@@ -92,7 +92,7 @@ namespace ZenlaNix.Nfe.NFe
         /// <summary>
         /// Looks up a taxpayer in the authority's registry. The result defaults to a
         /// non-contributor with empty data, and that default is also returned when the lookup finds
-        /// no active registration or fails.
+        /// no active registration. A failed lookup throws ZenlaNixException.
         /// </summary>
         public NfeEmitente ConsultaContribuinte(string cnpj, string uf)
         {
@@ -159,7 +159,7 @@ namespace ZenlaNix.Nfe.NFe
             }
             catch (Exception ex)
             {
-                ZenlaNixException x = new ZenlaNixException(ex.Message);
+                throw new ZenlaNixException(ex.Message);
             }
 
             return consulta;
