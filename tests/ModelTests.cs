@@ -99,6 +99,11 @@ namespace DorsaTra.WeldeVan.Tests
             Assert.Equal(0, Movimentos());
             var canceladas = new Conta().ConsultarDatatable(new Conta_Filtro { ListarCanceladas = true, IdTurno = turno.Id });
             Assert.Equal("2", canceladas.Rows.Cast<System.Data.DataRow>().Single()["Codigo"]);
+            // A conta 1 com uma nota cancelada e a emitida de novo: listada uma vez, com a chave da nota válida.
+            new NotaFiscal { ChaveAcesso = "CANCELADA", IdentificacaoRegistro = paga.Id.ToString(), DataCancelamento = DateTime.Now }.Gravar();
+            new NotaFiscal { ChaveAcesso = "REEMITIDA", IdentificacaoRegistro = paga.Id.ToString() }.Gravar();
+            var encerradas = new Conta().ConsultarDatatable(new Conta_Filtro { ListarCanceladas = false, IdTurno = turno.Id });
+            Assert.Equal("1 REEMITIDA", string.Join("|", encerradas.Rows.Cast<System.Data.DataRow>().Select(r => r["Codigo"] + " " + r["NotaFiscal_ChaveAcesso"])));
 
             new Turno().AbrirEncerrarTurno(usuario);
             Assert.NotEqual(DateTime.MinValue, new Turno().Consulta(turno.Id).DataEncerramento);

@@ -108,7 +108,7 @@ from restauranteconta as cta
 inner join restaurantetipoconta as tip on tip.id = cta.idtipoconta
 left join cliente as cli on cli.id = cta.idcliente
 left join usuario as usucan on usucan.id = cta.idusuariocancelamento
-left join NotaFiscal as nf on nf.IdentificacaoRegistro = cta.id
+left join NotaFiscal as nf on nf.IdentificacaoRegistro = cta.id and nf.datacancelamento is null
 ) as t
 where 
     idstatus in (@encerrada, 5)
