@@ -89,8 +89,14 @@ namespace DorsaTra.SydeLix.Email
                 }
             }
 
-            smtp.SendCompleted += SmtpClient_SendCompleted;
-            smtp.SendAsync(mensagemEmail, obj);
+            try
+            {
+                smtp.Send(mensagemEmail); //ENVIA E AGUARDA: SE O SERVIDOR RECUSAR A MENSAGEM OU NÃO RESPONDER, A EXCEÇÃO VOLTA A QUEM CHAMOU
+            }
+            finally
+            {
+                SmtpClient_SendCompleted(smtp, new AsyncCompletedEventArgs(null, false, obj));
+            }
         }
         private void SmtpClient_SendCompleted(object sender, AsyncCompletedEventArgs e)
         {
