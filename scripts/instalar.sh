@@ -12,7 +12,8 @@ if [ -n "$FALTAM" ]; then
 fi
 command -v dotnet >/dev/null || { echo "dotnet SDK não encontrado" >&2; exit 1; }
 
-# Impressão gráfica: o escalonador do CUPS rodando (perguntado a ele mesmo: um cupsd morto e não recolhido ainda casa com pgrep) e a fila PDF (cups-pdf), que vira a padrão se não houver outra.
+# Impressão gráfica: o escalonador do CUPS rodando (perguntado a ele mesmo: um cupsd morto e não recolhido ainda casa
+# com pgrep) e a fila PDF (cups-pdf), que vira a padrão se não houver outra.
 LC_ALL=C lpstat -r 2>/dev/null | grep -q "is running" || /usr/sbin/cupsd
 for i in $(seq 1 20); do LC_ALL=C lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 0.5; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd
